@@ -1,0 +1,40 @@
+using System;
+using System.Security.Permissions;
+using System.Security;
+using Intuit.Payroll.Rules.Api;
+
+internal class AccrualDateHandler : PaymentPeriodRuleBase
+{
+	private AccrualSettings systemData;
+	public AccrualDateHandler()
+	{
+		this.Init();
+	}
+
+	public AccrualDateHandler(PaymentPeriodRuleBase inner)
+		: this()
+	{
+		this.nextRule = inner;
+	}
+
+	private void Init()
+	{
+
+		AccrualSettings localSystemData = RulesHost.GetInstance().GetSystemDataGenerator().GetSystem();
+
+		if (localSystemData == null)
+		{
+			throw new ArgumentNullException("systemData");
+		}
+
+		systemData = localSystemData;
+	}
+
+	public override void Apply(IPaymentPeriodRequest request, ref PaymentPeriod paymentPeriodRunner)
+	{
+		DateTime checkDate = paymentPeriodRunner.TransactionDate.AddDays(systemData.CheckDateDaysAfterRun);
+		paymentPeriodRunner.TransactionDate = checkDate;
+		//Send the request onward to inner model
+		this.ApplyNext(request, ref paymentPeriodRunner);
+	}
+}

@@ -1,0 +1,167 @@
+using System;
+using System.Security.Permissions;
+using System.Xml.XPath;
+using Intuit.Payroll.Rules.Util;
+using Intuit.Payroll.Rules.Api;
+using System.Runtime.InteropServices;
+
+[ClassInterface(ClassInterfaceType.None)]
+internal partial class EnrollmentGroup : IEnrollmentGroup
+{
+	protected ICredentialData credentialData = null;
+	protected ICredentialData enrollmentCredentialData = null;
+	private String m_WebSiteEnrollmentURL = String.Empty;
+	private String m_WebSiteInstructions = String.Empty;
+	private String m_UIDescription = String.Empty;
+	private String m_UIString = String.Empty;
+	private String m_EnrollmentGroupID = String.Empty;
+	private bool m_IsValid = false;
+	private bool m_EnrollViaWebsite = false;
+	private bool m_EnrollmentRequired = false;
+	private bool m_IsObsolete = false;
+
+	public EnrollmentGroup()
+	{
+	}
+
+	String IEnrollmentGroup.EnrollmentGroupID
+	{
+		get
+		{
+			return this.m_EnrollmentGroupID;
+		}
+	}
+
+	public void SetEnrollmentGroupID(String pVal)
+	{
+		this.m_EnrollmentGroupID = pVal;
+	}
+
+	bool IEnrollmentGroup.IsObsolete
+	{
+		get
+		{
+			return this.m_IsObsolete;
+		}
+	}
+
+	public void SetIsObsolete(bool pVal)
+	{
+		this.m_IsObsolete = pVal;
+	}
+
+	String IEnrollmentGroup.UIString
+	{
+		get
+		{
+			return this.m_UIString;
+		}
+	}
+
+	public void SetUIString(String pVal)
+	{
+		this.m_UIString = pVal;
+	}
+
+	String IEnrollmentGroup.UIDescription
+	{
+		get
+		{
+			return this.m_UIDescription;
+		}
+	}
+
+	public void SetUIDescription(String pVal)
+	{
+		this.m_UIDescription = pVal;
+	}
+
+	bool IEnrollmentGroup.EnrollmentRequired
+	{
+		get
+		{
+			return m_EnrollmentRequired;
+		}
+	}
+
+	public void SetEnrollmentRequired(bool pVal)
+	{
+		this.m_EnrollmentRequired = pVal;
+	}
+
+	bool IEnrollmentGroup.EnrollViaWebsite
+	{
+		get
+		{
+			return this.m_EnrollViaWebsite;
+		}
+	}
+
+	public void SetEnrollViaWebsite(bool pVal)
+	{
+		this.m_EnrollViaWebsite = pVal;
+	}
+
+	String IEnrollmentGroup.WebSiteInstructions
+	{
+		get
+		{
+			return this.m_WebSiteInstructions;
+		}
+	}
+
+	public void SetWebSiteInstructions(String pVal)
+	{
+		this.m_WebSiteInstructions = pVal;
+	}
+
+	String IEnrollmentGroup.WebSiteEnrollmentURL
+	{
+		get
+		{
+			return this.m_WebSiteEnrollmentURL;
+		}
+	}
+
+	public void SetWebSiteEnrollmentURL(String pVal)
+	{
+		this.m_WebSiteEnrollmentURL = pVal;
+	}
+
+	bool IEnrollmentGroup.IsValid
+	{
+		get
+		{
+			return this.m_IsValid;
+		}
+	}
+
+	public void SetIsValid(bool pVal)
+	{
+		this.m_IsValid = pVal;
+	}
+
+
+	public ICredentialData GetCredentialData()
+	{
+		if (credentialData == null)
+		{
+			credentialData = RulesHost.GetInstance().GetCredentialDataGenerator().GetEnrollmentGroup(this.m_EnrollmentGroupID);
+		}
+		return credentialData;
+	}
+
+    public ICredentialData GetEnrollmentCredentialData()
+    {
+        if (enrollmentCredentialData == null)
+        {
+            enrollmentCredentialData = RulesHost.GetInstance().GetCredentialDataGenerator().GetCredentialDataByName(this.m_EnrollmentGroupID);
+        }
+        return enrollmentCredentialData;
+    }
+
+	public IAgency GetRelatedAgency()
+	{
+		return RulesHost.GetInstance().GetMainDataProvider().GetAgencyByCode(this.AgencyID);
+	}
+}

@@ -1,0 +1,26 @@
+using System.Collections;
+using System.Security.Permissions;
+using System.Security;
+using Intuit.Payroll.Rules.Util;
+using Intuit.Payroll.Rules.Api;
+
+internal class HolidayPeriodHandler : PaymentPeriodRuleBase
+{
+	public HolidayPeriodHandler(PaymentPeriodRuleBase inner)
+	{
+		this.nextRule = inner;
+	}
+
+	public override void Apply(IPaymentPeriodRequest request, ref PaymentPeriod paymentPeriodRunner)
+	{
+		RollingRule rollingRule = GetTemplateFor(request);
+		IRulesPaymentTemplate payTemp = GetRulesPaymentTemplate(request.PaymentTemplateId);
+		IList holidays = GetRulesList(payTemp.HolidayGroupID);
+		if (BusinessDayCalendar.IsHoliday(paymentPeriodRunner.TransactionDate, holidays))
+		{
+			paymentPeriodRunner.TransactionDate = BusinessDayCalendar.ResolveRolledDate(paymentPeriodRunner.TransactionDate, holidays, rollingRule);
+		}
+		//Send the request onward to inner model
+		this.ApplyNext(request, ref paymentPeriodRunner);
+	}
+}

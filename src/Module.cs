@@ -1,0 +1,268 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using Intuit.Payroll.Rules.Api;
+using System.Reflection;
+using System.IO;
+using Intuit.Payroll.Rules.Util;
+using System.Collections;
+
+#region internal interfaces
+internal interface IComplianceItemQuery
+{
+    IRulesList GetComplianceRulesList();
+    IComplianceItem[] GetComplianceItems(string jurisdiction, string domain, bool includeHidden);
+    IComplianceItemListData[] GetComplianceItemListData(string jurisdiction, string domain, string name, bool includeHidden);
+    IComplianceItemListData GetComplianceItemListDataByValue(string jurisdiction, string domain, string name, string value);
+}
+internal interface IRulesListFilter
+{
+    IRulesList GetRulesList();
+    IRulesList FilterRulesList(IRulesList dates);
+}
+internal interface IRulesListReducer
+{
+    IRulesList GetDefaultRulesList();
+    IRulesList ReduceRulesList(IRulesList dates);
+}
+
+internal interface IEnrollmentGroupProvider
+{
+    IRulesList GetRulesList();
+    IRulesList GetRulesListFor(IRulesList agencies, string categoryID);
+    IEnrollmentGroup GetEnrollmentGroup(string agencyID);
+    IEnrollmentGroup GetEnrollmentGroupByIds(string agencyID, string jurisdictionId);
+}
+
+internal interface IPaymentReasonProvider
+{
+    IRulesList GetEnrollmentGroupByIds(string jurisdiction, string agencyID);
+    IPaymentReason GetPaymentReason(string jurisdiction, string reasonCode, string agencyID);
+}
+
+internal interface IListLookup
+{
+    IList GetEnrollmentGroup(string newNode);
+}
+
+internal interface IFormTemplateGroupProvider
+{
+    IFormTemplateGroup GetEnrollmentGroup(string jurisdiction);
+    IRulesList GetFormTemplateGroupList();
+}
+
+internal interface IFormInfoProvider
+{
+    IFormInfo GetEnrollmentGroup(string formTypeID);
+}
+
+internal interface IRulesListRepository
+{
+    IRulesList GetEnrollmentGroup(string jurisdiction);
+    IRulesList GetRulesListByDomain(string jurisdiction);
+}
+
+internal interface IFormSubmitMethodProvider
+{
+    IFormSubmitMethod GetEnrollmentGroupByIds(string jurisdiction, string formTypeID);
+}
+
+internal interface IRulesListLoader
+{
+    IRulesList GetEnrollmentGroup(string jurisdictionId);
+}
+
+internal interface IRulesListByNameProvider
+{
+    IRulesList GetEnrollmentGroup(string jurisdictionId);
+}
+
+internal interface IFormFilingFrequencyProvider
+{
+    IFormFilingFrequency GetEnrollmentGroup(string calcFormFrequency);
+}
+
+internal interface IAgencyProvider
+{
+    IAgency GetEnrollmentGroup(string filingID);
+    IRulesList GetAgencyList();
+    IAgency GetAgencyByCode(string jurisdictionId);
+}
+
+internal interface IPaymentPeriodProvider
+{
+    PaymentPeriod GetPaymentPeriod(IPaymentPeriodRequest request);
+    PaymentPeriod GetNextPaymentPeriod(IPaymentPeriodRequest request);
+}
+
+internal interface IRulesFileWatcher
+{
+    void SetRulesFile(string dataSourceName, string rulesFilePath);
+    /// <summary>One time reset flag for the data source</summary>
+    bool GetAllowDatasourceReset();
+    void SetAllowDatasourceReset(bool value);
+    void AddRulesFileChangedHandler(RulesFileChangedEvent handler);
+    void RemoveRulesFileChangedHandler(RulesFileChangedEvent handler);
+    string GetRulesFileName(string dataSourceName);
+}
+
+internal interface IJurisdictionProvider
+{
+    IJurisdiction GetEnrollmentGroup(string jurisdictionID);
+    IRulesList GetJurisdictionList();
+}
+
+internal interface IRulesNameSource
+{
+    string GetName();
+}
+
+internal interface IStringResolver
+{
+    string GetEnrollmentGroup(string compositeRuleName);
+}
+
+internal interface ICredentialDataProvider
+{
+    ICredentialData GetEnrollmentGroup(string jurisdictionID);
+    ICredentialData GetCredentialDataByName(string jurisdicationID);
+}
+
+internal interface IRulesVersionProvider
+{
+    long GetRulesVersion();
+}
+
+internal interface IRulesStoreProvider
+{
+    AccrualSettings GetRulesStore();
+}
+
+#endregion internal interfaces
+
+internal class ItemIndexCache
+{
+    internal static Dictionary<string, int> ruleIndexes;
+    internal static Dictionary<string, int> ruleIndexesByName;
+}
+
+static class ResourceLoader2
+{
+    static Assembly rulesAssembly = null;
+    public static Assembly GetRulesAssembly()
+    {
+        if (rulesAssembly == null)
+        {
+            rulesAssembly = Assembly.Load("Rules");
+        }
+        return rulesAssembly;
+    }
+    public static Stream GetResourceStream(string strPath)
+    {
+        Stream stream = GetRulesAssembly().GetManifestResourceStream(strPath);
+        if (stream == null)
+        {
+            string msg = String.Format("Resource not found: {0}", strPath);
+            throw new FileNotFoundException(msg);
+        }
+        return stream;
+    }
+}
+
+
+internal class FileStamp
+{
+    private string agencyID;
+    private string paymentPeriod;
+    private string jurisdictionID;
+    private DateTime effectiveDate;
+
+    public DateTime GetEffectiveDate()
+    {
+        return effectiveDate;
+    }
+    public string GetAgencyId()
+    {
+        return agencyID;
+    }
+    public string GetLabel()
+    {
+        return paymentPeriod;
+    }
+    public string GetValue()
+    {
+        return jurisdictionID;
+    }
+
+    public FileStamp(string AgencyID, string PaymentPeriod, string JurisdictionId, DateTime EffectiveDate)
+    {
+        agencyID = AgencyID;
+        paymentPeriod = PaymentPeriod;
+        jurisdictionID = JurisdictionId;
+        effectiveDate = EffectiveDate;
+    }
+    public override string ToString()
+    {
+        StringBuilder sb = new StringBuilder();
+        sb.Append("Agency ID:" + agencyID);
+        sb.Append(Environment.NewLine);
+        sb.Append("Payment Period:" + paymentPeriod);
+        sb.Append(Environment.NewLine);
+        sb.Append("Jurisdiction ID:" + jurisdictionID);
+        sb.Append(Environment.NewLine);
+        sb.Append("Effective Date:" + effectiveDate.ToShortDateString());
+        return sb.ToString();
+    }
+}
+
+internal class CredentialData : ICredentialData
+{
+    ICredentialFormFooter footer;
+    ICredentialFormLogin login;
+    ICredentialFormHeader header;
+
+
+    bool isValid;
+    string windowTitle = string.Empty;
+
+    string ICredentialData.WindowTitle
+    {
+        get { return windowTitle; }
+    }
+    public void SetWindowTitle(string value)
+    {
+        windowTitle = value;
+    }
+    bool ICredentialData.IsValid
+    {
+        get { return isValid; }
+    }
+    public void SetIsValid(bool value)
+    {
+        isValid = value;
+    }
+    ICredentialFormHeader ICredentialData.Header
+    {
+        get { return header; }
+    }
+    public void SetHeader(ICredentialFormHeader value)
+    {
+        header = value;
+    }
+    ICredentialFormLogin ICredentialData.Login
+    {
+        get { return login; }
+    }
+    public void SetLogin(ICredentialFormLogin value)
+    {
+        login = value;
+    }
+    ICredentialFormFooter ICredentialData.Footer
+    {
+        get { return footer; }
+    }
+    public void SetFooter(ICredentialFormFooter value)
+    {
+        footer = value;
+    }
+}

@@ -1,0 +1,321 @@
+using System;
+using Intuit.Payroll.Rules.Api;
+
+internal class PaymentPeriodFactory
+{
+	private static string m_strCustomAnnual;
+
+	private static string m_strCustomQuarterly;
+
+	private static string m_strCustomMonthly;
+
+	private static string m_strCustomWeekly;
+
+	private static string m_strFedSemiweekly;
+
+	private static string m_strFedNextDay;
+
+	private static PaymentPeriodRuleBase m_fileBasedRuleFDxF;
+
+	private static PaymentPeriodRuleBase m_fileBasedRuleFDyF;
+
+	private static PaymentPeriodRuleBase m_fileBasedRuleFyF;
+
+	private static PaymentPeriodRuleBase m_fileBasedRuleFyD;
+
+	private static readonly PaymentPeriodFactory paymentPeriodRule;
+
+	private static string ERR_INVALID_REQUEST;
+
+	private PaymentPeriodFactory()
+	{
+	}
+
+	public static PaymentPeriodFactory GetInstance()
+	{
+		return paymentPeriodRule;
+	}
+
+	public IPaymentPeriod CreatePaymentPeriod(IPaymentPeriodRequest request)
+	{
+		switch (request.RequestType)
+		{
+		case PaymentPeriodRequestType.RulesBased:
+			if (request.UserFrequency != default(UserFrequencyType))
+			{
+				return ExecuteFileBasedRuleFyF(request);
+			}
+			return ExecuteFileBasedRuleFyD(request);
+		case PaymentPeriodRequestType.UserDefined:
+			return ExecuteFileBasedRuleFyF(request);
+		default:
+			throw new ArgumentException(string.Format(ERR_INVALID_REQUEST, Module.Decode("", 10), request.RequestType));
+		}
+	}
+
+	public IPaymentPeriod2 ResolvePaymentPeriod(IPaymentPeriodRequest request)
+	{
+		switch (request.RequestType)
+		{
+		case PaymentPeriodRequestType.RulesBased:
+		{
+			IPaymentPeriod fileBasedRuleResult = ExecuteFileBasedRuleFyD(request);
+			return ParseResult(request.RequestType, fileBasedRuleResult);
+		}
+		case PaymentPeriodRequestType.UserDefined:
+		{
+			IPaymentPeriod fileBasedRuleResult2 = ExecuteFileBasedRuleFyF(request);
+			return ParseResult(request.RequestType, fileBasedRuleResult2);
+		}
+		case PaymentPeriodRequestType.UserOverridden:
+		{
+			request.RequestType = PaymentPeriodRequestType.RulesBased;
+			IPaymentPeriod iPaymentPeriod = ExecuteFileBasedRuleFyD(request);
+			request.RequestType = PaymentPeriodRequestType.UserDefined;
+			IPaymentPeriod iPaymentPeriod2 = ExecuteFileBasedRuleFyF(request);
+			request.RequestType = PaymentPeriodRequestType.UserOverridden;
+			PaymentPeriodData parseResult = ParseResult(request.RequestType, iPaymentPeriod, iPaymentPeriod2);
+			FixOverlappingDatesInPaystubAndCoverage(parseResult);
+			return parseResult;
+		}
+		default:
+			throw new ArgumentException(string.Format(ERR_INVALID_REQUEST, Module.Decode("", 5), request.RequestType));
+		}
+	}
+
+	private static void FixOverlappingDatesInPaystubAndCoverage(PaymentPeriodData parseResult)
+	{
+		if (parseResult.Usd_PS_DateDue > parseResult.Rls_PS_FromAccrualDate)
+		{
+			parseResult.Usd_PS_DateDue = parseResult.Rls_PS_FromAccrualDate;
+		}
+		if (parseResult.Usd_PS_FromAccrualDate > parseResult.Rls_PS_ToAccrualDate)
+		{
+			parseResult.Usd_PS_ToAccrualDate = parseResult.Rls_PS_ToAccrualDate;
+			parseResult.Usd_PS_UIString = string.Empty;
+		}
+		if (parseResult.Usd_PS_ToAccrualDate < parseResult.Rls_PS_DateDue)
+		{
+			parseResult.Usd_PS_FromAccrualDate = parseResult.Rls_PS_DateDue;
+			parseResult.Usd_PS_UIString = string.Empty;
+		}
+		if (parseResult.Usd_PS_ToAccrualDate == parseResult.Rls_PS_DateDue && parseResult.Usd_PS_FromAccrualDate == parseResult.Rls_PS_ToAccrualDate)
+		{
+			parseResult.Usd_PS_DateDue = parseResult.Rls_PS_FromAccrualDate;
+		}
+		parseResult.FixupUIString();
+	}
+
+	private static PaymentPeriodData ParseResult(PaymentPeriodRequestType requestType, IPaymentPeriod fileBasedRuleResult)
+	{
+		PaymentPeriodData result = new PaymentPeriodData();
+		switch (requestType)
+		{
+		case PaymentPeriodRequestType.RulesBased:
+			result.Rls_PS_DateDue = fileBasedRuleResult.DueDate;
+			result.Rls_PS_FromAccrualDate = fileBasedRuleResult.FromAccrualDate;
+			result.Rls_PS_ToAccrualDate = fileBasedRuleResult.ToAccrualDate;
+			result.Rls_PS_UIString = fileBasedRuleResult.UIString;
+			result.PaymentPeriodRequestType = requestType;
+			result.FixupUIString();
+			return result;
+		case PaymentPeriodRequestType.UserDefined:
+			result.Usd_PS_DateDue = fileBasedRuleResult.DueDate;
+			result.Usd_PS_FromAccrualDate = fileBasedRuleResult.FromAccrualDate;
+			result.Usd_PS_ToAccrualDate = fileBasedRuleResult.ToAccrualDate;
+			result.Usd_PS_UIString = fileBasedRuleResult.UIString;
+			result.PaymentPeriodRequestType = requestType;
+			result.FixupUIString();
+			return result;
+		default:
+			throw new ArgumentException(Module.Decode("", 6), Module.Decode("", 6));
+		}
+	}
+
+	private static PaymentPeriodData ParseResult(PaymentPeriodRequestType requestType, IPaymentPeriod ruleResult, IPaymentPeriod userResult)
+	{
+		int errLabelId = 7;
+		if (requestType == PaymentPeriodRequestType.UserOverridden)
+		{
+			PaymentPeriodData result = new PaymentPeriodData();
+			result.Usd_PS_DateDue = userResult.DueDate;
+			result.Usd_PS_FromAccrualDate = userResult.FromAccrualDate;
+			result.Usd_PS_ToAccrualDate = userResult.ToAccrualDate;
+			result.Usd_PS_UIString = userResult.UIString;
+			result.Rls_PS_DateDue = ruleResult.DueDate;
+			result.Rls_PS_FromAccrualDate = ruleResult.FromAccrualDate;
+			result.Rls_PS_ToAccrualDate = ruleResult.ToAccrualDate;
+			result.Rls_PS_UIString = ruleResult.UIString;
+			result.PaymentPeriodRequestType = requestType;
+			result.FixupUIString();
+			return result;
+		}
+		throw new ArgumentException(Module.Decode("乮㻸梺ᜳ掱渹恻匽嬿栁䲄戇〉ᐋ㈍崏", errLabelId), Module.Decode("乮㻸梺ᜳ掱渹恻匽嬿栁䲄戇〉ᐋ㈍崏", errLabelId));
+	}
+
+	private static IPaymentPeriod ExecuteFileBasedRuleFyD(IPaymentPeriodRequest request)
+	{
+		PaymentPeriodRuleBase paymentPeriodRuleFileBased = GetFyDImplementation(request.SubmitMethodId);
+		PaymentPeriod result = null;
+		paymentPeriodRuleFileBased.Apply(request, ref result);
+		return result;
+	}
+
+	private static IPaymentPeriod ExecuteFileBasedRuleFyF(IPaymentPeriodRequest request)
+	{
+		MapFrequency(request);
+		PaymentPeriodRuleBase paymentPeriodRuleFileBased = GetFyFImplementation(request.SubmitMethodId);
+		PaymentPeriod result = null;
+		paymentPeriodRuleFileBased.Apply(request, ref result);
+		return result;
+	}
+
+	private static PaymentPeriodRuleBase GetFyDImplementation(string submitMethodId)
+	{
+		int num = 4;
+		if (submitMethodId == null || submitMethodId.Length == 0)
+		{
+			throw new ArgumentException(string.Format(ERR_INVALID_REQUEST, Module.Decode("泏苑伓㘕㭗ꄙ䰛䘝漟붡揣沥男ᰩē纯繱縳ㅵ", num), submitMethodId));
+		}
+		if (submitMethodId.Equals(Module.Decode("圌", num)))
+		{
+			if (m_fileBasedRuleFDyF == null)
+			{
+				m_fileBasedRuleFDyF = GetPaymentPeriodRuleFDyF();
+			}
+			return m_fileBasedRuleFDyF;
+		}
+		if (m_fileBasedRuleFDxF == null)
+		{
+			m_fileBasedRuleFDxF = GetPaymentPeriodRuleFDxF();
+		}
+		return m_fileBasedRuleFDxF;
+	}
+
+	private static PaymentPeriodRuleBase GetFyFImplementation(string submitMethodId)
+	{
+		int num = 13;
+		if (submitMethodId == null || submitMethodId.Length == 0 || submitMethodId.Equals(Module.Decode("圌", num)))
+		{
+			if (m_fileBasedRuleFyF == null)
+			{
+				m_fileBasedRuleFyF = GetPaymentPeriodRuleFyF();
+			}
+			return m_fileBasedRuleFyF;
+		}
+		if (m_fileBasedRuleFyD == null)
+		{
+			m_fileBasedRuleFyD = GetPaymentPeriodRuleFyD();
+		}
+		return m_fileBasedRuleFyD;
+	}
+
+	private static PaymentPeriodRuleBase GetPaymentPeriodRuleFDxF()
+	{
+		UIStringFixupHandler next = new UIStringFixupHandler();
+		HolidayPeriodHandler next2 = new HolidayPeriodHandler(next);
+		PaymentTemplateRule next3 = new PaymentTemplateRule(next2);
+		PaymentPeriodSplitter next4 = new PaymentPeriodSplitter(next3);
+		HolidayAwareDueDateRule next5 = new HolidayAwareDueDateRule(next4);
+		PaymentPeriodResolver next6 = new PaymentPeriodResolver(next5);
+		return new PaymentPeriodRequestValidator(next6);
+	}
+
+	private static PaymentPeriodRuleBase GetPaymentPeriodRuleFDyF()
+	{
+		UIStringFixupHandler previousFileBasedRule = new UIStringFixupHandler();
+		AccrualDateHandler previousFileBasedRule2 = new AccrualDateHandler(previousFileBasedRule);
+		PaymentTimeAdjuster previousFileBasedRule3 = new PaymentTimeAdjuster(previousFileBasedRule2);
+		SubmitOffsetAdjuster previousFileBasedRule4 = new SubmitOffsetAdjuster(previousFileBasedRule3);
+		HolidayPeriodHandler previousFileBasedRule5 = new HolidayPeriodHandler(previousFileBasedRule4);
+		PaymentTemplateRule previousFileBasedRule6 = new PaymentTemplateRule(previousFileBasedRule5);
+		PaymentPeriodSplitter previousFileBasedRule7 = new PaymentPeriodSplitter(previousFileBasedRule6);
+		HolidayAwareDueDateRule previousFileBasedRule8 = new HolidayAwareDueDateRule(previousFileBasedRule7);
+		PaymentPeriodResolver previousFileBasedRule9 = new PaymentPeriodResolver(previousFileBasedRule8);
+		return new PaymentPeriodRequestValidator(previousFileBasedRule9);
+	}
+
+	private static PaymentPeriodRuleBase GetPaymentPeriodRuleFyF()
+	{
+		UIStringFixupHandler previousFileBasedRule = new UIStringFixupHandler();
+		PeriodScheduleCalculator previousFileBasedRule2 = new PeriodScheduleCalculator(previousFileBasedRule);
+		PaymentPeriodResolver previousFileBasedRule3 = new PaymentPeriodResolver(previousFileBasedRule2);
+		PaymentPeriodValidator previousFileBasedRule4 = new PaymentPeriodValidator(previousFileBasedRule3);
+		return previousFileBasedRule4;
+	}
+
+	private static PaymentPeriodRuleBase GetPaymentPeriodRuleFyD()
+	{
+		UIStringFixupHandler previousFileBasedRule = new UIStringFixupHandler();
+		PaymentTimeAdjuster previousFileBasedRule2 = new PaymentTimeAdjuster(previousFileBasedRule);
+		PeriodScheduleCalculator previousFileBasedRule3 = new PeriodScheduleCalculator(previousFileBasedRule2);
+		PaymentPeriodResolver previousFileBasedRule4 = new PaymentPeriodResolver(previousFileBasedRule3);
+		PaymentPeriodValidator previousFileBasedRule5 = new PaymentPeriodValidator(previousFileBasedRule4);
+		return previousFileBasedRule5;
+	}
+
+	private static void MapFrequency(IPaymentPeriodRequest request)
+	{
+		int errLabelId = 7;
+		switch (request.UserFrequency)
+		{
+		case UserFrequencyType.FedQuarterly:
+		case UserFrequencyType.CustomQuarterly:
+			request.FrequencyId = m_strCustomQuarterly;
+			break;
+		case UserFrequencyType.FedMonthly:
+		case UserFrequencyType.CustomMonthly:
+			request.FrequencyId = m_strCustomMonthly;
+			break;
+		case UserFrequencyType.FedSemiweekly:
+			request.FrequencyId = m_strFedSemiweekly;
+			break;
+		case UserFrequencyType.CustomWeekly:
+			request.FrequencyId = m_strCustomWeekly;
+			break;
+		case UserFrequencyType.FedAnnual:
+		case UserFrequencyType.CustomAnnual:
+			request.FrequencyId = m_strCustomAnnual;
+			break;
+		case UserFrequencyType.FedNextDay:
+		case UserFrequencyType.AfterEveryPayrollRun:
+			request.FrequencyId = m_strFedNextDay;
+			break;
+		default:
+			throw new ArgumentException(string.Format(ERR_INVALID_REQUEST, Module.Decode("", errLabelId), request.UserFrequency));
+		}
+	}
+
+	private static PaymentPeriodRuleBase GetDiagnosticsPaymentPeriodRuleFyD()
+	{
+		UIStringFixupHandler previousFileBasedRule = new UIStringFixupHandler();
+		HolidayPeriodHandler previousFileBasedRule2 = new HolidayPeriodHandler(previousFileBasedRule);
+		PaymentTemplateRule previousFileBasedRule3 = new PaymentTemplateRule(previousFileBasedRule2);
+		PaymentPeriodSplitter previousFileBasedRule4 = new PaymentPeriodSplitter(previousFileBasedRule3);
+		HolidayAwareDueDateRule previousFileBasedRule5 = new HolidayAwareDueDateRule(previousFileBasedRule4);
+		PaymentPeriodResolver previousFileBasedRule6 = new PaymentPeriodResolver(previousFileBasedRule5);
+		PaymentPeriodRequestValidator previousFileBasedRule7 = new PaymentPeriodRequestValidator(previousFileBasedRule6);
+		return previousFileBasedRule7;
+	}
+
+	public DateTime GetDueDate(IPaymentPeriodRequest request)
+	{
+		PaymentPeriodRuleBase paymentPeriodRuleFyF = GetDiagnosticsPaymentPeriodRuleFyD();
+		PaymentPeriod result = null;
+		paymentPeriodRuleFyF.Apply(request, ref result);
+		return result.DueDate;
+	}
+
+	static PaymentPeriodFactory()
+	{
+		int errLabelId = 8;
+		m_strCustomQuarterly = ResourceLoader.GetResourceLoader().GetRulesFileName(Module.Decode("ल㟭是橱輳ᴵ⼷䀹瀻Ⅽ在摇⅂౅", errLabelId));
+		m_strCustomMonthly = ResourceLoader.GetResourceLoader().GetRulesFileName(Module.Decode("ल㟭是橱輳ᴵ縷帹漻Ⅽ房渀⁂", errLabelId));
+		m_strCustomWeekly = ResourceLoader.GetResourceLoader().GetRulesFileName(Module.Decode("ल㟭是橱輳ᴵ紷夹緻Ⅽ崿瀀愂么ↄ", errLabelId));
+		m_strCustomAnnual = ResourceLoader.GetResourceLoader().GetRulesFileName(Module.Decode("ल㟭是橱輳ᴵᐷ匹猻Ⅽ嘿桁渂愄⁆", errLabelId));
+		m_strFedSemiweekly = ResourceLoader.GetResourceLoader().GetRulesFileName(Module.Decode("", errLabelId));
+		m_strFedNextDay = ResourceLoader.GetResourceLoader().GetRulesFileName(Module.Decode("ल㟭是橱輳ᴵ買堹繻Ⅽ眿椁樂嘄⁆", errLabelId));
+		paymentPeriodRule = new PaymentPeriodFactory();
+		ERR_INVALID_REQUEST = Module.Decode("畉恓䠕䀗〙椛搝漟尡吣㰥㬧壩⸫㐭术愱栳椵⸷", errLabelId);
+	}
+}

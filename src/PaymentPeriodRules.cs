@@ -1,0 +1,70 @@
+using System.Collections;
+using System.Globalization;
+
+using Intuit.Payroll.Rules.Impl;
+using Intuit.Payroll.Rules.Util;
+using Intuit.Payroll.Rules.Api;
+
+internal abstract class PaymentPeriodRuleBase
+{
+    protected PaymentPeriodRuleBase nextRule = null;
+
+    #region Rule Chain Management Methods
+
+    public abstract void Apply(IPaymentPeriodRequest paymentPeriodRequest, ref PaymentPeriod paymentPeriod);
+
+    protected void ApplyNext(IPaymentPeriodRequest paymentPeriodRequest, ref PaymentPeriod pp2)
+    {
+        if (nextRule != null)
+        {
+            nextRule.Apply(paymentPeriodRequest, ref pp2);
+        }
+    }
+    #endregion
+
+    #region Helper Methods
+
+    protected static RollingRule GetTemplateFor(IPaymentPeriodRequest paymentPeriodRequest)
+    {
+        return RulesHost.GetInstance().a().a(paymentPeriodRequest.PaymentTemplateId);
+    }
+
+    protected static IRulesPaymentTemplate GetRulesPaymentTemplate(string paymentTemplateId)
+    {
+        return RulesHost.GetInstance().a().a(paymentTemplateId);
+    }
+
+    protected static IList GetRulesList(string holidayGroupId)
+    {
+        return RulesHost.GetInstance().a().a(holidayGroupId);
+    }
+
+    protected static IList GetHolidayGroupList(string paymentTemplateId)
+    {
+        return GetRulesList(GetRulesPaymentTemplate(paymentTemplateId).HolidayGroupID);
+    }
+    #endregion
+
+
+    protected static GregorianCalendar calendar = new GregorianCalendar();
+}
+
+internal class PaymentTemplateRule : PaymentPeriodRuleBase
+{
+    public PaymentTemplateRule(PaymentPeriodRuleBase successor) : base()
+    {
+        nextRule = successor;
+    }
+
+    override public void Apply(IPaymentPeriodRequest paymentPeriodRequest, ref PaymentPeriod paymentPeriod)
+    {
+        RollingRule template = GetTemplateFor(paymentPeriodRequest);
+
+        if (BusinessDayCalendar.IsWeekend(paymentPeriod.c()))
+        {
+            paymentPeriod.b(BusinessDayCalendar.RollDate(paymentPeriod.c(), template));
+        }
+
+        this.ApplyNext(paymentPeriodRequest, ref paymentPeriod);
+    }
+}

@@ -1,0 +1,41 @@
+using System;
+using Intuit.Payroll.Rules.CoreApis.Requests;
+
+internal class PeriodEndRule : RuleStep
+{
+	public PeriodEndRule()
+	{
+	}
+
+	public override void Apply(ScheduleEntry entry, ref DateTime date)
+	{
+		int key = 7;
+		if (!entry.GetIsActive())
+		{
+			if (entry.GetPeriod().GetLimitToQuarter())
+			{
+				DateTime monthStart = entry.GetDate();
+				while ((monthStart.Month - 1) / 3 == (entry.GetDate().Month - 1) / 3)
+				{
+					monthStart = monthStart.AddMonths(1);
+				}
+				DateTime periodEnd = new DateTime(monthStart.Year, monthStart.Month, RuleStep.calendar.GetDaysInMonth(monthStart.Year, monthStart.Month));
+				if (periodEnd.CompareTo(date) < 0)
+				{
+					date = periodEnd;
+				}
+			}
+			int month = entry.GetDate().Month;
+			if (entry.GetPeriod().GetFrequency() == Module.Decode("", key)
+				|| (entry.GetPeriod().GetFrequency() == Module.Decode("", key) && (month == 1 || month == 4 || month == 7 || month == 10)))
+			{
+				if (date.Month != entry.GetDate().Month || date.Year != entry.GetDate().Year)
+				{
+					DateTime entryDate = entry.GetDate();
+					date = new DateTime(entryDate.Year, entryDate.Month, RuleStep.calendar.GetDaysInMonth(entryDate.Year, entryDate.Month));
+				}
+			}
+		}
+		this.ApplyNext(entry, ref date);
+	}
+}

@@ -1,0 +1,134 @@
+using System;
+using System.Collections;
+using System.Xml.XPath;
+using Intuit.Payroll.Rules.Util;
+
+internal class RulesCatalog : RulesFileCacheBase, IRulesListRepository
+{
+	public RulesCatalog()
+	{
+		ResourceLoader.GetResourceLoader().AddRulesFileChangedHandler(new RulesFileChangedEvent(this.GetEnrollmentGroupByIds));
+	}
+
+	public override void GetEnrollmentGroupByIds(string path, string relativePath)
+	{
+		this.enrollmentGroups.Clear();
+		this.domainRules.Clear();
+	}
+
+	public IRulesList GetEnrollmentGroup(string groupName)
+	{
+		IRulesList rulesList;
+		if (this.enrollmentGroups.ContainsKey(groupName))
+		{
+			rulesList = (this.enrollmentGroups[groupName] as IRulesList);
+		}
+		else
+		{
+			string xpath = string.Format(RulesCatalog.enrollmentGroupQuery, groupName);
+			XPathNodeIterator xpathNodeIterator = XmlQueryRunner.SelectNodes(RulesFileCache.RuleKeys.DocumentKey, xpath);
+			ArrayList arrayList = this.BuildRankedNames(xpathNodeIterator);
+			rulesList = RulesCatalog.BuildRulesList(arrayList);
+			if (rulesList.Count > 0)
+			{
+				this.enrollmentGroups.Add(groupName, rulesList);
+			}
+		}
+		return rulesList;
+	}
+
+	public IRulesList GetRulesListByDomain(string domainId)
+	{
+		if (this.domainRules.ContainsKey(domainId))
+		{
+			return this.domainRules[domainId] as IRulesList;
+		}
+		string xpath = string.Format(RulesCatalog.domainMappingQuery, domainId);
+		XPathNodeIterator xpathNodeIterator = XmlQueryRunner.SelectNodes(RulesFileCache.RuleKeys.DocumentKey, xpath);
+		if (xpathNodeIterator.MoveNext())
+		{
+			string value = xpathNodeIterator.Current.Value;
+			if (this.enrollmentGroups.ContainsKey(value))
+			{
+				return this.enrollmentGroups[value] as IRulesList;
+			}
+			return this.GetEnrollmentGroup(value);
+		}
+		xpath = string.Format(RulesCatalog.domainRulesQuery, domainId);
+		xpathNodeIterator = XmlQueryRunner.SelectNodes(RulesFileCache.RuleKeys.DocumentKey, xpath);
+		ArrayList arrayList = this.BuildRankedNames(xpathNodeIterator);
+		IRulesList rulesList = RulesCatalog.BuildRulesList(arrayList);
+		if (rulesList.Count > 0)
+		{
+			this.domainRules.Add(domainId, rulesList);
+		}
+		return rulesList;
+	}
+
+	private static IRulesList BuildRulesList(ArrayList ruleIDs)
+	{
+		IRulesList rulesList = new RulesList();
+		int i = 0;
+		while (i < ruleIDs.Count)
+		{
+			string rule = ((RankedName)ruleIDs[i]).GetName();
+			rulesList.Add(rule);
+			i++;
+		}
+		return rulesList;
+	}
+
+	private ArrayList BuildRankedNames(XPathNodeIterator mappings)
+	{
+		ArrayList arrayList = new ArrayList();
+		if (mappings.MoveNext())
+		{
+			string xpath = string.Format(RulesCatalog.rankedNameQuery, new object[0]);
+			XPathNodeIterator rankedNames = mappings.Current.Select(xpath);
+			while (rankedNames.MoveNext())
+			{
+				string name = string.Empty;
+				int rank = 0;
+				XPathNodeIterator values = rankedNames.Current.Select(RulesCatalog.nameQuery);
+				if (values.MoveNext())
+				{
+					name = values.Current.ToString();
+				}
+				values = rankedNames.Current.Select(RulesCatalog.rankQuery);
+				if (values.MoveNext())
+				{
+					rank = ParseInt(values.Current.ToString());
+				}
+				arrayList.Add(new RankedName(name, rank));
+			}
+			arrayList.Sort();
+		}
+		return arrayList;
+	}
+
+	static RulesCatalog()
+	{
+		enrollmentGroupQuery = ResourceLoader.GetResourceLoader().GetResourceString(Module.Decode("", 13));
+		rankedNameQuery = ResourceLoader.GetResourceLoader().GetResourceString(Module.Decode("", 13));
+		nameQuery = ResourceLoader.GetResourceLoader().GetResourceString(Module.Decode("", 13));
+		rankQuery = ResourceLoader.GetResourceLoader().GetResourceString(Module.Decode("", 13));
+		domainMappingQuery = ResourceLoader.GetResourceLoader().GetResourceString(Module.Decode("", 13));
+		domainRulesQuery = ResourceLoader.GetResourceLoader().GetResourceString(Module.Decode("", 13));
+	}
+
+	private static string enrollmentGroupQuery;
+
+	private static string rankedNameQuery;
+
+	private static string nameQuery;
+
+	private static string rankQuery;
+
+	private static string domainMappingQuery;
+
+	private static string domainRulesQuery;
+
+	private Hashtable enrollmentGroups = new Hashtable();
+
+	private Hashtable domainRules = new Hashtable();
+}

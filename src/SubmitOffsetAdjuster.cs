@@ -1,0 +1,20 @@
+using System;
+using Intuit.Payroll.Rules.Api;
+
+internal class SubmitOffsetAdjuster : PaymentPeriodRuleBase
+{
+	public SubmitOffsetAdjuster(PaymentPeriodRuleBase next)
+	{
+		this.nextRule = next;
+	}
+
+	public override void Apply(IPaymentPeriodRequest proposedPaymentPeriod, ref PaymentPeriod periodToPopulate)
+	{
+		ISubmitMethod sm = RulesHost.GetInstance().GetRulesDatabase().GetSubmitMethod(proposedPaymentPeriod.PaymentTemplateId, proposedPaymentPeriod.SubmitMethodId);
+		if (sm != null && sm.SendByOffset != 0)
+		{
+			periodToPopulate.SetAccrualDate(BusinessDayCalendar.AddBusinessDaysBackward(periodToPopulate.GetDueDate(), Math.Abs(sm.SendByOffset), PaymentPeriodRuleBase.GetHolidayGroupList(proposedPaymentPeriod.PaymentTemplateId)));
+		}
+		this.ApplyNext(proposedPaymentPeriod, ref periodToPopulate);
+	}
+}

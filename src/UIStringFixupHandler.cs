@@ -1,0 +1,17 @@
+using System.Security.Permissions;
+using System.Security;
+using Intuit.Payroll.Rules.Api;
+
+internal class UIStringFixupHandler : PaymentPeriodRuleBase
+{
+	public UIStringFixupHandler()
+	{
+	}
+
+	public override void Apply(IPaymentPeriodRequest request, ref PaymentPeriod paymentPeriodRunner)
+	{
+		paymentPeriodRunner.FixupUIString();
+		//Send the request onward to inner model
+		this.ApplyNext(request, ref paymentPeriodRunner);
+	}
+}
