@@ -20,7 +20,7 @@ internal class AccrualDateHandler : PaymentPeriodRuleBase
 	private void Init()
 	{
 
-		AccrualSettings localSystemData = RulesHost.GetInstance().GetSystemDataGenerator().GetSystem();
+		AccrualSettings localSystemData = RulesHost.GetInstance().GetRulesStoreProvider().GetRulesStore();
 
 		if (localSystemData == null)
 		{
@@ -32,8 +32,8 @@ internal class AccrualDateHandler : PaymentPeriodRuleBase
 
 	public override void Apply(IPaymentPeriodRequest request, ref PaymentPeriod paymentPeriodRunner)
 	{
-		DateTime checkDate = paymentPeriodRunner.TransactionDate.AddDays(systemData.CheckDateDaysAfterRun);
-		paymentPeriodRunner.TransactionDate = checkDate;
+		DateTime checkDate = paymentPeriodRunner.GetDueDate().AddDays(systemData.CheckDateDaysAfterRun);
+		paymentPeriodRunner.SetDueDate(checkDate);
 		//Send the request onward to inner model
 		this.ApplyNext(request, ref paymentPeriodRunner);
 	}

@@ -8,7 +8,7 @@ internal class AccrualOffsetStep : RuleStep
 	{
 		int num = 4;
 		next = A_0;
-		AccrualSettings val = RulesHost.GetInstance().GetRulesProvider().GetAccrualSettings();
+		AccrualSettings val = RulesHost.GetInstance().GetRulesStoreProvider().GetRulesStore();
 		if (val == null)
 		{
 			throw new ArgumentNullException(Module.Decode("", num));
@@ -26,17 +26,17 @@ internal class AccrualOffsetStep : RuleStep
 		if (A_0.GetIsActive())
 		{
 			A_1 = A_1.AddDays((double)GetOffsetDays());
-			if (!BusinessDayCalendar.IsBusinessDay(A_1, RuleStep.GetHolidays(A_0.GetTemplateId())))
+			if (!BusinessDayCalendar.IsBusinessDay(A_1, RuleStep.GetHolidays(A_0.GetDisplayText())))
 			{
-				A_1 = BusinessDayCalendar.AddBusinessDaysForward(A_1, 1, RuleStep.GetHolidays(A_0.GetTemplateId()));
+				A_1 = BusinessDayCalendar.AddBusinessDaysForward(A_1, 1, RuleStep.GetHolidays(A_0.GetDisplayText()));
 			}
 		}
 		else
 		{
 			A_1 = A_1.AddDays((double)(-GetOffsetDays()));
-			if (!BusinessDayCalendar.IsBusinessDay(A_1, RuleStep.GetHolidays(A_0.GetTemplateId())))
+			if (!BusinessDayCalendar.IsBusinessDay(A_1, RuleStep.GetHolidays(A_0.GetDisplayText())))
 			{
-				A_1 = BusinessDayCalendar.AddBusinessDaysBackward(A_1, 1, RuleStep.GetHolidays(A_0.GetTemplateId()));
+				A_1 = BusinessDayCalendar.AddBusinessDaysBackward(A_1, 1, RuleStep.GetHolidays(A_0.GetDisplayText()));
 			}
 		}
 		ApplyNext(A_0, ref A_1);

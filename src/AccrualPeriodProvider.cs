@@ -57,11 +57,11 @@ internal class AccrualPeriodProvider :
 			FileStamp pp = new FileStamp(ppd.TemplateId, ppd.FrequencyId, ppd.VersionCode, request.AccrualDate); 
 			DateSummary tempPP = RuleDispatcher.Dispatch(pp);
 			PaymentPeriod finalPP = new PaymentPeriod();
-			finalPP.SetBeginDate(tempPP.GetStartDate());
+			finalPP.SetStartDate(tempPP.GetStartDate());
 			finalPP.SetEndDate(tempPP.GetEndDate());
-			finalPP.SetPayDate(tempPP.GetDueDate());
+			finalPP.SetDueDate(tempPP.GetDueDate());
 			finalPP.SetPeriodKind(tempPP.GetPeriod());
-			finalPP.SetPayPeriodName(FormatPeriodName(ppd.RulesKey, finalPP.GetPeriodKind()));
+			finalPP.SetPayPeriodName(FormatPeriodName(ppd.RulesKey, finalPP.GetEndDate()));
 			ppList.Add(finalPP);
 		}
 		PaymentPeriod[] dataSet = (PaymentPeriod[])ppList.ToArray(typeof(PaymentPeriod));
@@ -76,9 +76,9 @@ internal class AccrualPeriodProvider :
 		for(int index = 0; index < ppList.Length; index++)
 		{
 			period = ppList[index];
-			DateTime beginDate = period.GetBeginDate();
+			DateTime beginDate = period.GetStartDate();
 			int pp1 = beginDate.CompareTo(accrualDate);
-			DateTime endDate = period.GetPeriodKind();
+			DateTime endDate = period.GetEndDate();
 			int pp2 = endDate.CompareTo(accrualDate);
 
 			if (pp1 <= 0 && pp2 >= 0)  // accrual Date falls in the period range
@@ -104,7 +104,7 @@ internal class AccrualPeriodProvider :
 			XPathNodeIterator nodeIter = nodeIterList.Current.Select(BEGIN_DATE);
 			if (nodeIter.MoveNext())
 			{
-				pp.SetBeginDate(ParseDateTime(nodeIter.Current.Value));
+				pp.SetStartDate(ParseDateTime(nodeIter.Current.Value));
 			}
 
 			nodeIter = nodeIterList.Current.Select(END_DATE);
@@ -116,14 +116,14 @@ internal class AccrualPeriodProvider :
 			nodeIter = nodeIterList.Current.Select(PAY_DATE);
 			if (nodeIter.MoveNext())
 			{
-				pp.SetPayDate(ParseDateTime(nodeIter.Current.Value));
+				pp.SetDueDate(ParseDateTime(nodeIter.Current.Value));
 			}
 
 			nodeIter = nodeIterList.Current.Select(PAYPERIOD_NAME);
 			if (nodeIter.MoveNext())
 			{
 				String payPeriodName = nodeIter.Current.Value.ToString();
-				pp.SetPayPeriodName(FormatPeriodName(payPeriodName, pp.GetPeriodKind()));
+				pp.SetPayPeriodName(FormatPeriodName(payPeriodName, pp.GetEndDate()));
 			}
 
 			list.Add(pp);

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using Intuit.Payroll.Rules.Api;
-using Intuit.Payroll.Util;
 
 internal class BusinessDayCalendar {
   public static bool IsWeekend(DateTime date) {

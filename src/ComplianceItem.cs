@@ -180,7 +180,7 @@ internal class ComplianceItem : IComplianceItem
     {
         if (!this.listDataCountLoaded)
         {
-            this.listDataCount = this.rulesHost.GetComplianceItemQuery().GetComplianceItemListDataCount(this.jurisdictionId, this.domainId, this.itemName);
+            this.listDataCount = this.rulesHost.GetComplianceItemQuery().CountItems(this.jurisdictionId, this.domainId, this.itemName);
             this.listDataCountLoaded = true;
         }
         return this.listDataCount;

@@ -144,7 +144,7 @@ internal class ComplianceItemRepository : RulesFileCacheBase, IComplianceItemQue
             while (xpathNodeIterator.MoveNext())
             {
                 ComplianceItem q1 = this.ReadComplianceItem(xpathNodeIterator, stateName, str, str1, transaction, str2, str3);
-                if (!q1.GetIsObsolete() || includeObsolete)
+                if (!((Intuit.Payroll.Rules.Api.IComplianceItem)q1).IsObsolete || includeObsolete)
                 {
                     arrayList.Add(q1);
                 }
@@ -356,7 +356,7 @@ internal class ComplianceItemRepository : RulesFileCacheBase, IComplianceItemQue
         q1.SetDomainId(domainId);
         q1.SetItemDomainName(domainName);
         q1.SetItemDomainInstructions(domainInstructions);
-        q1.SetRulesVersion(RulesHost.GetInstance().GetRulesVersionSource().GetRulesVersion());
+        q1.SetRulesVersion(RulesHost.GetInstance().GetRulesVersionProvider().GetRulesVersion());
         XPathNodeIterator xpathNodeIterator = nodeIterator.Current.Select(helpLinkPath);
         if (xpathNodeIterator.MoveNext())
         {

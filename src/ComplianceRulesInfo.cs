@@ -27,7 +27,7 @@ internal class ComplianceRulesInfo : IComplianceRulesInfo
 
     public long GetComplianceRulesVersion()
     {
-        return m_ComplianceHandler.GetRepository().GetRulesVersion();
+        return m_ComplianceHandler.GetRulesVersionProvider().GetRulesVersion();
     }
 	
 	public IComplianceRulesValidator GetComplianceRulesValidator()
@@ -52,26 +52,26 @@ internal class ComplianceRulesInfo : IComplianceRulesInfo
     public IComplianceItem[] 
     GetComplianceItemList(string domain,  string fromJurisdiction)
     {
-        return m_ComplianceHandler.GetRepository().GetComplianceItemList(
-            domain,  fromJurisdiction, false);
+        return m_ComplianceHandler.GetComplianceItemQuery().GetComplianceItems(
+            fromJurisdiction, domain, false);
     }
 
     public IComplianceItem[] 
     GetComplianceItemListAll(string domain, string fromJurisdiction)
     {
-        return m_ComplianceHandler.GetRepository().GetComplianceItemList(
-            domain, fromJurisdiction, true);
+        return m_ComplianceHandler.GetComplianceItemQuery().GetComplianceItems(
+            fromJurisdiction, domain, true);
     }
 
     public IRulesList GetJurisdictionIDList()
     {
-        return m_ComplianceHandler.GetRepository().GetJurisdictionIdList();
+        return m_ComplianceHandler.GetComplianceItemQuery().GetComplianceRulesList();
     }
 
     public IComplianceItem 
     GetComplianceItem(string domain, string fromJurisdiction,string id)
     {
-       return m_ComplianceHandler.GetRepository().GetComplianceItem(
-           domain, fromJurisdiction, id);
+       return m_ComplianceHandler.GetComplianceItemQuery().GetComplianceItem(
+           fromJurisdiction, domain, id);
     }
 }

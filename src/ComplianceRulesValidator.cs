@@ -26,7 +26,7 @@ internal class ComplianceRulesValidator : IComplianceRulesValidator {
     }
     result.SetName(setting.Name);
     result.SetValue(setting.Value);
-    IComplianceItem complianceItem = this.host.GetRulesData().GetComplianceItem(setting.Jurisdiction, setting.Domain, setting.Name);
+    IComplianceItem complianceItem = this.host.GetComplianceItemQuery().GetComplianceItem(setting.Jurisdiction, setting.Domain, setting.Name);
     if (complianceItem == null) {
       result.SetValidationDescription("2453");
       return (IComplianceValidationResult) result;
@@ -78,22 +78,22 @@ internal class ComplianceRulesValidator : IComplianceRulesValidator {
       return rulesList;
     ArrayList arrayList = new ArrayList();
     if (metaData.DomainID.Equals("SD")) {
-      IComplianceItem[] workItems = this.host.GetRulesData().GetComplianceItems(metaData.StateWork, "SD", false);
+      IComplianceItem[] workItems = this.host.GetComplianceItemQuery().GetComplianceItems(metaData.StateWork, "SD", false);
       if (workItems != null) {
         foreach (IComplianceItem complianceItem in workItems)
           arrayList.Add((object) complianceItem);
       }
     } else if (metaData.DomainID.Equals("SD")) {
-      IComplianceItem[] liveItems = this.host.GetRulesData().GetComplianceItems(metaData.StateLive, "SD", false);
+      IComplianceItem[] liveItems = this.host.GetComplianceItemQuery().GetComplianceItems(metaData.StateLive, "SD", false);
       if (liveItems != null) {
         foreach (IComplianceItem complianceItem in liveItems)
           arrayList.Add((object) complianceItem);
       }
     } else if (metaData.DomainID.Equals("SD")) {
-      IComplianceItem[] liveItems = this.host.GetRulesData().GetComplianceItems(metaData.StateLive, "SD", false);
+      IComplianceItem[] liveItems = this.host.GetComplianceItemQuery().GetComplianceItems(metaData.StateLive, "SD", false);
       IComplianceItem[] workItems = null;
       if (metaData.StateWork != metaData.StateLive)
-        workItems = this.host.GetRulesData().GetComplianceItems(metaData.StateWork, "SD", false);
+        workItems = this.host.GetComplianceItemQuery().GetComplianceItems(metaData.StateWork, "SD", false);
       if (liveItems != null) {
         foreach (IComplianceItem complianceItem in liveItems)
           arrayList.Add((object) complianceItem);

@@ -154,8 +154,8 @@ internal class CredentialLoader : RulesFileCacheBase, ICredentialDataProvider
                 data.SetLogin(this.GetCredentialFormLogin(nodeIter));
                 data.SetFooter(this.GetCredentialFormFooter(nodeIter));
 
-                if (data.Login == null || data.Login.LoginText.Equals(String.Empty)) { return data; }
-                if (data.Footer == null || data.Footer.AuthorizeText.Equals(String.Empty)) { return data; }
+                if (((ICredentialData)data).Login == null || ((ICredentialData)data).Login.LoginText.Equals(String.Empty)) { return data; }
+                if (((ICredentialData)data).Footer == null || ((ICredentialData)data).Footer.AuthorizeText.Equals(String.Empty)) { return data; }
 
                 data.SetIsValid(true);
             }
@@ -293,11 +293,11 @@ internal class CredentialLoader : RulesFileCacheBase, ICredentialDataProvider
                 }
                 field.SetPossibleFieldValues(possibleValues);
 
-                if (field.FieldType == Module.Decode("", 11))
+                if (((ICredentialFormInputField)field).FieldType == Module.Decode("", 11))
                 {
                     if (possibleValues.Count == 0)
                     {
-                        String message = string.Format(Module.Decode("", 11), field.FieldId);
+                        String message = string.Format(Module.Decode("", 11), ((ICredentialFormInputField)field).FieldID);
                         throw new ApplicationException(message);
                     }
                 }

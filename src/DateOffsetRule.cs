@@ -1,5 +1,4 @@
 using System;
-using Intuit.Payroll.Rules.CoreApis.Requests;
 
 internal class DateOffsetRule : RuleStep
 {
@@ -13,32 +12,32 @@ internal class DateOffsetRule : RuleStep
 		date = entry.GetDate();
 		if (!entry.GetIsActive())
 		{
-			if (entry.GetOffset().GetUnit() == 'D')
+			if (entry.GetLineItemOptions().GetKind() == 'D')
 			{
-				date = date.AddDays((double)entry.GetOffset().GetAmount());
+				date = date.AddDays((double)entry.GetLineItemOptions().GetCount());
 			}
-			else if (entry.GetOffset().GetUnit() == 'M')
+			else if (entry.GetLineItemOptions().GetKind() == 'M')
 			{
-				date = date.AddMonths(entry.GetOffset().GetAmount());
+				date = date.AddMonths(entry.GetLineItemOptions().GetCount());
 			}
-			if (!BusinessDayCalendar.IsBusinessDay(date, RuleStep.GetHolidays(entry.GetHolidayCalendar())))
+			if (!BusinessDayCalendar.IsBusinessDay(date, RuleStep.GetHolidays(entry.GetDisplayText())))
 			{
-				date = BusinessDayCalendar.AddBusinessDaysBackward(date, 1, RuleStep.GetHolidays(entry.GetHolidayCalendar()));
+				date = BusinessDayCalendar.AddBusinessDaysBackward(date, 1, RuleStep.GetHolidays(entry.GetDisplayText()));
 			}
 		}
 		else
 		{
-			if (entry.GetOffset().GetActiveUnit() == 'D')
+			if (entry.GetLineItemOptions().GetCode() == 'D')
 			{
-				date = date.AddDays((double)entry.GetOffset().GetActiveAmount());
+				date = date.AddDays((double)entry.GetLineItemOptions().GetSequence());
 			}
-			else if (entry.GetOffset().GetActiveUnit() == 'M')
+			else if (entry.GetLineItemOptions().GetCode() == 'M')
 			{
-				date = date.AddMonths(entry.GetOffset().GetActiveAmount());
+				date = date.AddMonths(entry.GetLineItemOptions().GetSequence());
 			}
-			if (!BusinessDayCalendar.IsBusinessDay(date, RuleStep.GetHolidays(entry.GetHolidayCalendar())))
+			if (!BusinessDayCalendar.IsBusinessDay(date, RuleStep.GetHolidays(entry.GetDisplayText())))
 			{
-				date = BusinessDayCalendar.AddBusinessDaysForward(date, 1, RuleStep.GetHolidays(entry.GetHolidayCalendar()));
+				date = BusinessDayCalendar.AddBusinessDaysForward(date, 1, RuleStep.GetHolidays(entry.GetDisplayText()));
 			}
 		}
 		this.ApplyNext(entry, ref date);

@@ -12,16 +12,16 @@ class DueDateCalculator : DateParserBase
         DateTime end;
         DateTime due;
 
-        req.Status.SetDueDate(ComputeDueDate(req));
-        end = req.Status.GetEndDate();
+        req.GetSummary().SetDueDate(ComputeDueDate(req));
+        end = req.GetSummary().GetEndDate();
 
-        if (end.Month > req.Status.GetDueDate().Month)
+        if (end.Month > req.GetSummary().GetDueDate().Month)
         {
-            due = req.Status.GetDueDate();
+            due = req.GetSummary().GetDueDate();
 
-            if (due.Year == req.Status.GetEndDate().Year)
+            if (due.Year == req.GetSummary().GetEndDate().Year)
             {
-                req.Status.SetDueDate(due.AddYears(1));
+                req.GetSummary().SetDueDate(due.AddYears(1));
             }
         }
 
@@ -39,14 +39,14 @@ class DueDateCalculator : DateParserBase
         string strDay;
         string temp;
 
-        raw = arg.Format.DateFormat;
+        raw = arg.GetStamp().GetValue();
 
-        date = arg.Status.GetEndDate();
+        date = arg.GetSummary().GetEndDate();
 
         // Reset extended filing
-        arg.Status.SetPeriod(new PayrollFlags(false, 0, false));
+        arg.GetSummary().SetPeriod(new PayrollFlags(false, 0, false));
 
-        parts = DateParser.SplitFormat(raw);
+        parts = monthNameResolver.SplitOperands(raw);
 
         strDay = parts[0].ToUpper();
 
@@ -72,16 +72,16 @@ class DueDateCalculator : DateParserBase
                 return this.BuildDate(date.Year, date.Month, strDay, 0);
             }
         }
-        else if (DateParser.IsMonthName(strDay))
+        else if (monthNameResolver.IsReservedName(strDay))
         {
-            if (date.Month > DateParser.GetMonthNumber(strDay))
+            if (date.Month > monthNameResolver.ParseColumnCode(strDay))
             {
                 return this.ParseDateParts(parts, date.Year + 1);
             }
 
             return this.ParseDateParts(parts, date.Year);
         }
-        else if (DateParser.IsWeekdayName(strDay))
+        else if (monthNameResolver.IsSymbolName(strDay))
         {
             i = this.ParseWeekday(strDay);
 
@@ -122,7 +122,7 @@ class DueDateCalculator : DateParserBase
 
             extend = Int32.Parse(temp.Remove(temp.Length - 2, 2));
 
-            arg.Status.SetPeriod(new PayrollFlags(true, extend, true));
+            arg.GetSummary().SetPeriod(new PayrollFlags(true, extend, true));
 
             return this.AddWeekdays(extend, date);
         }
@@ -132,7 +132,7 @@ class DueDateCalculator : DateParserBase
 
             extend = Int32.Parse(temp.Remove(temp.Length - 2, 2));
 
-            arg.Status.SetPeriod(new PayrollFlags(true, extend, false));
+            arg.GetSummary().SetPeriod(new PayrollFlags(true, extend, false));
 
             return AddCalendarDays(extend, date);
         }
@@ -150,7 +150,7 @@ class DueDateCalculator : DateParserBase
         DateTime nextMonth;
 
         dayNum = Int32.Parse(day);
-        daysInMonth = CalendarUtil.GetDaysInMonth(start.Year, start.Month);
+        daysInMonth = gregorianCalendar.GetDaysInMonth(start.Year, start.Month);
 
         if (dayNum > start.Day && dayNum <= daysInMonth)
         {
@@ -158,7 +158,7 @@ class DueDateCalculator : DateParserBase
         }
 
         nextMonth = start.AddMonths(1);
-        daysInNextMonth = CalendarUtil.GetDaysInMonth(nextMonth.Year, nextMonth.Month);
+        daysInNextMonth = gregorianCalendar.GetDaysInMonth(nextMonth.Year, nextMonth.Month);
 
         if (dayNum > daysInNextMonth)
         {
@@ -178,12 +178,12 @@ class DueDateCalculator : DateParserBase
 
         if (diff <= 0)
         {
-            newDate = CalendarUtil.AddWeeks(newDate, 1);
+            newDate = gregorianCalendar.AddWeeks(newDate, 1);
         }
 
         if (weeks > 0)
         {
-            newDate = CalendarUtil.AddWeeks(newDate, weeks);
+            newDate = gregorianCalendar.AddWeeks(newDate, weeks);
         }
 
         return newDate;

@@ -146,7 +146,7 @@ internal partial class EnrollmentGroup : IEnrollmentGroup
 	{
 		if (credentialData == null)
 		{
-			credentialData = RulesHost.GetInstance().GetCredentialDataGenerator().GetEnrollmentGroup(this.m_EnrollmentGroupID);
+			credentialData = RulesHost.GetInstance().GetCredentialDataProvider().GetEnrollmentGroup(this.m_EnrollmentGroupID);
 		}
 		return credentialData;
 	}
@@ -155,13 +155,13 @@ internal partial class EnrollmentGroup : IEnrollmentGroup
     {
         if (enrollmentCredentialData == null)
         {
-            enrollmentCredentialData = RulesHost.GetInstance().GetCredentialDataGenerator().GetCredentialDataByName(this.m_EnrollmentGroupID);
+            enrollmentCredentialData = RulesHost.GetInstance().GetCredentialDataProvider().GetCredentialDataByName(this.m_EnrollmentGroupID);
         }
         return enrollmentCredentialData;
     }
 
 	public IAgency GetRelatedAgency()
 	{
-		return RulesHost.GetInstance().GetMainDataProvider().GetAgencyByCode(this.AgencyID);
+		return RulesHost.GetInstance().GetAgencyProvider().GetAgencyByCode(this.AgencyID);
 	}
 }

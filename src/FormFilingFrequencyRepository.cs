@@ -34,7 +34,7 @@ internal class FormFilingFrequencyRepository : RulesFileCacheBase, IFormFilingFr
         frequency = new FormFilingFrequencyData();
         XPathNodeIterator values = nodes.Current.Select(idPath);
         if (values.MoveNext()) {
-            frequency.SetFormFilingFrequencyID(values.Current.Value);
+            frequency.SetFormFrequencyId(values.Current.Value);
         }
         values = nodes.Current.Select(obsoletePath);
         if (values.MoveNext()) {
@@ -42,11 +42,11 @@ internal class FormFilingFrequencyRepository : RulesFileCacheBase, IFormFilingFr
         }
         values = nodes.Current.Select(namePath);
         if (values.MoveNext()) {
-            frequency.SetName(values.Current.Value);
+            frequency.SetShortDescription(values.Current.Value);
         }
         values = nodes.Current.Select(descriptionPath);
         if (values.MoveNext()) {
-            frequency.SetDescription(values.Current.Value);
+            frequency.SetLongDescription(values.Current.Value);
         }
         return frequency;
     }

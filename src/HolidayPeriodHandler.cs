@@ -16,9 +16,9 @@ internal class HolidayPeriodHandler : PaymentPeriodRuleBase
 		RollingRule rollingRule = GetTemplateFor(request);
 		IRulesPaymentTemplate payTemp = GetRulesPaymentTemplate(request.PaymentTemplateId);
 		IList holidays = GetRulesList(payTemp.HolidayGroupID);
-		if (BusinessDayCalendar.IsHoliday(paymentPeriodRunner.TransactionDate, holidays))
+		if (BusinessDayCalendar.IsHoliday(paymentPeriodRunner.GetDueDate(), holidays))
 		{
-			paymentPeriodRunner.TransactionDate = BusinessDayCalendar.ResolveRolledDate(paymentPeriodRunner.TransactionDate, holidays, rollingRule);
+			paymentPeriodRunner.SetDueDate(BusinessDayCalendar.ResolveRolledDate(paymentPeriodRunner.GetDueDate(), holidays, rollingRule));
 		}
 		//Send the request onward to inner model
 		this.ApplyNext(request, ref paymentPeriodRunner);

@@ -44,7 +44,7 @@ internal class JurisdictionRepository : RulesFileCacheBase, IJurisdictionProvide
         jurisdiction.SetIsValid(true);
         XPathNodeIterator values = nodes.Current.Select(idPath);
         if (values.MoveNext()) {
-            jurisdiction.SetJurisdictionID(values.Current.Value);
+            jurisdiction.SetJurisdictionId(values.Current.Value);
         }
         values = nodes.Current.Select(obsoletePath);
         if (values.MoveNext()) {
@@ -52,7 +52,7 @@ internal class JurisdictionRepository : RulesFileCacheBase, IJurisdictionProvide
         }
         values = nodes.Current.Select(namePath);
         if (values.MoveNext()) {
-            jurisdiction.SetName(values.Current.Value);
+            jurisdiction.SetStateId(values.Current.Value);
         }
         values = nodes.Current.Select(descriptionPath);
         if (values.MoveNext()) {

@@ -14,16 +14,25 @@ internal interface IComplianceItemQuery
     IComplianceItem[] GetComplianceItems(string jurisdiction, string domain, bool includeHidden);
     IComplianceItemListData[] GetComplianceItemListData(string jurisdiction, string domain, string name, bool includeHidden);
     IComplianceItemListData GetComplianceItemListDataByValue(string jurisdiction, string domain, string name, string value);
+    IComplianceItem GetComplianceItem(string jurisdiction, string domain, string name);
+    int CountItems(string jurisdiction, string domain, string name);
 }
 internal interface IRulesListFilter
 {
     IRulesList GetRulesList();
     IRulesList FilterRulesList(IRulesList dates);
+    IRulesPaymentTemplate GetEnrollmentGroup(string name);
+    IRulesList GetRulesList(string name);
+    RollingRule LoadRollingRule(string name);
 }
 internal interface IRulesListReducer
 {
     IRulesList GetDefaultRulesList();
     IRulesList ReduceRulesList(IRulesList dates);
+    IRulesFormTemplate GetEnrollmentGroup(string templateId);
+    IRulesFormTemplate FindTemplateByName(string templateName);
+    IRulesList GetTemplateRulesList(string templateId);
+    IRulesList GetFrequencyPeriodList(string frequencyId);
 }
 
 internal interface IEnrollmentGroupProvider
@@ -70,11 +79,15 @@ internal interface IFormSubmitMethodProvider
 internal interface IRulesListLoader
 {
     IRulesList GetEnrollmentGroup(string jurisdictionId);
+    IRulesList GetEnrollmentGroupByIds(string firstId, string secondId);
+    ISubmitMethod GetSubmitMethod(string agencyId, string submitMethodId);
 }
 
 internal interface IRulesListByNameProvider
 {
     IRulesList GetEnrollmentGroup(string jurisdictionId);
+    IPaymentFrequency GetEnrollmentGroupByIds(string paymentTemplateId, string paymentFrequencyId);
+    IPaymentFrequency2 GetPaymentFrequency2(string paymentTemplateId, string paymentFrequencyId);
 }
 
 internal interface IFormFilingFrequencyProvider
@@ -104,6 +117,8 @@ internal interface IRulesFileWatcher
     void AddRulesFileChangedHandler(RulesFileChangedEvent handler);
     void RemoveRulesFileChangedHandler(RulesFileChangedEvent handler);
     string GetRulesFileName(string dataSourceName);
+    string GetResourceString(string name);
+    Stream GetRulesStream(string dataSourceName);
 }
 
 internal interface IJurisdictionProvider

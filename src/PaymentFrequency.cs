@@ -64,7 +64,7 @@ internal class PaymentFrequency : IPaymentFrequency2
 		{
 			if (m_descriptionSuffix == null)
 			{
-				m_descriptionSuffix = RulesHost.GetInstance().a().a().a();
+				m_descriptionSuffix = RulesHost.GetInstance().GetRulesStoreProvider().GetRulesStore().GetLabel();
 			}
 
 			if (m_descriptionSuffix == null)

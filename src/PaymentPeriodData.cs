@@ -108,6 +108,17 @@ internal class PaymentPeriodData : MarshalByRefObject, IPaymentPeriod2, ICloneab
         }
     }
 
+    // The preferred (user defined) and rules-based values under the names that PaymentPeriodFactory uses.
+    public DateTime Usd_PS_DateDue { get { return preferredDueDate; } set { preferredDueDate = value; } }
+    public DateTime Usd_PS_FromAccrualDate { get { return preferredPeriodBegin; } set { preferredPeriodBegin = value; } }
+    public DateTime Usd_PS_ToAccrualDate { get { return preferredPeriodEnd; } set { preferredPeriodEnd = value; } }
+    public string Usd_PS_UIString { get { return preferredUIString; } set { preferredUIString = value; } }
+    public DateTime Rls_PS_DateDue { get { return rulesDueDate; } set { rulesDueDate = value; } }
+    public DateTime Rls_PS_FromAccrualDate { get { return rulesPeriodBegin; } set { rulesPeriodBegin = value; } }
+    public DateTime Rls_PS_ToAccrualDate { get { return rulesPeriodEnd; } set { rulesPeriodEnd = value; } }
+    public string Rls_PS_UIString { get { return rulesUIString; } set { rulesUIString = value; } }
+    public PaymentPeriodRequestType PaymentPeriodRequestType { get { return requestType; } set { requestType = value; } }
+
     public object Clone() {
         return base.MemberwiseClone();
     }

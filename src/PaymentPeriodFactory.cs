@@ -303,7 +303,7 @@ internal class PaymentPeriodFactory
 		PaymentPeriodRuleBase paymentPeriodRuleFyF = GetDiagnosticsPaymentPeriodRuleFyD();
 		PaymentPeriod result = null;
 		paymentPeriodRuleFyF.Apply(request, ref result);
-		return result.DueDate;
+		return result.GetDueDate();
 	}
 
 	static PaymentPeriodFactory()

@@ -15,7 +15,7 @@ internal class PaymentPeriodResolver : PaymentPeriodRuleBase
 
 	protected static void ResolvePeriod(IPaymentPeriodRequest request, ref PaymentPeriod period)
 	{
-		period = RulesHost.GetInstance().GetRulesDatabase().FindPaymentPeriod(request);
+		period = RulesHost.GetInstance().GetPaymentPeriodProvider().GetPaymentPeriod(request);
 		if (period != null)
 		{
 			return;
@@ -36,6 +36,6 @@ internal class PaymentPeriodResolver : PaymentPeriodRuleBase
 
 	protected static PaymentPeriod GetTemplateFor(IPaymentPeriodRequest request)
 	{
-		return RulesHost.GetInstance().GetRulesDatabase().BuildPaymentPeriod(request);
+		return RulesHost.GetInstance().GetPaymentPeriodProvider().GetNextPaymentPeriod(request);
 	}
 }

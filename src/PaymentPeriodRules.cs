@@ -26,17 +26,17 @@ internal abstract class PaymentPeriodRuleBase
 
     protected static RollingRule GetTemplateFor(IPaymentPeriodRequest paymentPeriodRequest)
     {
-        return RulesHost.GetInstance().a().a(paymentPeriodRequest.PaymentTemplateId);
+        return RulesHost.GetInstance().GetRulesListFilter().LoadRollingRule(paymentPeriodRequest.PaymentTemplateId);
     }
 
     protected static IRulesPaymentTemplate GetRulesPaymentTemplate(string paymentTemplateId)
     {
-        return RulesHost.GetInstance().a().a(paymentTemplateId);
+        return RulesHost.GetInstance().GetRulesListFilter().GetEnrollmentGroup(paymentTemplateId);
     }
 
     protected static IList GetRulesList(string holidayGroupId)
     {
-        return RulesHost.GetInstance().a().a(holidayGroupId);
+        return RulesHost.GetInstance().GetListLookup().GetEnrollmentGroup(holidayGroupId);
     }
 
     protected static IList GetHolidayGroupList(string paymentTemplateId)
@@ -60,9 +60,9 @@ internal class PaymentTemplateRule : PaymentPeriodRuleBase
     {
         RollingRule template = GetTemplateFor(paymentPeriodRequest);
 
-        if (BusinessDayCalendar.IsWeekend(paymentPeriod.c()))
+        if (BusinessDayCalendar.IsWeekend(paymentPeriod.GetDueDate()))
         {
-            paymentPeriod.b(BusinessDayCalendar.RollDate(paymentPeriod.c(), template));
+            paymentPeriod.SetDueDate(BusinessDayCalendar.RollDate(paymentPeriod.GetDueDate(), template));
         }
 
         this.ApplyNext(paymentPeriodRequest, ref paymentPeriod);

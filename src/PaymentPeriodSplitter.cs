@@ -29,7 +29,7 @@ class PaymentPeriodSplitter : PaymentPeriodRuleBase
 
     private void SplitPeriod(IPaymentPeriodRequest request, ref PaymentPeriod period)
     {
-        frequency = RulesHost.GetInstance().GetMetadataService().GetPaymentFrequency(
+        frequency = RulesHost.GetInstance().GetRulesListByNameProvider().GetPaymentFrequency2(
             request.PaymentTemplateId, request.FrequencyId);
 
         if (frequency.DisallowQuarterCrossing)
@@ -105,23 +105,23 @@ class PaymentPeriodSplitter : PaymentPeriodRuleBase
 
     private static void UpdatePaymentDate(ref PaymentPeriod period)
     {
-        if (period.GetDueDateRule() == null)
+        if (period.GetPeriodKind() == null)
         {
             throw new InvalidOperationException(Module.Decode("", 19));
         }
 
-        if (!period.GetDueDateRule().IsDefined())
+        if (!period.GetPeriodKind().Enabled())
         {
             return;
         }
 
-        if (period.GetDueDateRule().UsesBusinessDays())
+        if (period.GetPeriodKind().GetOption())
         {
-            period.SetPaymentDate(BusinessDayCalendar.RollDate(period.GetEndDate(), period.GetDueDateRule()));
+            period.SetDueDate(BusinessDayCalendar.AddWorkdays(period.GetEndDate(), period.GetPeriodKind().GetValue()));
         }
         else
         {
-            period.SetPaymentDate(period.GetEndDate().AddDays((double)period.GetDueDateRule().GetDayOffset()));
+            period.SetDueDate(period.GetEndDate().AddDays((double)period.GetPeriodKind().GetValue()));
         }
     }
 

@@ -17,7 +17,7 @@ internal class PaymentPeriodValidator : PaymentPeriodRuleBase {
         if (request.AccrualDate.Equals(DateTime.MinValue)) {
             throw new ArgumentException(string.Format(format, Module.Decode("", key), request.AccrualDate.ToShortDateString()));
         }
-        if (request.UserFrequency == UserFrequencyType.None) {
+        if (request.UserFrequency == UserFrequencyType.NoSchedule) {
             throw new ArgumentException(string.Format(format, Module.Decode("", key), request.UserFrequency));
         }
         if (request.UserFrequency == UserFrequencyType.CustomAnnual && request.UserScheduleDate.Equals(DateTime.MinValue)) {

@@ -181,27 +181,27 @@ internal partial class PaymentTemplateData : IRulesPaymentTemplate3 {
     }
 
     public IRulesList GetLawIDList() {
-        return RulesHost.GetInstance().GetPaymentTemplateService().GetLawIDList(paymentTemplateId);
+        return RulesHost.GetInstance().GetRulesListFilter().GetRulesList(paymentTemplateId);
     }
 
     public IRulesList GetActiveSubmitMethodIDList() {
-        return RulesHost.GetInstance().GetPaymentTemplateService().GetActiveSubmitMethodIDList(paymentTemplateId);
+        return RulesHost.GetInstance().GetRulesListLoader().GetEnrollmentGroup(paymentTemplateId);
     }
 
     public IRulesList GetActivePaymentFrequencyIDList() {
-        return RulesHost.GetInstance().GetPaymentTemplateService().GetActivePaymentFrequencyIDList(paymentTemplateId);
+        return RulesHost.GetInstance().GetRulesListByNameProvider().GetEnrollmentGroup(paymentTemplateId);
     }
 
     public IPaymentFrequency GetPaymentFrequency(string frequencyId) {
-        return RulesHost.GetInstance().GetPaymentTemplateService().GetPaymentFrequency(paymentTemplateId, frequencyId);
+        return RulesHost.GetInstance().GetRulesListByNameProvider().GetEnrollmentGroupByIds(paymentTemplateId, frequencyId);
     }
 
     public ISubmitMethod GetSubmitMethod(string submitMethodId) {
-        return RulesHost.GetInstance().GetPaymentTemplateService().GetSubmitMethod(paymentTemplateId, submitMethodId);
+        return RulesHost.GetInstance().GetRulesListLoader().GetSubmitMethod(paymentTemplateId, submitMethodId);
     }
 
     public IRulesList GetHolidayList() {
-        global::System.Collections.IList holidayListForGroup = RulesHost.GetInstance().GetPaymentTemplateService().GetHolidayList(GetHolidayGroupId());
+        global::System.Collections.IList holidayListForGroup = RulesHost.GetInstance().GetListLookup().GetEnrollmentGroup(GetHolidayGroupId());
         RulesList rulesList = new RulesList();
         global::System.Collections.IEnumerator enumerator = holidayListForGroup.GetEnumerator();
         while (enumerator.MoveNext()) {

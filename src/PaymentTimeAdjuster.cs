@@ -19,7 +19,7 @@ class PaymentTimeAdjuster : PaymentPeriodRuleBase
 
     private void Initialize()
     {
-        AccrualSettings settings = RulesHost.GetInstance().GetMetadataService().GetAccrualSettings();
+        AccrualSettings settings = RulesHost.GetInstance().GetRulesStoreProvider().GetRulesStore();
         if (settings == null)
         {
             throw new ArgumentNullException(Module.Decode("", 13));
@@ -29,12 +29,12 @@ class PaymentTimeAdjuster : PaymentPeriodRuleBase
 
     public override void Apply(IPaymentPeriodRequest request, ref PaymentPeriod period)
     {
-        DateTime paymentDate = period.GetPaymentDate();
+        DateTime paymentDate = period.GetDueDate();
         DateTime adjusted = new DateTime(paymentDate.Year, paymentDate.Month, paymentDate.Day,
             accrualSettings.GetPaymentTime().Hour,
             accrualSettings.GetPaymentTime().Minute,
             accrualSettings.GetPaymentTime().Second);
-        period.SetPaymentDate(adjusted);
+        period.SetDueDate(adjusted);
         ApplyNext(request, ref period);
     }
 }

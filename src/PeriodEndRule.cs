@@ -1,5 +1,4 @@
 using System;
-using Intuit.Payroll.Rules.CoreApis.Requests;
 
 internal class PeriodEndRule : RuleStep
 {
@@ -12,7 +11,7 @@ internal class PeriodEndRule : RuleStep
 		int key = 7;
 		if (!entry.GetIsActive())
 		{
-			if (entry.GetPeriod().GetLimitToQuarter())
+			if (entry.GetLineItemOptions().GetEnabled())
 			{
 				DateTime monthStart = entry.GetDate();
 				while ((monthStart.Month - 1) / 3 == (entry.GetDate().Month - 1) / 3)
@@ -26,8 +25,8 @@ internal class PeriodEndRule : RuleStep
 				}
 			}
 			int month = entry.GetDate().Month;
-			if (entry.GetPeriod().GetFrequency() == Module.Decode("", key)
-				|| (entry.GetPeriod().GetFrequency() == Module.Decode("", key) && (month == 1 || month == 4 || month == 7 || month == 10)))
+			if (entry.GetLineItemOptions().GetLabel() == Module.Decode("", key)
+				|| (entry.GetLineItemOptions().GetLabel() == Module.Decode("", key) && (month == 1 || month == 4 || month == 7 || month == 10)))
 			{
 				if (date.Month != entry.GetDate().Month || date.Year != entry.GetDate().Year)
 				{

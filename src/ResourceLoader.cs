@@ -32,11 +32,11 @@ internal class ResourceLoader : IRulesFileWatcher
     private void LoadRulesFileLocations()
 	{
 		m_assembly = ResourceLoader2.GetRulesAssembly();
-		m_streams.Add(RulesFileCache.RuleKeys.DocumentKey, ResourceLoader2.GetResourceStream(""));
-		m_streams.Add(RulesFileCache.RuleKeys.SettingsKey, ResourceLoader2.GetResourceStream(""));
-		m_streams.Add(RulesFileCache.RuleKeys.ScheduleKey, ResourceLoader2.GetResourceStream(""));
-		m_streams.Add(RulesFileCache.RuleKeys.CalendarKey, ResourceLoader2.GetResourceStream(""));
-		m_stringManager = new ResourceManager("", m_assembly);
+		m_streams.Add(RulesFileCache.RuleKeys.DocumentKey, ResourceLoader2.GetResourceStream("Rules.Data.Document.xml"));
+		m_streams.Add(RulesFileCache.RuleKeys.SettingsKey, ResourceLoader2.GetResourceStream("Rules.Data.Settings.xml"));
+		m_streams.Add(RulesFileCache.RuleKeys.ScheduleKey, ResourceLoader2.GetResourceStream("Rules.Data.Schedule.xml"));
+		m_streams.Add(RulesFileCache.RuleKeys.CalendarKey, ResourceLoader2.GetResourceStream("Rules.Data.Calendar.xml"));
+		m_stringManager = new ResourceManager("Rules.Data.Strings", m_assembly);
 		m_xmlStringManager = new ResourceManager("", m_assembly);
 	}
 
@@ -109,7 +109,7 @@ internal class ResourceLoader : IRulesFileWatcher
     #endregion		
 
     #region Accessors
-    public Stream GetStream(string resourceName)
+    public Stream GetRulesStream(string resourceName)
 	{
 		if (m_streams.ContainsKey(resourceName))
 		{

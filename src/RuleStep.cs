@@ -16,8 +16,8 @@ internal abstract class RuleStep {
   }
 
   protected static IList GetHolidays(string templateId) {
-    IRulesPaymentTemplate template = RulesHost.GetInstance().GetRulesData().GetPaymentTemplate(templateId);
-    IList list = RulesHost.GetInstance().GetRulesData().GetAgencyHolidays(template.HolidayGroupID);
+    IRulesPaymentTemplate template = RulesHost.GetInstance().GetRulesListFilter().GetEnrollmentGroup(templateId);
+    IList list = RulesHost.GetInstance().GetListLookup().GetEnrollmentGroup(template.HolidayGroupID);
     return list;
   }
 }

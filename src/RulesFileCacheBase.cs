@@ -55,5 +55,10 @@ internal abstract class RulesFileCacheBase
 
 	protected RulesFileCache store;
 
+	protected RulesFileCache XmlQueryRunner
+	{
+		get { return this.store; }
+	}
+
 	private Hashtable cache = new Hashtable();
 }

@@ -109,7 +109,7 @@ internal partial class RulesFormTemplate : IRulesFormTemplate2
             if (this.m_FormInfo == null)
             {
                 RulesHost handler = RulesHost.GetInstance();
-                this.m_FormInfo = handler.GetRepository().GetFormInfo(this.m_TaxFormID);
+                this.m_FormInfo = handler.GetFormInfoProvider().GetEnrollmentGroup(this.m_TaxFormID);
 
             }
             return this.m_FormInfo;
@@ -122,7 +122,7 @@ internal partial class RulesFormTemplate : IRulesFormTemplate2
         {
             RulesHost handler = RulesHost.GetInstance();
 
-            return handler.GetRepository().GetFormFilingFrequency(this.GetRulesFormTemplateGroupId());
+            return handler.GetFormFilingFrequencyProvider().GetEnrollmentGroup(this.GetRulesFormTemplateGroupId());
          }
     }
 
@@ -140,19 +140,19 @@ internal partial class RulesFormTemplate : IRulesFormTemplate2
     {
         RulesHost handler = RulesHost.GetInstance();
 
-        return handler.GetRepository().GetFormSubmitMethod(m_FormTemplateID, aFormSubmitMethodID);
+        return handler.GetFormSubmitMethodProvider().GetEnrollmentGroupByIds(m_FormTemplateID, aFormSubmitMethodID);
     }
 
     public IRulesList GetLawIDList()
     {
         RulesHost handler = RulesHost.GetInstance();
-        return handler.GetRepository().GetLawIdList(m_FormTemplateID);
+        return handler.GetRulesListReducer().GetTemplateRulesList(m_FormTemplateID);
     }
 
     public IFormTemplateGroup GetFormTemplateGroup()
     {
         RulesHost handler = RulesHost.GetInstance();
-        return handler.GetRepository().GetFormTemplateGroup(this.GetAgencyId());
+        return handler.GetFormTemplateGroupProvider().GetEnrollmentGroup(this.GetAgencyId());
 
     }
 
@@ -160,7 +160,7 @@ internal partial class RulesFormTemplate : IRulesFormTemplate2
     {
         RulesHost handler = RulesHost.GetInstance();
 
-        return handler.GetRepository().GetActiveSubmitMethodIdList(this.GetRulesFormTemplateGroupId());
+        return handler.GetRulesListReducer().GetFrequencyPeriodList(this.GetRulesFormTemplateGroupId());
     }
 
     #endregion

@@ -17,7 +17,7 @@ internal class RulesNameReader : RulesFileCacheBase, IRulesNameSource
 	static RulesNameReader()
 	{
 		int num = 6;
-		ResourceLoader loader = ResourceLoader.GetResourceLoader();
+		IRulesFileWatcher loader = ResourceLoader.GetResourceLoader();
 		string text = Module.Decode("", num);
 		namePath = loader.GetResourceString(text);
 	}

@@ -137,15 +137,15 @@ internal class RulesRepository2 : RulesFileCacheBase, IRulesListLoader
 		{
 			string startPeriod = nodeIter.Current.Value;
 			int periodIndex = startPeriod.IndexOf('P');
-			submitMethod.GetSchedule().SetStartUnit(startPeriod[startPeriod.Length - 1]);
+			submitMethod.GetSettlementCutOff().SetCode(startPeriod[startPeriod.Length - 1]);
 			if (periodIndex != 0)
 				throw new FormatException(Module.Decode("", 0));
-			if (submitMethod.GetSchedule().GetStartUnit() != 'D'
-				&& submitMethod.GetSchedule().GetStartUnit() != 'M')
+			if (submitMethod.GetSettlementCutOff().GetCode() != 'D'
+				&& submitMethod.GetSettlementCutOff().GetCode() != 'M')
 				throw new FormatException(Module.Decode("", 0));
 
 			string startLength = startPeriod.Substring(1, startPeriod.Length - 2);
-			submitMethod.GetSchedule().SetStartLength(ParseInt(startLength));
+			submitMethod.GetSettlementCutOff().SetSequence(ParseInt(startLength));
 		}
 
 		nodeIter = nodeIterList.Current.Select(END_PERIOD_FIELD);
@@ -153,24 +153,24 @@ internal class RulesRepository2 : RulesFileCacheBase, IRulesListLoader
 		{
 			string endPeriod = nodeIter.Current.Value;
 			int periodIndex = endPeriod.IndexOf('P');
-			submitMethod.GetSchedule().SetEndUnit(endPeriod[endPeriod.Length - 1]);
+			submitMethod.GetSettlementCutOff().SetKind(endPeriod[endPeriod.Length - 1]);
 			if (periodIndex != 0)
 				throw new FormatException(Module.Decode("", 0));
-			if (submitMethod.GetSchedule().GetEndUnit() != 'D'
-				&& submitMethod.GetSchedule().GetEndUnit() != 'M')
+			if (submitMethod.GetSettlementCutOff().GetKind() != 'D'
+				&& submitMethod.GetSettlementCutOff().GetKind() != 'M')
 				throw new FormatException(Module.Decode("", 0));
 
 			string endLength = endPeriod.Substring(1, endPeriod.Length - 2);
-			submitMethod.GetSchedule().SetEndLength(ParseInt(endLength));
+			submitMethod.GetSettlementCutOff().SetCount(ParseInt(endLength));
 		}
 
 		nodeIter = nodeIterList.Current.Select(SCHEDULE_ACTIVE_FIELD);
 		if (nodeIter.MoveNext())
-			submitMethod.GetSchedule().SetIsActive(base.GetEnrollmentGroup(nodeIter.Current.Value));
+			submitMethod.GetSettlementCutOff().SetEnabled(base.GetEnrollmentGroup(nodeIter.Current.Value));
 
 		nodeIter = nodeIterList.Current.Select(SCHEDULE_NAME_FIELD);
 		if (nodeIter.MoveNext())
-			submitMethod.GetSchedule().SetName(nodeIter.Current.Value);
+			submitMethod.GetSettlementCutOff().SetLabel(nodeIter.Current.Value);
 
 		nodeIter = nodeIterList.Current.Select(ENROLLMENT_GROUP_ID_FIELD);
 		if (nodeIter.MoveNext())

@@ -27,6 +27,21 @@ internal class ScheduleRecord : AccrualSettings
 		this.label = A_0;
 	}
 
+	public override string GetLabel()
+	{
+		return this.label;
+	}
+
+	public override int GetDayCount()
+	{
+		return this.scheduleNumber;
+	}
+
+	public override DateTime GetPaymentTime()
+	{
+		return this.accrualDate;
+	}
+
 	public string GetName()
 	{
 		return this.name;

@@ -10,7 +10,7 @@ internal class ServiceRegistry : RulesHost
     private PaymentReasonCache paymentReasonCache = new PaymentReasonCache();
     private EnrollmentGroupRepository enrollmentGroupRepository = new EnrollmentGroupRepository();
     private CredentialLoader credentialLoader = new CredentialLoader();
-    private RulesNameSource rulesNameSource = new RulesNameSource();
+    private RulesNameReader rulesNameSource = new RulesNameReader();
     private RulesRepository rulesRepository = new RulesRepository();
     private RulesFormLookup rulesFormLookup = new RulesFormLookup();
     private FormFilingFrequencyRepository formFilingFrequencyRepository = new FormFilingFrequencyRepository();

@@ -74,8 +74,8 @@ internal class SettlementDateService
 
 	protected static IList GetHolidays(string A_0)
 	{
-		IRulesPaymentTemplate val = RulesHost.GetInstance().GetRulesProvider().GetPaymentTemplate(A_0);
-		IList holidayList = RulesHost.GetInstance().GetRulesProvider().GetHolidayList(val.HolidayGroupID);
+		IRulesPaymentTemplate val = RulesHost.GetInstance().GetRulesListFilter().GetEnrollmentGroup(A_0);
+		IList holidayList = RulesHost.GetInstance().GetListLookup().GetEnrollmentGroup(val.HolidayGroupID);
 		return holidayList;
 	}
 

@@ -249,7 +249,7 @@ internal partial class SubmitMethod : ISubmitMethod4
     {
         RulesHost handler = RulesHost.GetInstance();
 
-        return handler.GetRepository().GetRulesList(this.m_PaymentTemplateID,
+        return handler.GetPaymentReasonProvider().GetEnrollmentGroupByIds(this.m_PaymentTemplateID,
             this.m_SubmitMethodType);
     }
 
@@ -257,7 +257,7 @@ internal partial class SubmitMethod : ISubmitMethod4
     GetPaymentReason(string paymentReasonCode)
     {
         RulesHost handler = RulesHost.GetInstance();
-        return handler.GetRepository().GetPaymentReason(m_PaymentTemplateID,
+        return handler.GetPaymentReasonProvider().GetPaymentReason(m_PaymentTemplateID,
             m_SubmitMethodType, paymentReasonCode);
     }
 
@@ -265,7 +265,7 @@ internal partial class SubmitMethod : ISubmitMethod4
     {
         RulesHost handler = RulesHost.GetInstance();
 
-        return handler.GetRepository().GetRulesList(m_PaymentTemplateID,
+        return handler.GetRulesListLoader().GetEnrollmentGroupByIds(m_PaymentTemplateID,
             m_SubmitMethodType);
     }
 

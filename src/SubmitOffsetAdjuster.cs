@@ -10,10 +10,10 @@ internal class SubmitOffsetAdjuster : PaymentPeriodRuleBase
 
 	public override void Apply(IPaymentPeriodRequest proposedPaymentPeriod, ref PaymentPeriod periodToPopulate)
 	{
-		ISubmitMethod sm = RulesHost.GetInstance().GetRulesDatabase().GetSubmitMethod(proposedPaymentPeriod.PaymentTemplateId, proposedPaymentPeriod.SubmitMethodId);
+		ISubmitMethod sm = RulesHost.GetInstance().GetRulesListLoader().GetSubmitMethod(proposedPaymentPeriod.PaymentTemplateId, proposedPaymentPeriod.SubmitMethodId);
 		if (sm != null && sm.SendByOffset != 0)
 		{
-			periodToPopulate.SetAccrualDate(BusinessDayCalendar.AddBusinessDaysBackward(periodToPopulate.GetDueDate(), Math.Abs(sm.SendByOffset), PaymentPeriodRuleBase.GetHolidayGroupList(proposedPaymentPeriod.PaymentTemplateId)));
+			periodToPopulate.SetDueDate(BusinessDayCalendar.AddBusinessDaysBackward(periodToPopulate.GetDueDate(), Math.Abs(sm.SendByOffset), PaymentPeriodRuleBase.GetHolidayGroupList(proposedPaymentPeriod.PaymentTemplateId)));
 		}
 		this.ApplyNext(proposedPaymentPeriod, ref periodToPopulate);
 	}

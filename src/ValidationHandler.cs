@@ -14,7 +14,7 @@ internal class ValidationHandler : DateParserBase
 		DateTime val = A_2.AddDays((double)num2);
 		if (num2 < 0)
 		{
-			val = CalendarUtil.AddWeeks(val, 1);
+			val = gregorianCalendar.AddWeeks(val, 1);
 		}
 		return val;
 	}
@@ -22,7 +22,7 @@ internal class ValidationHandler : DateParserBase
 	protected DateTime ResolveDate(string A_0, DateTime A_1)
 	{
 		int num = 3;
-		string[] array = DateParser.Split(A_0);
+		string[] array = monthNameResolver.SplitOperands(A_0);
 		string text = array[0].ToUpper();
 		if (text.Equals(Module.Decode("", num)))
 		{
@@ -32,7 +32,7 @@ internal class ValidationHandler : DateParserBase
 		{
 			return A_1;
 		}
-		if (DateParser.IsMonthDay(text))
+		if (monthNameResolver.IsReservedName(text))
 		{
 			DateTime val = ParseDateParts(array, A_1.Year);
 			if (val < A_1)
@@ -41,12 +41,12 @@ internal class ValidationHandler : DateParserBase
 			}
 			return val;
 		}
-		if (DateParser.IsWeekdayName(text))
+		if (monthNameResolver.IsSymbolName(text))
 		{
 			int num3 = ParseWeekday(A_0);
 			return AlignToWeek(num3, 0, A_1);
 		}
-		if (DateParser.IsDayNumber(text))
+		if (monthNameResolver.IsInteger(text))
 		{
 			int num2 = int.Parse(text);
 			return new DateTime(A_1.Year, A_1.Month, num2);

@@ -6,7 +6,7 @@ class WeekDateParser : DateParserBase
 {
     public override void Apply(DateFieldRequest request)
     {
-        request.GetPeriod().SetEndDate(ParseDate(request.GetDateField().GetText(), request.GetPeriod().GetEndDate()));
+        request.GetSummary().SetStartDate(ParseDate(request.GetStamp().GetAgencyId(), request.GetStamp().GetEffectiveDate()));
     }
 
     protected override DateTime AlignToWeek(int dayOfWeek, int weekCount, DateTime date)

@@ -73,6 +73,41 @@ internal class PaymentPeriod : Intuit.Payroll.Rules.Api.IPaymentPeriod, System.I
 		set { this.uiString = value; }
 	}
 
+	public DateTime GetStartDate()
+	{
+		return this.fromDate;
+	}
+
+	public void SetStartDate(DateTime x)
+	{
+		this.fromDate = x;
+	}
+
+	public DateTime GetEndDate()
+	{
+		return this.toDate;
+	}
+
+	public void SetEndDate(DateTime x)
+	{
+		this.toDate = x;
+	}
+
+	public DateTime GetDueDate()
+	{
+		return this.dueDate;
+	}
+
+	public void SetDueDate(DateTime x)
+	{
+		this.dueDate = x;
+	}
+
+	public void SetPayPeriodName(string x)
+	{
+		this.uiString = x;
+	}
+
 	public PayrollFlags GetPeriodKind()
 	{
 		return this.periodKind;

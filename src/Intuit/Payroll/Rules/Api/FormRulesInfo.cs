@@ -20,32 +20,32 @@ namespace Intuit.Payroll.Rules.Api
 
 		public IRulesList GetActiveFormTemplateIDList()
 		{
-            return this.m_factory.a().a();
+            return this.m_factory.GetRulesListReducer().GetDefaultRulesList();
 		}
 
 		public IRulesList GetActiveFormTemplateIDListFromLawIDs(IRulesList lawIDs)
 		{
-            return RulesHost.GetInstance().a().a(lawIDs);
+            return RulesHost.GetInstance().GetRulesListReducer().ReduceRulesList(lawIDs);
 		}
 
 		public IFormTemplateGroup GetFormTemplateGroup(string id)
 		{
-            return RulesHost.GetInstance().a().a(id);
+            return RulesHost.GetInstance().GetFormTemplateGroupProvider().GetEnrollmentGroup(id);
 		}
 
 		public IRulesList GetActiveFormTemplateGroupIDList()
 		{
-            return RulesHost.GetInstance().a().a();
+            return RulesHost.GetInstance().GetFormTemplateGroupProvider().GetFormTemplateGroupList();
 		}
 
 		public IRulesFormTemplate GetFormTemplateByFormTemplateID(string id)
 		{
-            return this.m_factory.a().a(id);
+            return this.m_factory.GetRulesListReducer().GetEnrollmentGroup(id);
 		}
 
 		public IRulesFormTemplate GetFormTemplateByFormID(string id)
 		{
-            return this.m_factory.a().b(id);
+            return this.m_factory.GetRulesListReducer().FindTemplateByName(id);
 		}
 		#endregion
 

@@ -17,5 +17,7 @@ namespace Intuit.Payroll.Rules.Api
         bool MustSubmitWithForm { get; }
 		string FormSubmittedWith { get; }
 
+		ISubmitMethod3 GetSubmitMethod3(string submitMethodId);
+
 	}
 }

@@ -22,17 +22,17 @@ namespace Intuit.Payroll.Rules.Api
         #region IPaymentRulesInfo6
         public IRulesList GetActiveJurisdictionIDList()
         {
-            return factory.a().a();
+            return factory.GetJurisdictionProvider().GetJurisdictionList();
         }
 
         public IRulesList GetActiveAgencyIDList()
         {
-            return factory.a().a();
+            return factory.GetAgencyProvider().GetAgencyList();
         }
 
         public IRulesList GetActivePaymentTemplateIDList()
         {
-            return factory.a().a();
+            return factory.GetRulesListFilter().GetRulesList();
         }
 
         public IRulesList GetActivePaymentTemplateIDListFromLawIDs(IRulesList lawIDList)
@@ -42,7 +42,7 @@ namespace Intuit.Payroll.Rules.Api
                 return RulesListFactory.CreateRulesList();
             }
 
-            return factory.a().a(lawIDList);
+            return factory.GetRulesListFilter().FilterRulesList(lawIDList);
         }
 
         public string GetPaymentTemplateID(long lawID)
@@ -59,7 +59,7 @@ namespace Intuit.Payroll.Rules.Api
 
         public IRulesList GetActiveEnrollmentGroupIDList()
         {
-            return factory.a().a();
+            return factory.GetEnrollmentGroupProvider().GetRulesList();
         }
 
         public IRulesList GetActiveEnrollmentGroupIDListFromLawIDs(IRulesList lawIDList, string submitMethodId)
@@ -69,27 +69,27 @@ namespace Intuit.Payroll.Rules.Api
                 return RulesListFactory.CreateRulesList();
             }
 
-            return factory.a().a(lawIDList, submitMethodId);
+            return factory.GetEnrollmentGroupProvider().GetRulesListFor(lawIDList, submitMethodId);
         }
 
         public IEnrollmentGroup GetEnrollmentGroup(string enrollmentGroupId)
         {
-            return factory.a().a(enrollmentGroupId);
+            return factory.GetEnrollmentGroupProvider().GetEnrollmentGroup(enrollmentGroupId);
         }
 
         public IEnrollmentGroup GetEnrollmentGroupFromPaymentTemplate(string paymentTemplateId, string submitMethodType)
         {
-            return factory.a().a(paymentTemplateId, submitMethodType);
+            return factory.GetEnrollmentGroupProvider().GetEnrollmentGroupByIds(paymentTemplateId, submitMethodType);
         }
 
         public IJurisdiction GetJurisdiction(string id)
         {
-            return factory.a().a(id);
+            return factory.GetJurisdictionProvider().GetEnrollmentGroup(id);
         }
 
         public IAgency GetAgency(string id)
         {
-            return factory.a().a(id);
+            return factory.GetAgencyProvider().GetEnrollmentGroup(id);
         }
 
         public string VersionNumber
@@ -99,7 +99,7 @@ namespace Intuit.Payroll.Rules.Api
                 // Load the version number only once and only when necessary.
                 if (m_versionNumber == null || m_versionNumber.Length == 0)
                 {                    
-                    m_versionNumber = RulesHost.GetInstance().a().a();
+                    m_versionNumber = RulesHost.GetInstance().GetRulesNameSource().GetName();
                 }
                 return m_versionNumber;
             }
@@ -107,7 +107,7 @@ namespace Intuit.Payroll.Rules.Api
 
         public string GetDescriptionByLawId(string lawId)
         {
-            return factory.a().a(lawId);
+            return factory.GetStringResolver().GetEnrollmentGroup(lawId);
         }
         #endregion
 
@@ -144,7 +144,7 @@ namespace Intuit.Payroll.Rules.Api
 
         public IRulesList GetMoreFrequentFrequencies(string paymentTemplateId, string agencyFrequencyId)
         {
-            IRulesList frequencies = RulesHost.GetInstance().a().b(paymentTemplateId);
+            IRulesList frequencies = RulesHost.GetInstance().GetRulesListByNameProvider().GetEnrollmentGroup(paymentTemplateId);
 
             IRulesList coarseList = new RulesList();
             for (int i = 0; i < frequencies.Count; ++i)
@@ -199,7 +199,7 @@ namespace Intuit.Payroll.Rules.Api
 
         private IRulesPaymentTemplate GetPaymentTemplate(string paymentTemplateId)
         {
-            return factory.a().a(paymentTemplateId);
+            return factory.GetRulesListFilter().GetEnrollmentGroup(paymentTemplateId);
         }
 
         RulesHost factory;
