@@ -53,14 +53,14 @@ internal class ComplianceRulesInfo : IComplianceRulesInfo
     GetComplianceItemList(string domain,  string fromJurisdiction)
     {
         return m_ComplianceHandler.GetComplianceItemQuery().GetComplianceItems(
-            fromJurisdiction, domain, false);
+            domain,  fromJurisdiction, false);
     }
 
     public IComplianceItem[] 
     GetComplianceItemListAll(string domain, string fromJurisdiction)
     {
         return m_ComplianceHandler.GetComplianceItemQuery().GetComplianceItems(
-            fromJurisdiction, domain, true);
+            domain, fromJurisdiction, true);
     }
 
     public IRulesList GetJurisdictionIDList()
@@ -72,6 +72,6 @@ internal class ComplianceRulesInfo : IComplianceRulesInfo
     GetComplianceItem(string domain, string fromJurisdiction,string id)
     {
        return m_ComplianceHandler.GetComplianceItemQuery().GetComplianceItem(
-           fromJurisdiction, domain, id);
+           domain, fromJurisdiction, id);
     }
 }

@@ -3,9 +3,9 @@
 /// </summary>
 internal class Constants
 {
-    public const string DUE_DATE_LABEL = "Start date: ";
-    public const string ORIGINAL_LABEL = "End date: ";
-    public const string ADJUSTED_LABEL = "Due date: ";
+    public const string DUE_DATE_LABEL = "Due date: ";
+    public const string ORIGINAL_LABEL = "Original: ";
+    public const string ADJUSTED_LABEL = "Adjusted: ";
 
     /// <summary>The last day of the month; DateParserBase.BuildDate reads it.</summary>
     public const string LAST_WORK_DAY = "PAYPERIOD";

@@ -1,5 +1,5 @@
 // Stand-in for the obfuscator's string decoder. The library hides some of its own strings behind
-// Module.Decode(text, key); this stand-in decodes nothing and hands back the text it is given.
+// Decode(text, key) of the class Module; this stand-in decodes nothing and hands back the text it is given.
 internal static class Module
 {
     internal static string Decode(string text, int key)
