@@ -109,67 +109,67 @@ internal class XmlRulesProvider : RulesFileCacheBase, IRulesListFilter
 		if (xpathNodeIterator2.MoveNext())
 		{
 			template = new PaymentTemplateData();
-			template.a(true);
-			template.f(name);
+			template.SetIsValid(true);
+			((IRulesPaymentTemplate)template).PaymentTemplateID = name;
 			xpathNodeIterator = xpathNodeIterator2.Current.Select(XmlRulesProvider.templateFlag1Path);
 			if (xpathNodeIterator.MoveNext())
 			{
-				template.d(base.GetEnrollmentGroup(xpathNodeIterator.Current.Value));
+				template.SetIsObsolete(base.GetEnrollmentGroup(xpathNodeIterator.Current.Value));
 			}
 			xpathNodeIterator = xpathNodeIterator2.Current.Select(XmlRulesProvider.templateFlag2Path);
 			if (xpathNodeIterator.MoveNext())
 			{
-				template.e(base.GetEnrollmentGroup(xpathNodeIterator.Current.Value));
+				template.SetIsFrequencyOverrideAllowed(base.GetEnrollmentGroup(xpathNodeIterator.Current.Value));
 			}
 			xpathNodeIterator = xpathNodeIterator2.Current.Select(XmlRulesProvider.templateField1Path);
 			if (xpathNodeIterator.MoveNext())
 			{
-				template.b(xpathNodeIterator.Current.Value);
+				template.SetDescription(xpathNodeIterator.Current.Value);
 			}
 			xpathNodeIterator = xpathNodeIterator2.Current.Select(XmlRulesProvider.templateField2Path);
 			if (xpathNodeIterator.MoveNext())
 			{
-				template.i(xpathNodeIterator.Current.Value);
+				template.SetLongDescription(xpathNodeIterator.Current.Value);
 			}
 			xpathNodeIterator = xpathNodeIterator2.Current.Select(XmlRulesProvider.templateField3Path);
 			if (xpathNodeIterator.MoveNext())
 			{
-				template.g(xpathNodeIterator.Current.Value);
+				template.SetAgencyId(xpathNodeIterator.Current.Value);
 			}
 			xpathNodeIterator = xpathNodeIterator2.Current.Select(XmlRulesProvider.templateField4Path);
 			if (xpathNodeIterator.MoveNext())
 			{
-				template.a(xpathNodeIterator.Current.Value);
+				template.SetDefaultPaymentFrequencyId(xpathNodeIterator.Current.Value);
 			}
 			xpathNodeIterator = xpathNodeIterator2.Current.Select(XmlRulesProvider.templateField5Path);
 			if (xpathNodeIterator.MoveNext())
 			{
-				template.e(xpathNodeIterator.Current.Value);
+				template.SetDefaultSubmitMethodId(xpathNodeIterator.Current.Value);
 			}
 			xpathNodeIterator = xpathNodeIterator2.Current.Select(XmlRulesProvider.templateField6Path);
 			if (xpathNodeIterator.MoveNext())
 			{
-				template.c(xpathNodeIterator.Current.Value);
+				template.SetHolidayGroupId(xpathNodeIterator.Current.Value);
 			}
 			xpathNodeIterator = xpathNodeIterator2.Current.Select(XmlRulesProvider.templateOptionalFieldPath);
 			if (xpathNodeIterator.MoveNext())
 			{
-				template.b(true);
-				template.h(xpathNodeIterator.Current.Value);
+				template.SetMustSubmitWithForm(true);
+				template.SetFormSubmittedWith(xpathNodeIterator.Current.Value);
 			}
 			else
 			{
-				template.b(false);
+				template.SetMustSubmitWithForm(false);
 			}
 			xpathNodeIterator = xpathNodeIterator2.Current.Select(XmlRulesProvider.templateField7Path);
 			if (xpathNodeIterator.MoveNext())
 			{
-				template.d(xpathNodeIterator.Current.Value);
+				template.SetReconciliationFrequency(xpathNodeIterator.Current.Value);
 			}
 			xpathNodeIterator = xpathNodeIterator2.Current.Select(XmlRulesProvider.templateFlag3Path);
 			if (xpathNodeIterator.MoveNext())
 			{
-				template.c(base.GetEnrollmentGroup(xpathNodeIterator.Current.Value));
+				template.SetPaymentMaySpanReconciliationPeriods(base.GetEnrollmentGroup(xpathNodeIterator.Current.Value));
 			}
 		}
 		return template;
