@@ -402,7 +402,10 @@ internal class ComplianceItemRepository : RulesFileCacheBase, IComplianceItemQue
             {
                 string str = string.Concat(Module.Decode("<Module>", 10), xpathNodeIterator.Current.Value);
                 Stream stream = ResourceLoader2.GetResourceStream(str);
-                q1.SetItemUiDescription((new StreamReader(stream)).ReadToEnd());
+                using (StreamReader reader = new StreamReader(stream))
+                {
+                    q1.SetItemUiDescription(reader.ReadToEnd());
+                }
             }
             catch (FileNotFoundException fileNotFoundException)
             {

@@ -110,7 +110,7 @@ internal class CredentialLoader : RulesFileCacheBase, ICredentialDataProvider
                 return null;
             }
 
-            cacheName = "CR_" + agencyID;
+            cacheName = "CRN_" + agencyID;
 
             if (!this.IsCached(cacheName))
             {

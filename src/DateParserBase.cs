@@ -33,6 +33,7 @@ abstract class DateParserBase
     {
         DateTime result = new DateTime();
         int iDay = 0;
+        year = new DateTime(year, month, 1).AddMonths(monthIncrement).Year;
         month = GetMonth(month, monthIncrement);
 
         try

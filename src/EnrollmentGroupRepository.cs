@@ -90,7 +90,9 @@ internal class EnrollmentGroupRepository : RulesFileCacheBase, IEnrollmentGroupP
         if (values.MoveNext()) {
             string resourceName = Module.Decode("", resourceKey) + values.Current.Value;
             Stream stream = ResourceLoader2.GetResourceStream(resourceName);
-            group.SetWebSiteInstructions(new StreamReader(stream).ReadToEnd());
+            using (StreamReader reader = new StreamReader(stream)) {
+                group.SetWebSiteInstructions(reader.ReadToEnd());
+            }
         }
         values = nodes.Current.Select(webSiteEnrollmentUrlPath);
         if (values.MoveNext()) {

@@ -69,11 +69,19 @@ internal class PaymentPeriodFactory
 		}
 		case PaymentPeriodRequestType.UserOverridden:
 		{
-			request.RequestType = PaymentPeriodRequestType.RulesBased;
-			IPaymentPeriod iPaymentPeriod = ExecuteFileBasedRuleFyD(request);
-			request.RequestType = PaymentPeriodRequestType.UserDefined;
-			IPaymentPeriod iPaymentPeriod2 = ExecuteFileBasedRuleFyF(request);
-			request.RequestType = PaymentPeriodRequestType.UserOverridden;
+			IPaymentPeriod iPaymentPeriod;
+			IPaymentPeriod iPaymentPeriod2;
+			try
+			{
+				request.RequestType = PaymentPeriodRequestType.RulesBased;
+				iPaymentPeriod = ExecuteFileBasedRuleFyD(request);
+				request.RequestType = PaymentPeriodRequestType.UserDefined;
+				iPaymentPeriod2 = ExecuteFileBasedRuleFyF(request);
+			}
+			finally
+			{
+				request.RequestType = PaymentPeriodRequestType.UserOverridden;
+			}
 			PaymentPeriodData parseResult = ParseResult(request.RequestType, iPaymentPeriod, iPaymentPeriod2);
 			FixOverlappingDatesInPaystubAndCoverage(parseResult);
 			return parseResult;

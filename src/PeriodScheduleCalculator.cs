@@ -27,7 +27,7 @@ internal class PeriodScheduleCalculator : PaymentPeriodRuleBase
 		case UserFrequencyType.FedAnnual:
 			return;
 		case UserFrequencyType.CustomAnnual:
-			A_1.SetDueDate(new DateTime(A_1.GetDueDate().Year, A_0.UserScheduleDate.Month, A_0.UserScheduleDate.Day));
+			A_1.SetDueDate(new DateTime(A_1.GetDueDate().Year, A_0.UserScheduleDate.Month, Math.Min(A_0.UserScheduleDate.Day, PaymentPeriodRuleBase.calendar.GetDaysInMonth(A_1.GetDueDate().Year, A_0.UserScheduleDate.Month))));
 			return;
 		case UserFrequencyType.CustomQuarterly:
 		case UserFrequencyType.CustomMonthly:

@@ -77,7 +77,7 @@ internal class RulesRepository2 : RulesFileCacheBase, IRulesListLoader
 		}
 
 		SubmitMethod submitMethod = null;
-		string cacheKey = agencyId + submitMethodId;
+		string cacheKey = agencyId + "|" + submitMethodId;
 		if (IsCached(cacheKey))
 		{
 			submitMethod = (SubmitMethod)GetCached(cacheKey);

@@ -121,7 +121,7 @@ namespace Intuit.Payroll.Rules.Api
         {
             if (paymentPeriodRq == null)
             {
-                throw new ArgumentNullException("PaymentPeriodRequest argument cannot be null.", "PaymentPeriodRequest");
+                throw new ArgumentNullException("PaymentPeriodRequest", "PaymentPeriodRequest argument cannot be null.");
             }
 
             return PaymentPeriodFactory.GetInstance().CreatePaymentPeriod(paymentPeriodRq);
@@ -136,7 +136,7 @@ namespace Intuit.Payroll.Rules.Api
         {
             if (paymentPeriodRq == null)
             {
-                throw new ArgumentNullException("PaymentPeriodRequest argument cannot be null.", "PaymentPeriodRequest");
+                throw new ArgumentNullException("PaymentPeriodRequest", "PaymentPeriodRequest argument cannot be null.");
             }
 
             return PaymentPeriodFactory.GetInstance().ResolvePaymentPeriod(paymentPeriodRq);

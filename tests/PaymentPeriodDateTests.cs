@@ -1,0 +1,31 @@
+using System;
+using Intuit.Payroll.Rules.Api;
+using Xunit;
+
+public class PaymentPeriodDateTests
+{
+    [Fact]
+    public void DueDateMonthsAfterTheEndFallInTheNextYear()
+    {
+        // Period from day 1 to day 31 of December 2027, due at the end of the second month after it.
+        DateSummary period = RuleDispatcher.Dispatch(new FileStamp("1", "31", "PAYPERIOD+2", new DateTime(2027, 12, 15)));
+
+        Assert.Equal(new DateTime(2027, 12, 1), period.GetStartDate());
+        Assert.Equal(new DateTime(2027, 12, 31), period.GetEndDate());
+        Assert.Equal(new DateTime(2028, 2, 29), period.GetDueDate());
+    }
+
+    [Fact]
+    public void CustomAnnualScheduleOnLeapDayFallsOnTheLastDayOfFebruary()
+    {
+        IPaymentPeriodRequest request = RulesObjectBroker.GetInstance().CreatePaymentPeriodRequest();
+        request.UserFrequency = UserFrequencyType.CustomAnnual;
+        request.UserScheduleDate = new DateTime(2024, 2, 29);
+        PaymentPeriod period = new PaymentPeriod();
+        period.SetDueDate(new DateTime(2027, 1, 31));
+
+        new PeriodScheduleCalculator(null).Apply(request, ref period);
+
+        Assert.Equal(new DateTime(2027, 2, 28), period.GetDueDate());
+    }
+}
