@@ -38,7 +38,7 @@ internal class PaymentReasonCache : RulesFileCacheBase, IPaymentReasonProvider
         {
             PaymentReason paymentReason;
 
-            string key = paymentMethodTypeCode + industryCode + rulesDate;
+            string key = paymentMethodTypeCode + "|" + industryCode + "|" + rulesDate;
 
             if (!base.IsCached(key))
             {

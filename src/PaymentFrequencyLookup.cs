@@ -48,7 +48,7 @@ internal class PaymentFrequencyLookup : RulesFileCacheBase, IRulesListByNameProv
         }
 
         PaymentFrequency frequency = null;
-        string key = paymentTemplateId + paymentFrequencyId;
+        string key = paymentTemplateId + "|" + paymentFrequencyId;
 
         if (!base.IsCached(key))
         {
