@@ -28,4 +28,31 @@ public class PaymentPeriodDateTests
 
         Assert.Equal(new DateTime(2027, 2, 28), period.GetDueDate());
     }
+
+    private class PeriodLookup : AccrualPeriodProvider
+    {
+        public PaymentPeriod Find(PaymentPeriod[] periods, DateTime accrualDate)
+        {
+            return FindPeriodOnDate(periods, accrualDate);
+        }
+    }
+
+    private static PaymentPeriod Period(DateTime start, DateTime end)
+    {
+        PaymentPeriod period = new PaymentPeriod();
+        period.SetStartDate(start);
+        period.SetEndDate(end);
+        return period;
+    }
+
+    [Fact]
+    public void TheAccrualDateFindsThePeriodBetweenItsStartAndEndDates()
+    {
+        PaymentPeriod january = Period(new DateTime(2027, 1, 1), new DateTime(2027, 1, 31));
+        PaymentPeriod february = Period(new DateTime(2027, 2, 1), new DateTime(2027, 2, 28));
+        PaymentPeriod[] periods = { january, february };
+
+        Assert.Same(february, new PeriodLookup().Find(periods, new DateTime(2027, 2, 28)));
+        Assert.Null(new PeriodLookup().Find(periods, new DateTime(2027, 3, 1)));
+    }
 }
