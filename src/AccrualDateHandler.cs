@@ -32,7 +32,7 @@ internal class AccrualDateHandler : PaymentPeriodRuleBase
 
 	public override void Apply(IPaymentPeriodRequest request, ref PaymentPeriod paymentPeriodRunner)
 	{
-		DateTime checkDate = paymentPeriodRunner.GetDueDate().AddDays(systemData.CheckDateDaysAfterRun);
+		DateTime checkDate = paymentPeriodRunner.GetDueDate().AddDays(systemData.GetDayCount());
 		paymentPeriodRunner.SetDueDate(checkDate);
 		//Send the request onward to inner model
 		this.ApplyNext(request, ref paymentPeriodRunner);

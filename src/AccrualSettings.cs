@@ -7,11 +7,6 @@ internal abstract class AccrualSettings
 {
 	public abstract int GetDayCount();
 
-	public int CheckDateDaysAfterRun
-	{
-		get { return this.GetDayCount(); }
-	}
-
 	public abstract DateTime GetPaymentTime();
 
 	public abstract string GetLabel();
