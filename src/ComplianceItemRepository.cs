@@ -78,18 +78,18 @@ internal class ComplianceItemRepository : RulesFileCacheBase, IComplianceItemQue
         return rulesLists;
     }
 
-    public Intuit.Payroll.Rules.Api.IComplianceItem GetComplianceItem(string stateName, string transaction, string itemName)
+    public Intuit.Payroll.Rules.Api.IComplianceItem GetComplianceItem(string jurisdiction, string domain, string itemName)
     {
-        if (transaction == null || transaction.Equals(string.Empty) || stateName == null || stateName.Equals(string.Empty) || itemName == null || itemName.Equals(string.Empty))
+        if (domain == null || domain.Equals(string.Empty) || jurisdiction == null || jurisdiction.Equals(string.Empty) || itemName == null || itemName.Equals(string.Empty))
         {
             return null;
         }
         Intuit.Payroll.Rules.Api.IComplianceItem complianceItem = null;
         int num = 0;
-        string cacheKey = this.BuildCacheKey(stateName, transaction, num);
+        string cacheKey = this.BuildCacheKey(jurisdiction, domain, num);
         if (!this.IsCached(cacheKey))
         {
-            Intuit.Payroll.Rules.Api.IComplianceItem[] complianceItemArray = this.GetComplianceItems(stateName, transaction, true);
+            Intuit.Payroll.Rules.Api.IComplianceItem[] complianceItemArray = this.GetComplianceItems(jurisdiction, domain, true);
             if (complianceItemArray != null)
             {
                 int num1 = 0;
@@ -118,38 +118,38 @@ internal class ComplianceItemRepository : RulesFileCacheBase, IComplianceItemQue
                 break;
             }
             num++;
-            cacheKey = this.BuildCacheKey(stateName, transaction, num);
+            cacheKey = this.BuildCacheKey(jurisdiction, domain, num);
         }
         return complianceItem;
     }
 
-    public Intuit.Payroll.Rules.Api.IComplianceItem[] GetComplianceItems(string stateName, string transaction, bool includeObsolete)
+    public Intuit.Payroll.Rules.Api.IComplianceItem[] GetComplianceItems(string jurisdiction, string domain, bool includeObsolete)
     {
-        if (transaction == null || transaction.Equals(string.Empty) || stateName == null || stateName.Equals(string.Empty))
+        if (domain == null || domain.Equals(string.Empty) || jurisdiction == null || jurisdiction.Equals(string.Empty))
         {
             return null;
         }
         ArrayList arrayList = new ArrayList();
         int num = 0;
-        string cacheKey = this.BuildCacheKey(stateName, transaction, num);
+        string cacheKey = this.BuildCacheKey(jurisdiction, domain, num);
         if (!this.IsCached(cacheKey))
         {
-            string str = this.GetJurisdictionName(stateName);
-            string str1 = this.GetStateId(stateName);
-            string str2 = this.GetDomainName(stateName, transaction);
-            string str3 = this.GetDomainInstructions(stateName, transaction);
-            string str4 = string.Format(itemsQueryFormat, stateName, transaction);
-            XPathNodeIterator xpathNodeIterator = XmlQueryRunner.SelectNodes(RulesFileCache.RuleKeys.CalendarKey, str4);
+            string jurisdictionName = this.GetJurisdictionName(jurisdiction);
+            string stateId = this.GetStateId(jurisdiction);
+            string domainName = this.GetDomainName(jurisdiction, domain);
+            string domainInstructions = this.GetDomainInstructions(jurisdiction, domain);
+            string query = string.Format(itemsQueryFormat, jurisdiction, domain);
+            XPathNodeIterator xpathNodeIterator = XmlQueryRunner.SelectNodes(RulesFileCache.RuleKeys.CalendarKey, query);
             num = 0;
             while (xpathNodeIterator.MoveNext())
             {
-                ComplianceItem q1 = this.ReadComplianceItem(xpathNodeIterator, stateName, str, str1, transaction, str2, str3);
-                if (!((Intuit.Payroll.Rules.Api.IComplianceItem)q1).IsObsolete || includeObsolete)
+                ComplianceItem item = this.ReadComplianceItem(xpathNodeIterator, jurisdiction, jurisdictionName, stateId, domain, domainName, domainInstructions);
+                if (!((Intuit.Payroll.Rules.Api.IComplianceItem)item).IsObsolete || includeObsolete)
                 {
-                    arrayList.Add(q1);
+                    arrayList.Add(item);
                 }
-                cacheKey = this.BuildCacheKey(stateName, transaction, num);
-                this.AddToCache(cacheKey, q1);
+                cacheKey = this.BuildCacheKey(jurisdiction, domain, num);
+                this.AddToCache(cacheKey, item);
                 num++;
             }
         }
@@ -163,38 +163,38 @@ internal class ComplianceItemRepository : RulesFileCacheBase, IComplianceItemQue
                     arrayList.Add(cachedItem);
                 }
                 num++;
-                cacheKey = this.BuildCacheKey(stateName, transaction, num);
+                cacheKey = this.BuildCacheKey(jurisdiction, domain, num);
             }
         }
         return (Intuit.Payroll.Rules.Api.IComplianceItem[])arrayList.ToArray(typeof(ComplianceItem));
     }
 
-    public Intuit.Payroll.Rules.Api.IComplianceItemListData GetComplianceItemListDataByValue(string stateName, string transaction, string pricingCategory, string listName)
+    public Intuit.Payroll.Rules.Api.IComplianceItemListData GetComplianceItemListDataByValue(string jurisdiction, string domain, string name, string value)
     {
-        if (transaction == null || transaction.Equals(string.Empty) || stateName == null || stateName.Equals(string.Empty) || pricingCategory == null || pricingCategory.Equals(string.Empty))
+        if (domain == null || domain.Equals(string.Empty) || jurisdiction == null || jurisdiction.Equals(string.Empty) || name == null || name.Equals(string.Empty))
         {
             return null;
         }
-        ComplianceItemData bmVar = null;
-        string str = string.Format(listDataByValueQueryFormat, stateName, transaction, pricingCategory, listName);
-        XPathNodeIterator xpathNodeIterator = XmlQueryRunner.SelectNodes(RulesFileCache.RuleKeys.CalendarKey, str);
+        ComplianceItemData listData = null;
+        string query = string.Format(listDataByValueQueryFormat, jurisdiction, domain, name, value);
+        XPathNodeIterator xpathNodeIterator = XmlQueryRunner.SelectNodes(RulesFileCache.RuleKeys.CalendarKey, query);
         if (xpathNodeIterator.MoveNext())
         {
-            bmVar = this.ReadListData(xpathNodeIterator);
+            listData = this.ReadListData(xpathNodeIterator);
         }
-        return bmVar;
+        return listData;
     }
 
-    public Intuit.Payroll.Rules.Api.IComplianceItemListData[] GetComplianceItemListData(string stateName, string transaction, string pricingCategory, bool includeObsolete)
+    public Intuit.Payroll.Rules.Api.IComplianceItemListData[] GetComplianceItemListData(string jurisdiction, string domain, string name, bool includeObsolete)
     {
-        if (transaction == null || transaction.Equals(string.Empty) || stateName == null || stateName.Equals(string.Empty) || pricingCategory == null || pricingCategory.Equals(string.Empty))
+        if (domain == null || domain.Equals(string.Empty) || jurisdiction == null || jurisdiction.Equals(string.Empty) || name == null || name.Equals(string.Empty))
         {
             return null;
         }
         ArrayList arrayLists = new ArrayList();
-        string str = (includeObsolete ? allListDataQueryFormat : listDataQueryFormat);
-        string str1 = string.Format(str, stateName, transaction, pricingCategory);
-        XPathNodeIterator xpathNodeIterator = XmlQueryRunner.SelectNodes(RulesFileCache.RuleKeys.CalendarKey, str1);
+        string queryFormat = (includeObsolete ? allListDataQueryFormat : listDataQueryFormat);
+        string query = string.Format(queryFormat, jurisdiction, domain, name);
+        XPathNodeIterator xpathNodeIterator = XmlQueryRunner.SelectNodes(RulesFileCache.RuleKeys.CalendarKey, query);
         while (xpathNodeIterator.MoveNext())
         {
             Intuit.Payroll.Rules.Api.IComplianceItemListData complianceItemListDatum = this.ReadListData(xpathNodeIterator);
@@ -203,28 +203,28 @@ internal class ComplianceItemRepository : RulesFileCacheBase, IComplianceItemQue
         return (Intuit.Payroll.Rules.Api.IComplianceItemListData[])arrayLists.ToArray(typeof(ComplianceItemData));
     }
 
-    public int CountItems(string stateName, string transaction, string itemName)
+    public int CountItems(string jurisdiction, string domain, string itemName)
     {
-        if (transaction != null)
+        if (domain != null)
         {
-            if (!transaction.Equals(string.Empty))
+            if (!domain.Equals(string.Empty))
             {
-                if (stateName != null)
+                if (jurisdiction != null)
                 {
-                    if (!stateName.Equals(string.Empty))
+                    if (!jurisdiction.Equals(string.Empty))
                     {
                         if (itemName != null)
                         {
                             if (!itemName.Equals(string.Empty))
                             {
-                                string str = string.Format(listDataQueryFormat, stateName, transaction, itemName);
-                                XPathNodeIterator xpathNodeIterator = XmlQueryRunner.SelectNodes(RulesFileCache.RuleKeys.CalendarKey, str);
-                                int num = 0;
+                                string query = string.Format(listDataQueryFormat, jurisdiction, domain, itemName);
+                                XPathNodeIterator xpathNodeIterator = XmlQueryRunner.SelectNodes(RulesFileCache.RuleKeys.CalendarKey, query);
+                                int count = 0;
                                 while (xpathNodeIterator.MoveNext())
                                 {
-                                    num++;
+                                    count++;
                                 }
-                                return num;
+                                return count;
                             }
                             else
                             {
@@ -259,34 +259,34 @@ internal class ComplianceItemRepository : RulesFileCacheBase, IComplianceItemQue
 
     private ComplianceItemData ReadListData(XPathNodeIterator nodeIterator)
     {
-        ComplianceItemData mArray = new ComplianceItemData();
+        ComplianceItemData listData = new ComplianceItemData();
         XPathNodeIterator xpathNodeIterator = nodeIterator.Current.Select(valueUiNamePath);
         if (xpathNodeIterator.MoveNext())
         {
-            mArray.SetItemValueUIName(xpathNodeIterator.Current.Value.ToString());
+            listData.SetItemValueUIName(xpathNodeIterator.Current.Value.ToString());
         }
         xpathNodeIterator = nodeIterator.Current.Select(valuePath);
         if (xpathNodeIterator.MoveNext())
         {
-            mArray.SetItemValue(xpathNodeIterator.Current.Value.ToString());
+            listData.SetItemValue(xpathNodeIterator.Current.Value.ToString());
         }
         xpathNodeIterator = nodeIterator.Current.Select(valueUiDescriptionPath);
         if (xpathNodeIterator.MoveNext())
         {
-            mArray.SetItemValueUIDescription(xpathNodeIterator.Current.Value.ToString());
+            listData.SetItemValueUIDescription(xpathNodeIterator.Current.Value.ToString());
         }
         xpathNodeIterator = nodeIterator.Current.Select(obsoletePath);
         if (xpathNodeIterator.MoveNext())
         {
-            mArray.SetIsObsolete(xpathNodeIterator.Current.Value.Equals(Module.Decode("<Module>", 13)) || xpathNodeIterator.Current.Value.Equals(Module.Decode("<Module>", 13)) || xpathNodeIterator.Current.Value.Equals(Module.Decode("<Module>", 13)));
+            listData.SetIsObsolete(xpathNodeIterator.Current.Value.Equals(Module.Decode("<Module>", 13)) || xpathNodeIterator.Current.Value.Equals(Module.Decode("<Module>", 13)) || xpathNodeIterator.Current.Value.Equals(Module.Decode("<Module>", 13)));
         }
-        return mArray;
+        return listData;
     }
 
-    private string GetJurisdictionName(string stateName)
+    private string GetJurisdictionName(string jurisdiction)
     {
         string str = string.Empty;
-        string str1 = string.Format(stateQueryFormat, stateName);
+        string str1 = string.Format(stateQueryFormat, jurisdiction);
         XPathNodeIterator xpathNodeIterator = XmlQueryRunner.SelectNodes(RulesFileCache.RuleKeys.CalendarKey, str1);
         if (xpathNodeIterator.MoveNext())
         {
@@ -299,10 +299,10 @@ internal class ComplianceItemRepository : RulesFileCacheBase, IComplianceItemQue
         return str;
     }
 
-    private string GetStateId(string stateName)
+    private string GetStateId(string jurisdiction)
     {
         string str = string.Empty;
-        string str1 = string.Format(stateQueryFormat, stateName);
+        string str1 = string.Format(stateQueryFormat, jurisdiction);
         XPathNodeIterator xpathNodeIterator = XmlQueryRunner.SelectNodes(RulesFileCache.RuleKeys.CalendarKey, str1);
         if (xpathNodeIterator.MoveNext())
         {
@@ -315,10 +315,10 @@ internal class ComplianceItemRepository : RulesFileCacheBase, IComplianceItemQue
         return str;
     }
 
-    private string GetDomainName(string stateName, string transaction)
+    private string GetDomainName(string jurisdiction, string domain)
     {
         string str = string.Empty;
-        string str1 = string.Format(domainQueryFormat, stateName, transaction);
+        string str1 = string.Format(domainQueryFormat, jurisdiction, domain);
         XPathNodeIterator xpathNodeIterator = XmlQueryRunner.SelectNodes(RulesFileCache.RuleKeys.CalendarKey, str1);
         if (xpathNodeIterator.MoveNext())
         {
@@ -331,10 +331,10 @@ internal class ComplianceItemRepository : RulesFileCacheBase, IComplianceItemQue
         return str;
     }
 
-    private string GetDomainInstructions(string stateName, string transaction)
+    private string GetDomainInstructions(string jurisdiction, string domain)
     {
         string str = string.Empty;
-        string str1 = string.Format(domainQueryFormat, stateName, transaction);
+        string str1 = string.Format(domainQueryFormat, jurisdiction, domain);
         XPathNodeIterator xpathNodeIterator = XmlQueryRunner.SelectNodes(RulesFileCache.RuleKeys.CalendarKey, str1);
         if (xpathNodeIterator.MoveNext())
         {
@@ -349,25 +349,25 @@ internal class ComplianceItemRepository : RulesFileCacheBase, IComplianceItemQue
 
     private ComplianceItem ReadComplianceItem(XPathNodeIterator nodeIterator, string jurisdictionId, string jurisdictionName, string stateId, string domainId, string domainName, string domainInstructions)
     {
-        ComplianceItem q1 = new ComplianceItem();
-        q1.SetJurisdictionId(jurisdictionId);
-        q1.SetJurisdictionName(jurisdictionName);
-        q1.SetStateId(stateId);
-        q1.SetDomainId(domainId);
-        q1.SetItemDomainName(domainName);
-        q1.SetItemDomainInstructions(domainInstructions);
-        q1.SetRulesVersion(RulesHost.GetInstance().GetRulesVersionProvider().GetRulesVersion());
+        ComplianceItem item = new ComplianceItem();
+        item.SetJurisdictionId(jurisdictionId);
+        item.SetJurisdictionName(jurisdictionName);
+        item.SetStateId(stateId);
+        item.SetDomainId(domainId);
+        item.SetItemDomainName(domainName);
+        item.SetItemDomainInstructions(domainInstructions);
+        item.SetRulesVersion(RulesHost.GetInstance().GetRulesVersionProvider().GetRulesVersion());
         XPathNodeIterator xpathNodeIterator = nodeIterator.Current.Select(helpLinkPath);
         if (xpathNodeIterator.MoveNext())
         {
-            q1.SetItemHelpLink(xpathNodeIterator.Current.Value);
+            item.SetItemHelpLink(xpathNodeIterator.Current.Value);
         }
         xpathNodeIterator = nodeIterator.Current.Select(startDatePath);
         if (xpathNodeIterator.MoveNext())
         {
             try
             {
-                q1.SetEffectiveStartDate(DateTime.Parse(xpathNodeIterator.Current.Value));
+                item.SetEffectiveStartDate(DateTime.Parse(xpathNodeIterator.Current.Value));
             }
             catch (ArgumentNullException argumentNullException)
             {
@@ -381,7 +381,7 @@ internal class ComplianceItemRepository : RulesFileCacheBase, IComplianceItemQue
         {
             try
             {
-                q1.SetEffectiveEndDate(DateTime.Parse(xpathNodeIterator.Current.Value));
+                item.SetEffectiveEndDate(DateTime.Parse(xpathNodeIterator.Current.Value));
             }
             catch (ArgumentNullException argumentNullException1)
             {
@@ -393,36 +393,36 @@ internal class ComplianceItemRepository : RulesFileCacheBase, IComplianceItemQue
         xpathNodeIterator = nodeIterator.Current.Select(uiNamePath);
         if (xpathNodeIterator.MoveNext())
         {
-            q1.SetItemUiName(xpathNodeIterator.Current.Value);
+            item.SetItemUiName(xpathNodeIterator.Current.Value);
         }
         xpathNodeIterator = nodeIterator.Current.Select(uiDescriptionPath);
         if (xpathNodeIterator.MoveNext())
         {
             try
             {
-                string str = string.Concat(Module.Decode("<Module>", 10), xpathNodeIterator.Current.Value);
-                Stream stream = ResourceLoader2.GetResourceStream(str);
+                string resourceName = string.Concat(Module.Decode("<Module>", 10), xpathNodeIterator.Current.Value);
+                Stream stream = ResourceLoader2.GetResourceStream(resourceName);
                 using (StreamReader reader = new StreamReader(stream))
                 {
-                    q1.SetItemUiDescription(reader.ReadToEnd());
+                    item.SetItemUiDescription(reader.ReadToEnd());
                 }
             }
             catch (FileNotFoundException fileNotFoundException)
             {
-                q1.SetItemUiDescription(string.Empty);
+                item.SetItemUiDescription(string.Empty);
             }
         }
         xpathNodeIterator = nodeIterator.Current.Select(itemNamePath);
         if (xpathNodeIterator.MoveNext())
         {
-            q1.SetItemName(xpathNodeIterator.Current.Value);
+            item.SetItemName(xpathNodeIterator.Current.Value);
         }
         xpathNodeIterator = nodeIterator.Current.Select(itemTypePath);
         if (xpathNodeIterator.MoveNext())
         {
             try
             {
-                q1.SetItemType((Intuit.Payroll.Rules.Api.ComplianceItemType)Enum.Parse(typeof(Intuit.Payroll.Rules.Api.ComplianceItemType), xpathNodeIterator.Current.Value));
+                item.SetItemType((Intuit.Payroll.Rules.Api.ComplianceItemType)Enum.Parse(typeof(Intuit.Payroll.Rules.Api.ComplianceItemType), xpathNodeIterator.Current.Value));
             }
             catch (ArgumentException argumentException1)
             {
@@ -433,7 +433,7 @@ internal class ComplianceItemRepository : RulesFileCacheBase, IComplianceItemQue
         {
             try
             {
-                q1.SetDataType((Intuit.Payroll.Rules.Api.ComplianceItemDataType)Enum.Parse(typeof(Intuit.Payroll.Rules.Api.ComplianceItemDataType), xpathNodeIterator.Current.Value));
+                item.SetDataType((Intuit.Payroll.Rules.Api.ComplianceItemDataType)Enum.Parse(typeof(Intuit.Payroll.Rules.Api.ComplianceItemDataType), xpathNodeIterator.Current.Value));
             }
             catch (ArgumentException argumentException)
             {
@@ -442,15 +442,15 @@ internal class ComplianceItemRepository : RulesFileCacheBase, IComplianceItemQue
         xpathNodeIterator = nodeIterator.Current.Select(obsoletePath);
         if (xpathNodeIterator.MoveNext())
         {
-            bool flag = xpathNodeIterator.Current.Value.Equals(Module.Decode("<Module>", 10)) || xpathNodeIterator.Current.Value.Equals(Module.Decode("<Module>", 10)) || xpathNodeIterator.Current.Value.Equals(Module.Decode("<Module>", 10));
-            q1.SetIsObsolete(flag);
+            bool isObsolete = xpathNodeIterator.Current.Value.Equals(Module.Decode("<Module>", 10)) || xpathNodeIterator.Current.Value.Equals(Module.Decode("<Module>", 10)) || xpathNodeIterator.Current.Value.Equals(Module.Decode("<Module>", 10));
+            item.SetIsObsolete(isObsolete);
         }
-        return q1;
+        return item;
     }
 
-    private string BuildCacheKey(string stateName, string transaction, int index)
+    private string BuildCacheKey(string jurisdiction, string domain, int index)
     {
-        return Module.Decode("<Module>", 1) + stateName + transaction + index.ToString();
+        return Module.Decode("<Module>", 1) + jurisdiction + domain + index.ToString();
     }
 
     static ComplianceItemRepository()

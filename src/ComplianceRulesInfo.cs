@@ -50,17 +50,17 @@ internal class ComplianceRulesInfo : IComplianceRulesInfo
     }
 
     public IComplianceItem[] 
-    GetComplianceItemList(string domain,  string fromJurisdiction)
+    GetComplianceItemList(string jurisdiction,  string domain)
     {
         return m_ComplianceHandler.GetComplianceItemQuery().GetComplianceItems(
-            domain,  fromJurisdiction, false);
+            jurisdiction,  domain, false);
     }
 
     public IComplianceItem[] 
-    GetComplianceItemListAll(string domain, string fromJurisdiction)
+    GetComplianceItemListAll(string jurisdiction, string domain)
     {
         return m_ComplianceHandler.GetComplianceItemQuery().GetComplianceItems(
-            domain, fromJurisdiction, true);
+            jurisdiction, domain, true);
     }
 
     public IRulesList GetJurisdictionIDList()
@@ -69,9 +69,9 @@ internal class ComplianceRulesInfo : IComplianceRulesInfo
     }
 
     public IComplianceItem 
-    GetComplianceItem(string domain, string fromJurisdiction,string id)
+    GetComplianceItem(string jurisdiction, string domain,string name)
     {
        return m_ComplianceHandler.GetComplianceItemQuery().GetComplianceItem(
-           domain, fromJurisdiction, id);
+           jurisdiction, domain, name);
     }
 }

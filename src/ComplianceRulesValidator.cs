@@ -109,16 +109,16 @@ internal class ComplianceRulesValidator : IComplianceRulesValidator {
     {
       while (enumerator.MoveNext()) {
         IComplianceItem current = (IComplianceItem) enumerator.Current;
-        bool flag = false;
+        bool found = false;
         if (metaData.Names != null) {
           for (int index = 0; index < metaData.Names.Count; ++index) {
             if (current.ItemName.Equals(metaData.Names.Item(index))) {
-              flag = true;
+              found = true;
               break;
             }
           }
         }
-        if (!flag)
+        if (!found)
           rulesList.Add(current.ItemName);
       }
     }
