@@ -22,9 +22,9 @@ internal class CredentialFormHeader : ICredentialFormHeader
 		}
 	}
 
-	public void SetTitleLabel(string A_0)
+	public void SetTitleLabel(string value)
 	{
-		titleLabel = A_0;
+		titleLabel = value;
 	}
 
 	string ICredentialFormHeader.AgencyLabel
@@ -35,9 +35,9 @@ internal class CredentialFormHeader : ICredentialFormHeader
 		}
 	}
 
-	public void SetAgencyLabel(string A_0)
+	public void SetAgencyLabel(string value)
 	{
-		agencyLabel = A_0;
+		agencyLabel = value;
 	}
 
 	string ICredentialFormHeader.PeriodLabel
@@ -48,9 +48,9 @@ internal class CredentialFormHeader : ICredentialFormHeader
 		}
 	}
 
-	public void SetPeriodLabel(string A_0)
+	public void SetPeriodLabel(string value)
 	{
-		periodLabel = A_0;
+		periodLabel = value;
 	}
 
 	string ICredentialFormHeader.AmountLabel
@@ -61,9 +61,9 @@ internal class CredentialFormHeader : ICredentialFormHeader
 		}
 	}
 
-	public void SetAmountLabel(string A_0)
+	public void SetAmountLabel(string value)
 	{
-		amountLabel = A_0;
+		amountLabel = value;
 	}
 
 	string ICredentialFormHeader.SettlementDateLabel
@@ -74,9 +74,9 @@ internal class CredentialFormHeader : ICredentialFormHeader
 		}
 	}
 
-	public void SetSettlementDateLabel(string A_0)
+	public void SetSettlementDateLabel(string value)
 	{
-		settlementDateLabel = A_0;
+		settlementDateLabel = value;
 	}
 
 	string ICredentialFormHeader.ReasonLabel
@@ -87,8 +87,8 @@ internal class CredentialFormHeader : ICredentialFormHeader
 		}
 	}
 
-	public void SetReasonLabel(string A_0)
+	public void SetReasonLabel(string value)
 	{
-		reasonLabel = A_0;
+		reasonLabel = value;
 	}
 }

@@ -133,12 +133,12 @@ internal class CredentialLoader : RulesFileCacheBase, ICredentialDataProvider
 
         #region Private Methods
 
-        private CredentialData GetCredentialDataViaAgencyID(String aID, String fsAID)
+        private CredentialData GetCredentialDataViaAgencyID(String agencyID, String queryFormat)
         {
             CredentialData data = null;
             XPathNodeIterator nodeIter = null;
             XPathNodeIterator localNodeIter;
-            String xpCredentialElement = string.Format(fsAID, aID);
+            String xpCredentialElement = string.Format(queryFormat, agencyID);
 
             nodeIter = XmlQueryRunner.SelectNodes(RulesFileCache.RuleKeys.DocumentKey, xpCredentialElement);
             if (nodeIter.MoveNext())

@@ -32,9 +32,9 @@ internal partial class EnrollmentGroup : IEnrollmentGroup
 		}
 	}
 
-	public void SetEnrollmentGroupID(String pVal)
+	public void SetEnrollmentGroupID(String value)
 	{
-		this.m_EnrollmentGroupID = pVal;
+		this.m_EnrollmentGroupID = value;
 	}
 
 	bool IEnrollmentGroup.IsObsolete
@@ -45,9 +45,9 @@ internal partial class EnrollmentGroup : IEnrollmentGroup
 		}
 	}
 
-	public void SetIsObsolete(bool pVal)
+	public void SetIsObsolete(bool value)
 	{
-		this.m_IsObsolete = pVal;
+		this.m_IsObsolete = value;
 	}
 
 	String IEnrollmentGroup.UIString
@@ -58,9 +58,9 @@ internal partial class EnrollmentGroup : IEnrollmentGroup
 		}
 	}
 
-	public void SetUIString(String pVal)
+	public void SetUIString(String value)
 	{
-		this.m_UIString = pVal;
+		this.m_UIString = value;
 	}
 
 	String IEnrollmentGroup.UIDescription
@@ -71,9 +71,9 @@ internal partial class EnrollmentGroup : IEnrollmentGroup
 		}
 	}
 
-	public void SetUIDescription(String pVal)
+	public void SetUIDescription(String value)
 	{
-		this.m_UIDescription = pVal;
+		this.m_UIDescription = value;
 	}
 
 	bool IEnrollmentGroup.EnrollmentRequired
@@ -84,9 +84,9 @@ internal partial class EnrollmentGroup : IEnrollmentGroup
 		}
 	}
 
-	public void SetEnrollmentRequired(bool pVal)
+	public void SetEnrollmentRequired(bool value)
 	{
-		this.m_EnrollmentRequired = pVal;
+		this.m_EnrollmentRequired = value;
 	}
 
 	bool IEnrollmentGroup.EnrollViaWebsite
@@ -97,9 +97,9 @@ internal partial class EnrollmentGroup : IEnrollmentGroup
 		}
 	}
 
-	public void SetEnrollViaWebsite(bool pVal)
+	public void SetEnrollViaWebsite(bool value)
 	{
-		this.m_EnrollViaWebsite = pVal;
+		this.m_EnrollViaWebsite = value;
 	}
 
 	String IEnrollmentGroup.WebSiteInstructions
@@ -110,9 +110,9 @@ internal partial class EnrollmentGroup : IEnrollmentGroup
 		}
 	}
 
-	public void SetWebSiteInstructions(String pVal)
+	public void SetWebSiteInstructions(String value)
 	{
-		this.m_WebSiteInstructions = pVal;
+		this.m_WebSiteInstructions = value;
 	}
 
 	String IEnrollmentGroup.WebSiteEnrollmentURL
@@ -123,9 +123,9 @@ internal partial class EnrollmentGroup : IEnrollmentGroup
 		}
 	}
 
-	public void SetWebSiteEnrollmentURL(String pVal)
+	public void SetWebSiteEnrollmentURL(String value)
 	{
-		this.m_WebSiteEnrollmentURL = pVal;
+		this.m_WebSiteEnrollmentURL = value;
 	}
 
 	bool IEnrollmentGroup.IsValid
@@ -136,9 +136,9 @@ internal partial class EnrollmentGroup : IEnrollmentGroup
 		}
 	}
 
-	public void SetIsValid(bool pVal)
+	public void SetIsValid(bool value)
 	{
-		this.m_IsValid = pVal;
+		this.m_IsValid = value;
 	}
 
 

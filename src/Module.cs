@@ -172,12 +172,12 @@ static class ResourceLoader2
         }
         return rulesAssembly;
     }
-    public static Stream GetResourceStream(string strPath)
+    public static Stream GetResourceStream(string resourceName)
     {
-        Stream stream = GetRulesAssembly().GetManifestResourceStream(strPath);
+        Stream stream = GetRulesAssembly().GetManifestResourceStream(resourceName);
         if (stream == null)
         {
-            string msg = String.Format("Resource not found: {0}", strPath);
+            string msg = String.Format("Resource not found: {0}", resourceName);
             throw new FileNotFoundException(msg);
         }
         return stream;

@@ -84,12 +84,12 @@ internal class ResourceLoader : IRulesFileWatcher
 
     public bool GetAllowDatasourceReset()
 	{
-		return m_isLoaded;
+		return m_allowDatasourceReset;
 	}
 
 	public void SetAllowDatasourceReset(bool value)
 	{
-        this.m_isLoaded = value;
+        this.m_allowDatasourceReset = value;
 	}
 
 	private void OnRulesFileChanged(string resourceName, string path)
@@ -127,7 +127,7 @@ internal class ResourceLoader : IRulesFileWatcher
     }
     #endregion
     #region Private Variables
-    private bool m_isLoaded = true;
+    private bool m_allowDatasourceReset = true;
 	private Hashtable m_streams;
 	private static IRulesFileWatcher m_instance;
 	private Assembly m_assembly;

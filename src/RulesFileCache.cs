@@ -79,11 +79,10 @@ internal class RulesFileCache
 
 	private void LoadAll()
 	{
-		ArrayList arrayList = new ArrayList(this.documents.Keys);
-		foreach (object obj in arrayList)
+		ArrayList rulesFiles = new ArrayList(this.documents.Keys);
+		foreach (string rulesFile in rulesFiles)
 		{
-			string text = (string)obj;
-			this.LoadRulesFile(text);
+			this.LoadRulesFile(rulesFile);
 		}
 	}
 
@@ -134,17 +133,17 @@ internal class RulesFileCache
 		xmlDocument.PreserveWhitespace = true;
 		xmlDocument.Load(stream);
 		Intuit.QuickBooks.XmlDigitalSignature.XmlSigner.ErrorCodes errorCodes = Intuit.QuickBooks.XmlDigitalSignature.XmlSigner.ErrorCodes.Success;
-		bool flag = Intuit.QuickBooks.XmlDigitalSignature.XmlVerifier.VerifyXmlFile(xmlDocument, ref errorCodes);
-		if (flag)
+		bool isVerified = Intuit.QuickBooks.XmlDigitalSignature.XmlVerifier.VerifyXmlFile(xmlDocument, ref errorCodes);
+		if (isVerified)
 		{
-			return flag;
+			return isVerified;
 		}
-		string text = Module.Decode("\u007f\u0015wC73<\u000ePev[E13} fY", key) + errorCodes;
+		string message = Module.Decode("\u007f\u0015wC73<\u000ePev[E13} fY", key) + errorCodes;
 		if (errorCodes == Intuit.QuickBooks.XmlDigitalSignature.XmlSigner.ErrorCodes.RulesFileTampered)
 		{
-			text += Module.Decode("\u007f\u0015wC34:D~", key);
+			message += Module.Decode("\u007f\u0015wC34:D~", key);
 		}
-		throw new ApplicationException(text);
+		throw new ApplicationException(message);
 	}
 
 	private bool RequiresVerification(string rulesFile)
@@ -171,10 +170,10 @@ internal class RulesFileCache
 	public IRulesList GetRulesList(string rulesFile, string xpath)
 	{
 		IRulesList rulesList = RulesListFactory.CreateRulesList();
-		XPathNodeIterator xpathNodeIterator = this.SelectNodes(rulesFile, xpath);
-		while (xpathNodeIterator.MoveNext())
+		XPathNodeIterator nodes = this.SelectNodes(rulesFile, xpath);
+		while (nodes.MoveNext())
 		{
-			string value = xpathNodeIterator.Current.Value;
+			string value = nodes.Current.Value;
 			rulesList.Add(value);
 		}
 		return rulesList;
@@ -183,12 +182,12 @@ internal class RulesFileCache
 	public IRulesList GetIntegerRules(string xpath)
 	{
 		IRulesList rulesList = RulesListFactory.CreateRulesList();
-		XPathNodeIterator xpathNodeIterator = this.SelectNodes(RulesFileCache.RuleKeys.DocumentKey, xpath);
-		while (xpathNodeIterator.MoveNext())
+		XPathNodeIterator nodes = this.SelectNodes(RulesFileCache.RuleKeys.DocumentKey, xpath);
+		while (nodes.MoveNext())
 		{
 			try
 			{
-				int value = int.Parse(xpathNodeIterator.Current.Value);
+				int value = int.Parse(nodes.Current.Value);
 				rulesList.Add(value);
 			}
 			catch (ArgumentNullException)
@@ -206,21 +205,21 @@ internal class RulesFileCache
 
 	public Hashtable CountValues(string xpath)
 	{
-		Hashtable hashtable = new Hashtable();
-		XPathNodeIterator xpathNodeIterator = this.SelectNodes(RulesFileCache.RuleKeys.DocumentKey, xpath);
-		string text = null;
-		while (xpathNodeIterator.MoveNext())
+		Hashtable counts = new Hashtable();
+		XPathNodeIterator nodes = this.SelectNodes(RulesFileCache.RuleKeys.DocumentKey, xpath);
+		string value = null;
+		while (nodes.MoveNext())
 		{
-			text = xpathNodeIterator.Current.Value;
-			if (!hashtable.ContainsKey(text))
+			value = nodes.Current.Value;
+			if (!counts.ContainsKey(value))
 			{
-				hashtable.Add(text, 1);
+				counts.Add(value, 1);
 			}
 			else
 			{
-				hashtable[text] = (int)hashtable[text] + 1;
+				counts[value] = (int)counts[value] + 1;
 			}
 		}
-		return hashtable;
+		return counts;
 	}
 }

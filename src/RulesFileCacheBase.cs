@@ -13,44 +13,44 @@ internal abstract class RulesFileCacheBase
 		ResourceLoader.GetResourceLoader().AddRulesFileChangedHandler(new RulesFileChangedEvent(this.GetEnrollmentGroupByIds));
 	}
 
-	public virtual void GetEnrollmentGroupByIds(string A_0, string A_1)
+	public virtual void GetEnrollmentGroupByIds(string resourceName, string path)
 	{
 		this.cache.Clear();
 	}
 
-	protected bool IsCached(object A_0)
+	protected bool IsCached(object key)
 	{
-		return this.cache.Contains(A_0);
+		return this.cache.Contains(key);
 	}
 
-	protected object GetCached(object A_0)
+	protected object GetCached(object key)
 	{
-		return this.cache[A_0];
+		return this.cache[key];
 	}
 
-	protected void AddToCache(object A_0, object A_1)
+	protected void AddToCache(object key, object value)
 	{
-		this.cache.Add(A_0, A_1);
+		this.cache.Add(key, value);
 	}
 
-	protected bool GetEnrollmentGroup(string A_0)
+	protected bool GetEnrollmentGroup(string value)
 	{
-		return XmlConvert.ToBoolean(A_0);
+		return XmlConvert.ToBoolean(value);
 	}
 
-	protected DateTime ParseDateTime(string A_0)
+	protected DateTime ParseDateTime(string value)
 	{
-		return XmlConvert.ToDateTime(A_0, XmlDateTimeSerializationMode.Local);
+		return XmlConvert.ToDateTime(value, XmlDateTimeSerializationMode.Local);
 	}
 
-	protected int ParseInt(string A_0)
+	protected int ParseInt(string value)
 	{
-		return XmlConvert.ToInt32(A_0);
+		return XmlConvert.ToInt32(value);
 	}
 
-	protected ReleaseStatus ParseReleaseStatus(string A_0)
+	protected ReleaseStatus ParseReleaseStatus(string value)
 	{
-		return (ReleaseStatus)Enum.Parse(typeof(ReleaseStatus), A_0);
+		return (ReleaseStatus)Enum.Parse(typeof(ReleaseStatus), value);
 	}
 
 	protected RulesFileCache store;
