@@ -4,16 +4,16 @@ internal class AccrualOffsetStep : RuleStep
 {
 	private AccrualSettings settings;
 
-	public AccrualOffsetStep(RuleStep A_0)
+	public AccrualOffsetStep(RuleStep nextStep)
 	{
 		int num = 4;
-		next = A_0;
-		AccrualSettings val = RulesHost.GetInstance().GetRulesStoreProvider().GetRulesStore();
-		if (val == null)
+		next = nextStep;
+		AccrualSettings accrualSettings = RulesHost.GetInstance().GetRulesStoreProvider().GetRulesStore();
+		if (accrualSettings == null)
 		{
 			throw new ArgumentNullException(Module.Decode("", num));
 		}
-		settings = val;
+		settings = accrualSettings;
 	}
 
 	private int GetOffsetDays()
@@ -21,24 +21,24 @@ internal class AccrualOffsetStep : RuleStep
 		return Math.Abs(settings.GetDayCount());
 	}
 
-	public override void Apply(ScheduleEntry A_0, ref DateTime A_1)
+	public override void Apply(ScheduleEntry entry, ref DateTime date)
 	{
-		if (A_0.GetIsActive())
+		if (entry.GetIsActive())
 		{
-			A_1 = A_1.AddDays((double)GetOffsetDays());
-			if (!BusinessDayCalendar.IsBusinessDay(A_1, RuleStep.GetHolidays(A_0.GetDisplayText())))
+			date = date.AddDays((double)GetOffsetDays());
+			if (!BusinessDayCalendar.IsBusinessDay(date, RuleStep.GetHolidays(entry.GetDisplayText())))
 			{
-				A_1 = BusinessDayCalendar.AddBusinessDaysForward(A_1, 1, RuleStep.GetHolidays(A_0.GetDisplayText()));
+				date = BusinessDayCalendar.AddBusinessDaysForward(date, 1, RuleStep.GetHolidays(entry.GetDisplayText()));
 			}
 		}
 		else
 		{
-			A_1 = A_1.AddDays((double)(-GetOffsetDays()));
-			if (!BusinessDayCalendar.IsBusinessDay(A_1, RuleStep.GetHolidays(A_0.GetDisplayText())))
+			date = date.AddDays((double)(-GetOffsetDays()));
+			if (!BusinessDayCalendar.IsBusinessDay(date, RuleStep.GetHolidays(entry.GetDisplayText())))
 			{
-				A_1 = BusinessDayCalendar.AddBusinessDaysBackward(A_1, 1, RuleStep.GetHolidays(A_0.GetDisplayText()));
+				date = BusinessDayCalendar.AddBusinessDaysBackward(date, 1, RuleStep.GetHolidays(entry.GetDisplayText()));
 			}
 		}
-		ApplyNext(A_0, ref A_1);
+		ApplyNext(entry, ref date);
 	}
 }

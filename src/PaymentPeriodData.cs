@@ -97,14 +97,14 @@ internal class PaymentPeriodData : MarshalByRefObject, IPaymentPeriod2, ICloneab
     public void FixupUIString() {
         int num = 12;
         if (preferredUIString == null || preferredUIString.Length == 0) {
-            string str = preferredPeriodBegin.ToString(Module.Decode("", num));
-            string str2 = preferredPeriodEnd.ToString(Module.Decode("", num));
-            preferredUIString = str + str2;
+            string preferredBeginText = preferredPeriodBegin.ToString(Module.Decode("", num));
+            string preferredEndText = preferredPeriodEnd.ToString(Module.Decode("", num));
+            preferredUIString = preferredBeginText + preferredEndText;
         }
         if (rulesUIString == null || rulesUIString.Length == 0) {
-            string str3 = rulesPeriodBegin.ToString(Module.Decode("", num));
-            string str4 = rulesPeriodEnd.ToString(Module.Decode("", num));
-            rulesUIString = str3 + str4;
+            string rulesBeginText = rulesPeriodBegin.ToString(Module.Decode("", num));
+            string rulesEndText = rulesPeriodEnd.ToString(Module.Decode("", num));
+            rulesUIString = rulesBeginText + rulesEndText;
         }
     }
 

@@ -231,35 +231,33 @@ internal class PaymentPeriodFactory
 
 	private static PaymentPeriodRuleBase GetPaymentPeriodRuleFDyF()
 	{
-		UIStringFixupHandler previousFileBasedRule = new UIStringFixupHandler();
-		AccrualDateHandler previousFileBasedRule2 = new AccrualDateHandler(previousFileBasedRule);
-		PaymentTimeAdjuster previousFileBasedRule3 = new PaymentTimeAdjuster(previousFileBasedRule2);
-		SubmitOffsetAdjuster previousFileBasedRule4 = new SubmitOffsetAdjuster(previousFileBasedRule3);
-		HolidayPeriodHandler previousFileBasedRule5 = new HolidayPeriodHandler(previousFileBasedRule4);
-		PaymentTemplateRule previousFileBasedRule6 = new PaymentTemplateRule(previousFileBasedRule5);
-		PaymentPeriodSplitter previousFileBasedRule7 = new PaymentPeriodSplitter(previousFileBasedRule6);
-		HolidayAwareDueDateRule previousFileBasedRule8 = new HolidayAwareDueDateRule(previousFileBasedRule7);
-		PaymentPeriodResolver previousFileBasedRule9 = new PaymentPeriodResolver(previousFileBasedRule8);
-		return new PaymentPeriodRequestValidator(previousFileBasedRule9);
+		UIStringFixupHandler uiStringFixup = new UIStringFixupHandler();
+		AccrualDateHandler accrualDateHandler = new AccrualDateHandler(uiStringFixup);
+		PaymentTimeAdjuster paymentTimeAdjuster = new PaymentTimeAdjuster(accrualDateHandler);
+		SubmitOffsetAdjuster submitOffsetAdjuster = new SubmitOffsetAdjuster(paymentTimeAdjuster);
+		HolidayPeriodHandler holidayPeriodHandler = new HolidayPeriodHandler(submitOffsetAdjuster);
+		PaymentTemplateRule paymentTemplateRule = new PaymentTemplateRule(holidayPeriodHandler);
+		PaymentPeriodSplitter periodSplitter = new PaymentPeriodSplitter(paymentTemplateRule);
+		HolidayAwareDueDateRule holidayDueDateRule = new HolidayAwareDueDateRule(periodSplitter);
+		PaymentPeriodResolver periodResolver = new PaymentPeriodResolver(holidayDueDateRule);
+		return new PaymentPeriodRequestValidator(periodResolver);
 	}
 
 	private static PaymentPeriodRuleBase GetPaymentPeriodRuleFyF()
 	{
-		UIStringFixupHandler previousFileBasedRule = new UIStringFixupHandler();
-		PeriodScheduleCalculator previousFileBasedRule2 = new PeriodScheduleCalculator(previousFileBasedRule);
-		PaymentPeriodResolver previousFileBasedRule3 = new PaymentPeriodResolver(previousFileBasedRule2);
-		PaymentPeriodValidator previousFileBasedRule4 = new PaymentPeriodValidator(previousFileBasedRule3);
-		return previousFileBasedRule4;
+		UIStringFixupHandler uiStringFixup = new UIStringFixupHandler();
+		PeriodScheduleCalculator scheduleCalculator = new PeriodScheduleCalculator(uiStringFixup);
+		PaymentPeriodResolver periodResolver = new PaymentPeriodResolver(scheduleCalculator);
+		return new PaymentPeriodValidator(periodResolver);
 	}
 
 	private static PaymentPeriodRuleBase GetPaymentPeriodRuleFyD()
 	{
-		UIStringFixupHandler previousFileBasedRule = new UIStringFixupHandler();
-		PaymentTimeAdjuster previousFileBasedRule2 = new PaymentTimeAdjuster(previousFileBasedRule);
-		PeriodScheduleCalculator previousFileBasedRule3 = new PeriodScheduleCalculator(previousFileBasedRule2);
-		PaymentPeriodResolver previousFileBasedRule4 = new PaymentPeriodResolver(previousFileBasedRule3);
-		PaymentPeriodValidator previousFileBasedRule5 = new PaymentPeriodValidator(previousFileBasedRule4);
-		return previousFileBasedRule5;
+		UIStringFixupHandler uiStringFixup = new UIStringFixupHandler();
+		PaymentTimeAdjuster paymentTimeAdjuster = new PaymentTimeAdjuster(uiStringFixup);
+		PeriodScheduleCalculator scheduleCalculator = new PeriodScheduleCalculator(paymentTimeAdjuster);
+		PaymentPeriodResolver periodResolver = new PaymentPeriodResolver(scheduleCalculator);
+		return new PaymentPeriodValidator(periodResolver);
 	}
 
 	private static void MapFrequency(IPaymentPeriodRequest request)
@@ -296,14 +294,13 @@ internal class PaymentPeriodFactory
 
 	private static PaymentPeriodRuleBase GetDiagnosticsPaymentPeriodRuleFyD()
 	{
-		UIStringFixupHandler previousFileBasedRule = new UIStringFixupHandler();
-		HolidayPeriodHandler previousFileBasedRule2 = new HolidayPeriodHandler(previousFileBasedRule);
-		PaymentTemplateRule previousFileBasedRule3 = new PaymentTemplateRule(previousFileBasedRule2);
-		PaymentPeriodSplitter previousFileBasedRule4 = new PaymentPeriodSplitter(previousFileBasedRule3);
-		HolidayAwareDueDateRule previousFileBasedRule5 = new HolidayAwareDueDateRule(previousFileBasedRule4);
-		PaymentPeriodResolver previousFileBasedRule6 = new PaymentPeriodResolver(previousFileBasedRule5);
-		PaymentPeriodRequestValidator previousFileBasedRule7 = new PaymentPeriodRequestValidator(previousFileBasedRule6);
-		return previousFileBasedRule7;
+		UIStringFixupHandler uiStringFixup = new UIStringFixupHandler();
+		HolidayPeriodHandler holidayPeriodHandler = new HolidayPeriodHandler(uiStringFixup);
+		PaymentTemplateRule paymentTemplateRule = new PaymentTemplateRule(holidayPeriodHandler);
+		PaymentPeriodSplitter periodSplitter = new PaymentPeriodSplitter(paymentTemplateRule);
+		HolidayAwareDueDateRule holidayDueDateRule = new HolidayAwareDueDateRule(periodSplitter);
+		PaymentPeriodResolver periodResolver = new PaymentPeriodResolver(holidayDueDateRule);
+		return new PaymentPeriodRequestValidator(periodResolver);
 	}
 
 	public DateTime GetDueDate(IPaymentPeriodRequest request)

@@ -13,11 +13,11 @@ internal abstract class PaymentPeriodRuleBase
 
     public abstract void Apply(IPaymentPeriodRequest paymentPeriodRequest, ref PaymentPeriod paymentPeriod);
 
-    protected void ApplyNext(IPaymentPeriodRequest paymentPeriodRequest, ref PaymentPeriod pp2)
+    protected void ApplyNext(IPaymentPeriodRequest paymentPeriodRequest, ref PaymentPeriod paymentPeriod)
     {
         if (nextRule != null)
         {
-            nextRule.Apply(paymentPeriodRequest, ref pp2);
+            nextRule.Apply(paymentPeriodRequest, ref paymentPeriod);
         }
     }
     #endregion

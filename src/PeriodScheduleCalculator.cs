@@ -4,20 +4,20 @@ using Intuit.Payroll.Rules.Api;
 
 internal class PeriodScheduleCalculator : PaymentPeriodRuleBase
 {
-	public PeriodScheduleCalculator(PaymentPeriodRuleBase A_0)
+	public PeriodScheduleCalculator(PaymentPeriodRuleBase next)
 	{
-		this.nextRule = A_0;
+		this.nextRule = next;
 	}
 
-	public override void Apply(IPaymentPeriodRequest A_0, ref PaymentPeriod A_1)
+	public override void Apply(IPaymentPeriodRequest request, ref PaymentPeriod period)
 	{
-		PeriodScheduleCalculator.ComputePeriod(A_0, ref A_1);
-		this.ApplyNext(A_0, ref A_1);
+		PeriodScheduleCalculator.ComputePeriod(request, ref period);
+		this.ApplyNext(request, ref period);
 	}
 
-	protected static void ComputePeriod(IPaymentPeriodRequest A_0, ref PaymentPeriod A_1)
+	protected static void ComputePeriod(IPaymentPeriodRequest request, ref PaymentPeriod period)
 	{
-		UserFrequencyType userFrequency = A_0.UserFrequency;
+		UserFrequencyType userFrequency = request.UserFrequency;
 		switch (userFrequency)
 		{
 		case UserFrequencyType.FedQuarterly:
@@ -27,48 +27,48 @@ internal class PeriodScheduleCalculator : PaymentPeriodRuleBase
 		case UserFrequencyType.FedAnnual:
 			return;
 		case UserFrequencyType.CustomAnnual:
-			A_1.SetDueDate(new DateTime(A_1.GetDueDate().Year, A_0.UserScheduleDate.Month, Math.Min(A_0.UserScheduleDate.Day, PaymentPeriodRuleBase.calendar.GetDaysInMonth(A_1.GetDueDate().Year, A_0.UserScheduleDate.Month))));
+			period.SetDueDate(new DateTime(period.GetDueDate().Year, request.UserScheduleDate.Month, Math.Min(request.UserScheduleDate.Day, PaymentPeriodRuleBase.calendar.GetDaysInMonth(period.GetDueDate().Year, request.UserScheduleDate.Month))));
 			return;
 		case UserFrequencyType.CustomQuarterly:
 		case UserFrequencyType.CustomMonthly:
 		{
-			DateTime dateTime = A_1.GetDueDate();
+			DateTime dateTime = period.GetDueDate();
 			int year = dateTime.Year;
-			dateTime = A_1.GetDueDate();
+			dateTime = period.GetDueDate();
 			int month = dateTime.Month;
-			int userScheduleNum = (int)A_0.UserScheduleNum;
+			int userScheduleNum = (int)request.UserScheduleNum;
 			int daysInMonth = PaymentPeriodRuleBase.calendar.GetDaysInMonth(year, month);
 			if (userScheduleNum < daysInMonth)
 			{
-				A_1.SetDueDate(new DateTime(year, month, userScheduleNum));
+				period.SetDueDate(new DateTime(year, month, userScheduleNum));
 			}
 			else
 			{
-				A_1.SetDueDate(new DateTime(year, month, daysInMonth));
+				period.SetDueDate(new DateTime(year, month, daysInMonth));
 			}
 			return;
 		}
 		case UserFrequencyType.CustomWeekly:
 		{
-			int num = (int)A_1.GetDueDate().DayOfWeek;
-			int num2 = (int)A_0.UserScheduleNum - num;
-			A_1.SetDueDate(A_1.GetDueDate().AddDays((double)num2));
-			if (num2 < 0)
+			int dueDayOfWeek = (int)period.GetDueDate().DayOfWeek;
+			int dayOffset = (int)request.UserScheduleNum - dueDayOfWeek;
+			period.SetDueDate(period.GetDueDate().AddDays((double)dayOffset));
+			if (dayOffset < 0)
 			{
-				A_1.SetDueDate(PaymentPeriodRuleBase.calendar.AddWeeks(A_1.GetDueDate(), 1));
+				period.SetDueDate(PaymentPeriodRuleBase.calendar.AddWeeks(period.GetDueDate(), 1));
 			}
 			return;
 		}
 		case UserFrequencyType.AfterEveryPayrollRun:
-			if ((int)A_0.UserScheduleNum < 0 || (int)A_0.UserScheduleNum > 6)
+			if ((int)request.UserScheduleNum < 0 || (int)request.UserScheduleNum > 6)
 			{
-				A_1.SetDueDate(A_0.AccrualDate);
+				period.SetDueDate(request.AccrualDate);
 				return;
 			}
-			A_1.SetDueDate(PaymentPeriodRuleBase.calendar.AddDays(A_0.AccrualDate, (int)A_0.UserScheduleNum));
+			period.SetDueDate(PaymentPeriodRuleBase.calendar.AddDays(request.AccrualDate, (int)request.UserScheduleNum));
 			return;
 		default:
-			string message = string.Format(Module.Decode("", 7), A_0.UserFrequency);
+			string message = string.Format(Module.Decode("", 7), request.UserFrequency);
 			throw new ArgumentException(message, Module.Decode("", 7));
 		}
 	}

@@ -19,37 +19,37 @@ internal class ScheduleProvider : RulesFileCacheBase, IRulesStoreProvider
 
 	public AccrualSettings GetRulesStore()
 	{
-		XPathNodeIterator xpathNodeIterator = null;
-		XPathNodeIterator xpathNodeIterator2 = null;
+		XPathNodeIterator scheduleNodes = null;
+		XPathNodeIterator fieldNodes = null;
 		if (this.settings != null)
 		{
 			return this.settings;
 		}
-		xpathNodeIterator = this.store.SelectNodes(RulesFileCache.RuleKeys.DocumentKey, ScheduleProvider.scheduleQuery);
-		if (!xpathNodeIterator.MoveNext())
+		scheduleNodes = this.store.SelectNodes(RulesFileCache.RuleKeys.DocumentKey, ScheduleProvider.scheduleQuery);
+		if (!scheduleNodes.MoveNext())
 		{
 			return this.settings;
 		}
 		this.settings = new ScheduleRecord();
-		xpathNodeIterator2 = xpathNodeIterator.Current.Select(ScheduleProvider.scheduleNumberPath);
-		if (xpathNodeIterator2.MoveNext())
+		fieldNodes = scheduleNodes.Current.Select(ScheduleProvider.scheduleNumberPath);
+		if (fieldNodes.MoveNext())
 		{
-			this.settings.SetScheduleNumber(this.ParseInt(xpathNodeIterator2.Current.Value));
+			this.settings.SetScheduleNumber(this.ParseInt(fieldNodes.Current.Value));
 		}
-		xpathNodeIterator2 = xpathNodeIterator.Current.Select(ScheduleProvider.accrualDatePath);
-		if (xpathNodeIterator2.MoveNext())
+		fieldNodes = scheduleNodes.Current.Select(ScheduleProvider.accrualDatePath);
+		if (fieldNodes.MoveNext())
 		{
-			this.settings.SetAccrualDate(this.ParseDateTime(xpathNodeIterator2.Current.Value));
+			this.settings.SetAccrualDate(this.ParseDateTime(fieldNodes.Current.Value));
 		}
-		xpathNodeIterator2 = xpathNodeIterator.Current.Select(this.labelPath);
-		if (xpathNodeIterator2.MoveNext())
+		fieldNodes = scheduleNodes.Current.Select(this.labelPath);
+		if (fieldNodes.MoveNext())
 		{
-			this.settings.SetLabel(xpathNodeIterator2.Current.Value);
+			this.settings.SetLabel(fieldNodes.Current.Value);
 		}
-		xpathNodeIterator2 = xpathNodeIterator.Current.Select(ScheduleProvider.namePath);
-		if (xpathNodeIterator2.MoveNext())
+		fieldNodes = scheduleNodes.Current.Select(ScheduleProvider.namePath);
+		if (fieldNodes.MoveNext())
 		{
-			this.settings.SetName(xpathNodeIterator2.Current.Value);
+			this.settings.SetName(fieldNodes.Current.Value);
 		}
 		return this.settings;
 	}
