@@ -4,9 +4,9 @@ internal class DateFieldRequest
 
 	private DateSummary summary;
 
-	public DateFieldRequest(FileStamp A_0)
+	public DateFieldRequest(FileStamp stamp)
 	{
-		stamp = A_0;
+		this.stamp = stamp;
 		summary = new DateSummary();
 	}
 

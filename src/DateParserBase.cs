@@ -40,7 +40,7 @@ abstract class DateParserBase
         {
             switch (day)
             {
-                case "PAYPERIOD":
+                case Constants.LAST_WORK_DAY:
                     iDay = gregorianCalendar.GetDaysInMonth(year, month);
                     break;
                 default:

@@ -189,14 +189,14 @@ class DueDateCalculator : DateParserBase
         return newDate;
     }
 
-    private DateTime AddWeekdays(int start, DateTime refVal)
+    private DateTime AddWeekdays(int days, DateTime refVal)
     {
         DateTime newdate;
         int count = 0;
 
         newdate = new DateTime(refVal.Ticks);
 
-        while (count < start)
+        while (count < days)
         {
             newdate = newdate.AddDays(1);
             newdate = SkipWeekend(newdate);
@@ -208,12 +208,12 @@ class DueDateCalculator : DateParserBase
 
     }
 
-    private static DateTime AddCalendarDays(int d, DateTime refVal)
+    private static DateTime AddCalendarDays(int days, DateTime refVal)
     {
         int count = 0;
         DateTime newDate = new DateTime(refVal.Ticks);
 
-        while (count < d)
+        while (count < days)
         {
             newDate = newDate.AddDays(1);
             count++;

@@ -15,24 +15,24 @@ class HolidayAwareDueDateRule : PaymentPeriodRuleBase
 
     public override void Apply(IPaymentPeriodRequest req, ref PaymentPeriod pp)
     {
-        IList points;
+        IList holidays;
         DateTime start;
         DateTime end;
         TimeSpan period;
         int counter;
 
-        IRulesPaymentTemplate rpt;
-        IPaymentFrequency fq;
+        IRulesPaymentTemplate template;
+        IPaymentFrequency frequency;
 
 
-        rpt = PaymentPeriodRuleBase.GetRulesPaymentTemplate(req.PaymentTemplateId);
+        template = PaymentPeriodRuleBase.GetRulesPaymentTemplate(req.PaymentTemplateId);
 
-        fq = rpt.GetPaymentFrequency(req.FrequencyId);
+        frequency = template.GetPaymentFrequency(req.FrequencyId);
 
-        if (fq.AddHolidayAllowanceToDueDate == true)
+        if (frequency.AddHolidayAllowanceToDueDate == true)
         {
 
-            points = PaymentPeriodRuleBase.GetRulesList(rpt.HolidayGroupID);
+            holidays = PaymentPeriodRuleBase.GetRulesList(template.HolidayGroupID);
 
             start = pp.GetStartDate();
 
@@ -46,7 +46,7 @@ class HolidayAwareDueDateRule : PaymentPeriodRuleBase
             {
                 start = start.AddDays(1);
 
-                if (BusinessDayCalendar.IsHoliday(start, points) &&
+                if (BusinessDayCalendar.IsHoliday(start, holidays) &&
                     BusinessDayCalendar.IsWeekday(start))
                 {
                     pp.SetDueDate(BusinessDayCalendar.AddWorkdays(pp.GetDueDate(), 1));

@@ -14,8 +14,8 @@ internal class HolidayPeriodHandler : PaymentPeriodRuleBase
 	public override void Apply(IPaymentPeriodRequest request, ref PaymentPeriod paymentPeriodRunner)
 	{
 		RollingRule rollingRule = GetTemplateFor(request);
-		IRulesPaymentTemplate payTemp = GetRulesPaymentTemplate(request.PaymentTemplateId);
-		IList holidays = GetRulesList(payTemp.HolidayGroupID);
+		IRulesPaymentTemplate template = GetRulesPaymentTemplate(request.PaymentTemplateId);
+		IList holidays = GetRulesList(template.HolidayGroupID);
 		if (BusinessDayCalendar.IsHoliday(paymentPeriodRunner.GetDueDate(), holidays))
 		{
 			paymentPeriodRunner.SetDueDate(BusinessDayCalendar.ResolveRolledDate(paymentPeriodRunner.GetDueDate(), holidays, rollingRule));

@@ -13,12 +13,12 @@ internal class PeriodEndRule : RuleStep
 		{
 			if (entry.GetLineItemOptions().GetEnabled())
 			{
-				DateTime monthStart = entry.GetDate();
-				while ((monthStart.Month - 1) / 3 == (entry.GetDate().Month - 1) / 3)
+				DateTime nextQuarterDate = entry.GetDate();
+				while ((nextQuarterDate.Month - 1) / 3 == (entry.GetDate().Month - 1) / 3)
 				{
-					monthStart = monthStart.AddMonths(1);
+					nextQuarterDate = nextQuarterDate.AddMonths(1);
 				}
-				DateTime periodEnd = new DateTime(monthStart.Year, monthStart.Month, RuleStep.calendar.GetDaysInMonth(monthStart.Year, monthStart.Month));
+				DateTime periodEnd = new DateTime(nextQuarterDate.Year, nextQuarterDate.Month, RuleStep.calendar.GetDaysInMonth(nextQuarterDate.Year, nextQuarterDate.Month));
 				if (periodEnd.CompareTo(date) < 0)
 				{
 					date = periodEnd;

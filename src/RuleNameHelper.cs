@@ -15,7 +15,7 @@ internal class RuleNameHelper
 		arrayList.Add(Module.Decode("", 8));
 		arrayList.Add(Module.Decode("㐣", 8));
 		arrayList.Add(Module.Decode("㑅", 8));
-		RuleNameHelper.symbolNames = arrayList;
+		RuleNameHelper.weekdayNames = arrayList;
 		ArrayList arrayList2 = new ArrayList(12);
 		arrayList2.Add(Module.Decode("", 8));
 		arrayList2.Add(Module.Decode("㑌", 8));
@@ -29,7 +29,7 @@ internal class RuleNameHelper
 		arrayList2.Add(Module.Decode("㑶", 8));
 		arrayList2.Add(Module.Decode("㑼", 8));
 		arrayList2.Add(Module.Decode("㑿", 8));
-		RuleNameHelper.reservedNames = arrayList2;
+		RuleNameHelper.monthNames = arrayList2;
 	}
 
 	public string[] SplitOperands(string expression)
@@ -61,12 +61,12 @@ internal class RuleNameHelper
 
 	public bool IsReservedName(string name)
 	{
-		return RuleNameHelper.reservedNames.Contains(name);
+		return RuleNameHelper.monthNames.Contains(name);
 	}
 
 	public bool IsSymbolName(string name)
 	{
-		return RuleNameHelper.symbolNames.Contains(name);
+		return RuleNameHelper.weekdayNames.Contains(name);
 	}
 
 	public bool IsInteger(string value)
@@ -190,7 +190,7 @@ internal class RuleNameHelper
 		throw new PayrollRulesException(Module.Decode(" ", 3) + code);
 	}
 
-	private static ArrayList symbolNames;
+	private static ArrayList weekdayNames;
 
-	private static ArrayList reservedNames;
+	private static ArrayList monthNames;
 }

@@ -18,88 +18,85 @@ internal class SettlementDateService
 		return instance;
 	}
 
-	public DateTime GetEarliestDate(DateTime A_0, string A_1, LineItemOptions A_2)
+	public DateTime GetEarliestDate(DateTime date, string templateId, LineItemOptions cutOff)
 	{
-		return CalculateEarliestDate(A_0, A_1, A_2);
+		return CalculateEarliestDate(date, templateId, cutOff);
 	}
 
-	private DateTime CalculateEarliestDate(DateTime A_0, string A_1, LineItemOptions A_2)
+	private DateTime CalculateEarliestDate(DateTime date, string templateId, LineItemOptions cutOff)
 	{
 		DateTime result = default(DateTime);
-		engine.Apply(new ScheduleEntry(A_0, true, A_1, A_2), ref result);
+		engine.Apply(new ScheduleEntry(date, true, templateId, cutOff), ref result);
 		return result;
 	}
 
-	private DateTime CalculateLatestDate(DateTime A_0, string A_1, LineItemOptions A_2)
+	private DateTime CalculateLatestDate(DateTime date, string templateId, LineItemOptions cutOff)
 	{
 		DateTime result = default(DateTime);
-		engine.Apply(new ScheduleEntry(A_0, false, A_1, A_2), ref result);
+		engine.Apply(new ScheduleEntry(date, false, templateId, cutOff), ref result);
 		return result;
 	}
 
-	public bool IsDateInRange(DateTime A_0, DateTime A_1, string A_2, LineItemOptions A_3)
+	public bool IsDateInRange(DateTime settlementDate, DateTime date, string templateId, LineItemOptions cutOff)
 	{
-		IList list = GetHolidays(A_2);
-		if (BusinessDayCalendar.IsWeekend(A_0))
+		IList holidays = GetHolidays(templateId);
+		if (BusinessDayCalendar.IsWeekend(settlementDate))
 		{
 			return false;
 		}
-		if (BusinessDayCalendar.IsHoliday(A_0, list))
+		if (BusinessDayCalendar.IsHoliday(settlementDate, holidays))
 		{
 			return false;
 		}
-		DateTime val = CalculateEarliestDate(A_1, A_2, A_3);
-		DateTime val2 = CalculateLatestDate(A_1, A_2, A_3);
-		if (A_0 < val)
+		DateTime earliest = CalculateEarliestDate(date, templateId, cutOff);
+		DateTime latest = CalculateLatestDate(date, templateId, cutOff);
+		if (settlementDate < earliest)
 		{
 			return false;
 		}
-		if (A_0 > val2)
+		if (settlementDate > latest)
 		{
 			return false;
 		}
 		return true;
 	}
 
-	public bool IsPayableDate(DateTime A_0, string A_1, LineItemOptions A_2)
+	public bool IsPayableDate(DateTime date, string templateId, LineItemOptions cutOff)
 	{
-		DateTime dateTime = CalculateEarliestDate(A_0, A_1, A_2);
-		DateTime dateTime2 = CalculateLatestDate(A_0, A_1, A_2);
-		if (dateTime > dateTime2)
+		DateTime earliest = CalculateEarliestDate(date, templateId, cutOff);
+		DateTime latest = CalculateLatestDate(date, templateId, cutOff);
+		if (earliest > latest)
 		{
 			return false;
 		}
 		return true;
 	}
 
-	protected static IList GetHolidays(string A_0)
+	protected static IList GetHolidays(string templateId)
 	{
-		IRulesPaymentTemplate val = RulesHost.GetInstance().GetRulesListFilter().GetEnrollmentGroup(A_0);
-		IList holidayList = RulesHost.GetInstance().GetListLookup().GetEnrollmentGroup(val.HolidayGroupID);
-		return holidayList;
+		IRulesPaymentTemplate template = RulesHost.GetInstance().GetRulesListFilter().GetEnrollmentGroup(templateId);
+		return RulesHost.GetInstance().GetListLookup().GetEnrollmentGroup(template.HolidayGroupID);
 	}
 
 	protected static RuleStep CreateEngine()
 	{
-		PeriodEndRule val = new PeriodEndRule();
-		AccrualOffsetStep val2 = new AccrualOffsetStep(val);
-		DateOffsetRule val3 = new DateOffsetRule(val2);
-		return val3;
+		PeriodEndRule periodEndRule = new PeriodEndRule();
+		AccrualOffsetStep accrualOffsetStep = new AccrualOffsetStep(periodEndRule);
+		return new DateOffsetRule(accrualOffsetStep);
 	}
 
-	public string FormatPayDateMessage(string A_0, DateTime A_1, string A_2, LineItemOptions A_3)
+	public string FormatPayDateMessage(string format, DateTime date, string templateId, LineItemOptions cutOff)
 	{
 		int num = 12;
-		if (A_0.Length != 0 && !IsPayableDate(A_1, A_2, A_3))
+		if (format.Length != 0 && !IsPayableDate(date, templateId, cutOff))
 		{
 			return string.Format(Module.Decode("", num), new object[0]);
 		}
-		DateTime val = CalculateEarliestDate(A_1, A_2, A_3);
-		DateTime val2 = CalculateLatestDate(A_1, A_2, A_3);
-		string text = A_0;
+		DateTime earliest = CalculateEarliestDate(date, templateId, cutOff);
+		DateTime latest = CalculateLatestDate(date, templateId, cutOff);
 		object[] array = new object[2];
-		array[0] = val.ToShortDateString();
-		array[1] = val2.ToShortDateString();
-		return string.Format(text, array);
+		array[0] = earliest.ToShortDateString();
+		array[1] = latest.ToShortDateString();
+		return string.Format(format, array);
 	}
 }

@@ -8,13 +8,13 @@ internal class SubmitOffsetAdjuster : PaymentPeriodRuleBase
 		this.nextRule = next;
 	}
 
-	public override void Apply(IPaymentPeriodRequest proposedPaymentPeriod, ref PaymentPeriod periodToPopulate)
+	public override void Apply(IPaymentPeriodRequest request, ref PaymentPeriod periodToPopulate)
 	{
-		ISubmitMethod sm = RulesHost.GetInstance().GetRulesListLoader().GetSubmitMethod(proposedPaymentPeriod.PaymentTemplateId, proposedPaymentPeriod.SubmitMethodId);
-		if (sm != null && sm.SendByOffset != 0)
+		ISubmitMethod submitMethod = RulesHost.GetInstance().GetRulesListLoader().GetSubmitMethod(request.PaymentTemplateId, request.SubmitMethodId);
+		if (submitMethod != null && submitMethod.SendByOffset != 0)
 		{
-			periodToPopulate.SetDueDate(BusinessDayCalendar.AddBusinessDaysBackward(periodToPopulate.GetDueDate(), Math.Abs(sm.SendByOffset), PaymentPeriodRuleBase.GetHolidayGroupList(proposedPaymentPeriod.PaymentTemplateId)));
+			periodToPopulate.SetDueDate(BusinessDayCalendar.AddBusinessDaysBackward(periodToPopulate.GetDueDate(), Math.Abs(submitMethod.SendByOffset), PaymentPeriodRuleBase.GetHolidayGroupList(request.PaymentTemplateId)));
 		}
-		this.ApplyNext(proposedPaymentPeriod, ref periodToPopulate);
+		this.ApplyNext(request, ref periodToPopulate);
 	}
 }

@@ -2,55 +2,55 @@ using System;
 
 internal class ValidationHandler : DateParserBase
 {
-	public override void Apply(DateFieldRequest A_0)
+	public override void Apply(DateFieldRequest request)
 	{
-		A_0.GetSummary().SetEndDate(ResolveDate(A_0.GetStamp().GetLabel(), A_0.GetSummary().GetStartDate()));
+		request.GetSummary().SetEndDate(ResolveDate(request.GetStamp().GetLabel(), request.GetSummary().GetStartDate()));
 	}
 
-	protected override DateTime AlignToWeek(int A_0, int A_1, DateTime A_2)
+	protected override DateTime AlignToWeek(int dayOfWeek, int weekCount, DateTime date)
 	{
-		int num = (int)A_2.DayOfWeek;
-		int num2 = A_0 - num;
-		DateTime val = A_2.AddDays((double)num2);
-		if (num2 < 0)
+		int currentDay = (int)date.DayOfWeek;
+		int difference = dayOfWeek - currentDay;
+		DateTime result = date.AddDays((double)difference);
+		if (difference < 0)
 		{
-			val = gregorianCalendar.AddWeeks(val, 1);
+			result = gregorianCalendar.AddWeeks(result, 1);
 		}
-		return val;
+		return result;
 	}
 
-	protected DateTime ResolveDate(string A_0, DateTime A_1)
+	protected DateTime ResolveDate(string expression, DateTime referenceDate)
 	{
 		int num = 3;
-		string[] array = monthNameResolver.SplitOperands(A_0);
+		string[] array = monthNameResolver.SplitOperands(expression);
 		string text = array[0].ToUpper();
 		if (text.Equals(Module.Decode("", num)))
 		{
-			return BuildDate(A_1.Year, A_1.Month, text, 0);
+			return BuildDate(referenceDate.Year, referenceDate.Month, text, 0);
 		}
 		if (text.Equals(Module.Decode("", num)))
 		{
-			return A_1;
+			return referenceDate;
 		}
 		if (monthNameResolver.IsReservedName(text))
 		{
-			DateTime val = ParseDateParts(array, A_1.Year);
-			if (val < A_1)
+			DateTime result = ParseDateParts(array, referenceDate.Year);
+			if (result < referenceDate)
 			{
-				val = val.AddYears(1);
+				result = result.AddYears(1);
 			}
-			return val;
+			return result;
 		}
 		if (monthNameResolver.IsSymbolName(text))
 		{
-			int num3 = ParseWeekday(A_0);
-			return AlignToWeek(num3, 0, A_1);
+			int weekday = ParseWeekday(expression);
+			return AlignToWeek(weekday, 0, referenceDate);
 		}
 		if (monthNameResolver.IsInteger(text))
 		{
-			int num2 = int.Parse(text);
-			return new DateTime(A_1.Year, A_1.Month, num2);
+			int day = int.Parse(text);
+			return new DateTime(referenceDate.Year, referenceDate.Month, day);
 		}
-		throw new PayrollRulesException(Module.Decode("", num) + A_0);
+		throw new PayrollRulesException(Module.Decode("", num) + expression);
 	}
 }
