@@ -13,9 +13,9 @@ internal class AgencyRecord : IAgency
 		}
 	}
 
-	public void SetAgencyId(string A_0)
+	public void SetAgencyId(string value)
 	{
-		this.agencyId = A_0;
+		this.agencyId = value;
 	}
 
 	bool IAgency.IsObsolete
@@ -26,9 +26,9 @@ internal class AgencyRecord : IAgency
 		}
 	}
 
-	public void SetIsObsolete(bool A_0)
+	public void SetIsObsolete(bool value)
 	{
-		this.isObsolete = A_0;
+		this.isObsolete = value;
 	}
 
 	bool IAgency.IsValid
@@ -39,9 +39,9 @@ internal class AgencyRecord : IAgency
 		}
 	}
 
-	public void SetIsValid(bool A_0)
+	public void SetIsValid(bool value)
 	{
-		this.isValid = A_0;
+		this.isValid = value;
 	}
 
 	string IAgency.Description
@@ -52,9 +52,9 @@ internal class AgencyRecord : IAgency
 		}
 	}
 
-	public void SetDescription(string A_0)
+	public void SetDescription(string value)
 	{
-		this.description = A_0;
+		this.description = value;
 	}
 
 	string IAgency.JurisdictionID
@@ -65,9 +65,9 @@ internal class AgencyRecord : IAgency
 		}
 	}
 
-	public void SetJurisdictionId(string A_0)
+	public void SetJurisdictionId(string value)
 	{
-		this.jurisdictionId = A_0;
+		this.jurisdictionId = value;
 	}
 
 	string IAgency.Name
@@ -78,9 +78,9 @@ internal class AgencyRecord : IAgency
 		}
 	}
 
-	public void SetAgencyName(string A_0)
+	public void SetAgencyName(string value)
 	{
-		this.name = A_0;
+		this.name = value;
 	}
 
 	private string agencyId = string.Empty;

@@ -7,7 +7,7 @@ internal class JurisdictionRepository : RulesFileCacheBase, IJurisdictionProvide
     private static string jurisdictionQuery;
     private static string idPath;
     private static string obsoletePath;
-    private static string namePath;
+    private static string stateIdPath;
     private static string descriptionPath;
 
     public JurisdictionRepository() {
@@ -50,7 +50,7 @@ internal class JurisdictionRepository : RulesFileCacheBase, IJurisdictionProvide
         if (values.MoveNext()) {
             jurisdiction.SetIsObsolete(base.GetEnrollmentGroup(values.Current.Value));
         }
-        values = nodes.Current.Select(namePath);
+        values = nodes.Current.Select(stateIdPath);
         if (values.MoveNext()) {
             jurisdiction.SetStateId(values.Current.Value);
         }
@@ -67,7 +67,7 @@ internal class JurisdictionRepository : RulesFileCacheBase, IJurisdictionProvide
         jurisdictionQuery = ResourceLoader.GetResourceLoader().GetResourceString(Module.Decode("", key));
         idPath = ResourceLoader.GetResourceLoader().GetResourceString(Module.Decode("", key));
         obsoletePath = ResourceLoader.GetResourceLoader().GetResourceString(Module.Decode("", key));
-        namePath = ResourceLoader.GetResourceLoader().GetResourceString(Module.Decode("", key));
+        stateIdPath = ResourceLoader.GetResourceLoader().GetResourceString(Module.Decode("", key));
         descriptionPath = ResourceLoader.GetResourceLoader().GetResourceString(Module.Decode("", key));
     }
 }

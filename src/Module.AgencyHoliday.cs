@@ -12,14 +12,14 @@ internal class AgencyHoliday : IAgencyHoliday
     }
 
     DateTime IAgencyHoliday.HolidayDate { get { return holidayDate;} }
-    public void SetHolidayDate(DateTime HolidayDate)
+    public void SetHolidayDate(DateTime value)
     {
-        this.holidayDate = HolidayDate;
+        this.holidayDate = value;
     }
 
     string IAgencyHoliday.UIString { get { return uIString;} }
-    public void SetUiString(string UIString)
+    public void SetUiString(string value)
     {
-        this.uIString = UIString;
+        this.uIString = value;
     }
 }

@@ -34,9 +34,9 @@ internal class PaymentFrequencyLookup : RulesFileCacheBase, IRulesListByNameProv
     {
     }
 
-    public new IRulesList GetEnrollmentGroup(string name)
+    public new IRulesList GetEnrollmentGroup(string paymentTemplateId)
     {
-        string xpath = String.Format(s_paymentFrequencyList, name);
+        string xpath = String.Format(s_paymentFrequencyList, paymentTemplateId);
         return XmlQueryRunner.GetRulesList(RulesFileCache.RuleKeys.DocumentKey, xpath);
     }
 

@@ -171,8 +171,7 @@ internal partial class PaymentTemplateData : IRulesPaymentTemplate3 {
     public IPaymentPeriod GetPaymentPeriod(IPaymentPeriodRequest request) {
         if (request != null) {
             request.PaymentTemplateId = GetPaymentTemplateId();
-            IPaymentPeriod result = PaymentPeriodFactory.GetInstance().CreatePaymentPeriod(request);
-            return result;
+            return PaymentPeriodFactory.GetInstance().CreatePaymentPeriod(request);
         }
         int num = 1;
         string paramName = Module.Decode("", num);

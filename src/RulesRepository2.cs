@@ -50,41 +50,41 @@ internal class RulesRepository2 : RulesFileCacheBase, IRulesListLoader
 	{
 	}
 
-	public IRulesList GetEnrollmentGroup(string enrollmentGroupId)
+	public IRulesList GetEnrollmentGroup(string paymentTemplateId)
 	{
-		String SQL = String.Format(RULES_LIST_SQL, enrollmentGroupId);
-		return store.GetRulesList(RulesFileCache.RuleKeys.DocumentKey, SQL);
+		String xpath = String.Format(RULES_LIST_SQL, paymentTemplateId);
+		return store.GetRulesList(RulesFileCache.RuleKeys.DocumentKey, xpath);
 	}
 
-	public IRulesList GetEnrollmentGroupByIds(string firstId, string secondId)
+	public IRulesList GetEnrollmentGroupByIds(string paymentTemplateId, string submitMethodType)
 	{
-		if (firstId == null || firstId == string.Empty
-			|| secondId == null || secondId == string.Empty)
+		if (paymentTemplateId == null || paymentTemplateId == string.Empty
+			|| submitMethodType == null || submitMethodType == string.Empty)
 		{
 			return RulesListFactory.CreateRulesList();
 		}
 
-		String SQL = String.Format(INTEGER_RULES_SQL, firstId, secondId);
-		return store.GetIntegerRules(SQL);
+		String xpath = String.Format(INTEGER_RULES_SQL, paymentTemplateId, submitMethodType);
+		return store.GetIntegerRules(xpath);
 	}
 
-	public ISubmitMethod GetSubmitMethod(string agencyId, string submitMethodId)
+	public ISubmitMethod GetSubmitMethod(string paymentTemplateId, string submitMethodId)
 	{
-		if (agencyId == null || agencyId.Equals(string.Empty)
+		if (paymentTemplateId == null || paymentTemplateId.Equals(string.Empty)
 			|| submitMethodId == null || submitMethodId.Equals(string.Empty))
 		{
 			return null;
 		}
 
 		SubmitMethod submitMethod = null;
-		string cacheKey = agencyId + "|" + submitMethodId;
+		string cacheKey = paymentTemplateId + "|" + submitMethodId;
 		if (IsCached(cacheKey))
 		{
 			submitMethod = (SubmitMethod)GetCached(cacheKey);
 		}
 		else
 		{
-			submitMethod = LoadSubmitMethod(agencyId, submitMethodId);
+			submitMethod = LoadSubmitMethod(paymentTemplateId, submitMethodId);
 			if (submitMethod != null)
 			{
 				AddToCache(cacheKey, submitMethod);
@@ -93,11 +93,11 @@ internal class RulesRepository2 : RulesFileCacheBase, IRulesListLoader
 		return submitMethod;
 	}
 
-	private SubmitMethod LoadSubmitMethod(string agencyId, string submitMethodId)
+	private SubmitMethod LoadSubmitMethod(string paymentTemplateId, string submitMethodId)
 	{
 		SubmitMethod submitMethod = null;
-		String SQL = String.Format(SUBMIT_METHOD_SQL, agencyId, submitMethodId);
-		XPathNodeIterator nodeIterList = store.SelectNodes(RulesFileCache.RuleKeys.DocumentKey, SQL);
+		String xpath = String.Format(SUBMIT_METHOD_SQL, paymentTemplateId, submitMethodId);
+		XPathNodeIterator nodeIterList = store.SelectNodes(RulesFileCache.RuleKeys.DocumentKey, xpath);
 		if (!nodeIterList.MoveNext())
 			return submitMethod;
 

@@ -312,9 +312,9 @@ internal partial class SubmitMethod : ISubmitMethod4
 
     #region Utility Methods
 
-    private string FormatSettlementDescription(string s)
+    private string FormatSettlementDescription(string settlementDescription)
     {
-        return SettlementDateService.GetInstance().FormatPayDateMessage(s, this.GetToday(),
+        return SettlementDateService.GetInstance().FormatPayDateMessage(settlementDescription, this.GetToday(),
             this.GetHolidayGroupId(), this.m_SettlementCutOff);
     }
     #endregion

@@ -13,33 +13,33 @@ internal class XmlRulesProvider : RulesFileCacheBase, IRulesListFilter
 
 	private static string templateExtraPath;
 
-	private static string templateFlag1Path;
+	private static string isObsoletePath;
 
-	private static string templateFlag2Path;
+	private static string frequencyOverrideAllowedPath;
 
-	private static string templateField1Path;
+	private static string descriptionPath;
 
-	private static string templateField2Path;
+	private static string longDescriptionPath;
 
-	private static string templateField3Path;
+	private static string agencyIdPath;
 
-	private static string templateField4Path;
+	private static string defaultPaymentFrequencyIdPath;
 
-	private static string templateField5Path;
+	private static string defaultSubmitMethodIdPath;
 
 	private static string primaryRollingPath;
 
 	private static string secondaryRollingPath;
 
-	private static string templateField6Path;
+	private static string holidayGroupIdPath;
 
 	private static string rulesListXPathFormat;
 
-	private static string templateOptionalFieldPath;
+	private static string formSubmittedWithPath;
 
-	private static string templateField7Path;
+	private static string reconciliationFrequencyPath;
 
-	private static string templateFlag3Path;
+	private static string paymentMaySpanReconciliationPeriodsPath;
 
 	public XmlRulesProvider()
 	{
@@ -105,53 +105,53 @@ internal class XmlRulesProvider : RulesFileCacheBase, IRulesListFilter
 		XPathNodeIterator xpathNodeIterator = null;
 		PaymentTemplateData template = null;
 		string xpath = string.Format(XmlRulesProvider.templateXPathFormat, name);
-		XPathNodeIterator xpathNodeIterator2 = XmlQueryRunner.SelectNodes(RulesFileCache.RuleKeys.DocumentKey, xpath);
-		if (xpathNodeIterator2.MoveNext())
+		XPathNodeIterator templateNodes = XmlQueryRunner.SelectNodes(RulesFileCache.RuleKeys.DocumentKey, xpath);
+		if (templateNodes.MoveNext())
 		{
 			template = new PaymentTemplateData();
 			template.SetIsValid(true);
 			((IRulesPaymentTemplate)template).PaymentTemplateID = name;
-			xpathNodeIterator = xpathNodeIterator2.Current.Select(XmlRulesProvider.templateFlag1Path);
+			xpathNodeIterator = templateNodes.Current.Select(XmlRulesProvider.isObsoletePath);
 			if (xpathNodeIterator.MoveNext())
 			{
 				template.SetIsObsolete(base.GetEnrollmentGroup(xpathNodeIterator.Current.Value));
 			}
-			xpathNodeIterator = xpathNodeIterator2.Current.Select(XmlRulesProvider.templateFlag2Path);
+			xpathNodeIterator = templateNodes.Current.Select(XmlRulesProvider.frequencyOverrideAllowedPath);
 			if (xpathNodeIterator.MoveNext())
 			{
 				template.SetIsFrequencyOverrideAllowed(base.GetEnrollmentGroup(xpathNodeIterator.Current.Value));
 			}
-			xpathNodeIterator = xpathNodeIterator2.Current.Select(XmlRulesProvider.templateField1Path);
+			xpathNodeIterator = templateNodes.Current.Select(XmlRulesProvider.descriptionPath);
 			if (xpathNodeIterator.MoveNext())
 			{
 				template.SetDescription(xpathNodeIterator.Current.Value);
 			}
-			xpathNodeIterator = xpathNodeIterator2.Current.Select(XmlRulesProvider.templateField2Path);
+			xpathNodeIterator = templateNodes.Current.Select(XmlRulesProvider.longDescriptionPath);
 			if (xpathNodeIterator.MoveNext())
 			{
 				template.SetLongDescription(xpathNodeIterator.Current.Value);
 			}
-			xpathNodeIterator = xpathNodeIterator2.Current.Select(XmlRulesProvider.templateField3Path);
+			xpathNodeIterator = templateNodes.Current.Select(XmlRulesProvider.agencyIdPath);
 			if (xpathNodeIterator.MoveNext())
 			{
 				template.SetAgencyId(xpathNodeIterator.Current.Value);
 			}
-			xpathNodeIterator = xpathNodeIterator2.Current.Select(XmlRulesProvider.templateField4Path);
+			xpathNodeIterator = templateNodes.Current.Select(XmlRulesProvider.defaultPaymentFrequencyIdPath);
 			if (xpathNodeIterator.MoveNext())
 			{
 				template.SetDefaultPaymentFrequencyId(xpathNodeIterator.Current.Value);
 			}
-			xpathNodeIterator = xpathNodeIterator2.Current.Select(XmlRulesProvider.templateField5Path);
+			xpathNodeIterator = templateNodes.Current.Select(XmlRulesProvider.defaultSubmitMethodIdPath);
 			if (xpathNodeIterator.MoveNext())
 			{
 				template.SetDefaultSubmitMethodId(xpathNodeIterator.Current.Value);
 			}
-			xpathNodeIterator = xpathNodeIterator2.Current.Select(XmlRulesProvider.templateField6Path);
+			xpathNodeIterator = templateNodes.Current.Select(XmlRulesProvider.holidayGroupIdPath);
 			if (xpathNodeIterator.MoveNext())
 			{
 				template.SetHolidayGroupId(xpathNodeIterator.Current.Value);
 			}
-			xpathNodeIterator = xpathNodeIterator2.Current.Select(XmlRulesProvider.templateOptionalFieldPath);
+			xpathNodeIterator = templateNodes.Current.Select(XmlRulesProvider.formSubmittedWithPath);
 			if (xpathNodeIterator.MoveNext())
 			{
 				template.SetMustSubmitWithForm(true);
@@ -161,12 +161,12 @@ internal class XmlRulesProvider : RulesFileCacheBase, IRulesListFilter
 			{
 				template.SetMustSubmitWithForm(false);
 			}
-			xpathNodeIterator = xpathNodeIterator2.Current.Select(XmlRulesProvider.templateField7Path);
+			xpathNodeIterator = templateNodes.Current.Select(XmlRulesProvider.reconciliationFrequencyPath);
 			if (xpathNodeIterator.MoveNext())
 			{
 				template.SetReconciliationFrequency(xpathNodeIterator.Current.Value);
 			}
-			xpathNodeIterator = xpathNodeIterator2.Current.Select(XmlRulesProvider.templateFlag3Path);
+			xpathNodeIterator = templateNodes.Current.Select(XmlRulesProvider.paymentMaySpanReconciliationPeriodsPath);
 			if (xpathNodeIterator.MoveNext())
 			{
 				template.SetPaymentMaySpanReconciliationPeriods(base.GetEnrollmentGroup(xpathNodeIterator.Current.Value));
@@ -175,9 +175,9 @@ internal class XmlRulesProvider : RulesFileCacheBase, IRulesListFilter
 		return template;
 	}
 
-	public IRulesList GetRulesList(string name)
+	public IRulesList GetRulesList(string paymentTemplateId)
 	{
-		string xpathQuery = string.Format(XmlRulesProvider.rulesListXPathFormat, name);
+		string xpathQuery = string.Format(XmlRulesProvider.rulesListXPathFormat, paymentTemplateId);
 		return XmlQueryRunner.GetRulesList(RulesFileCache.RuleKeys.DocumentKey, xpathQuery);
 	}
 
@@ -194,10 +194,10 @@ internal class XmlRulesProvider : RulesFileCacheBase, IRulesListFilter
 		}
 		else
 		{
-			string text = string.Concat(Module.Decode("丐", 12), name);
-			if (this.IsCached(text))
+			string cacheKey = string.Concat(Module.Decode("丐", 12), name);
+			if (this.IsCached(cacheKey))
 			{
-				RollingRule rule = (RollingRule)this.GetCached(text);
+				RollingRule rule = (RollingRule)this.GetCached(cacheKey);
 				result = rule;
 			}
 			else
@@ -205,7 +205,7 @@ internal class XmlRulesProvider : RulesFileCacheBase, IRulesListFilter
 				RollingRule rule = this.ReadRollingRule(name);
 				if (rule != null)
 				{
-					this.AddToCache(text, rule);
+					this.AddToCache(cacheKey, rule);
 				}
 				result = rule;
 			}
@@ -223,17 +223,17 @@ internal class XmlRulesProvider : RulesFileCacheBase, IRulesListFilter
 		RollingRule rule = new RollingRule();
 		string xpath = string.Format(XmlRulesProvider.templateXPathFormat, name);
 		xpath += XmlRulesProvider.primaryRollingPath;
-		XPathNodeIterator xpathNodeIterator2 = XmlQueryRunner.SelectNodes(RulesFileCache.RuleKeys.DocumentKey, xpath);
-		if (xpathNodeIterator2.MoveNext())
+		XPathNodeIterator policyNodes = XmlQueryRunner.SelectNodes(RulesFileCache.RuleKeys.DocumentKey, xpath);
+		if (policyNodes.MoveNext())
 		{
-			rule.PrimaryPolicy = this.ParseRollingPolicy(xpathNodeIterator2.Current.Value);
+			rule.PrimaryPolicy = this.ParseRollingPolicy(policyNodes.Current.Value);
 		}
 		xpath = string.Format(XmlRulesProvider.templateXPathFormat, name);
 		xpath += XmlRulesProvider.secondaryRollingPath;
-		xpathNodeIterator2 = XmlQueryRunner.SelectNodes(RulesFileCache.RuleKeys.DocumentKey, xpath);
-		if (xpathNodeIterator2.MoveNext())
+		policyNodes = XmlQueryRunner.SelectNodes(RulesFileCache.RuleKeys.DocumentKey, xpath);
+		if (policyNodes.MoveNext())
 		{
-			rule.SecondaryPolicy = this.ParseRollingPolicy(xpathNodeIterator2.Current.Value);
+			rule.SecondaryPolicy = this.ParseRollingPolicy(policyNodes.Current.Value);
 		}
 		return rule;
 	}
@@ -270,19 +270,19 @@ internal class XmlRulesProvider : RulesFileCacheBase, IRulesListFilter
 		XmlRulesProvider.filterXPathFormat = ResourceLoader.GetResourceLoader().GetResourceString(Module.Decode("㐣", 9));
 		XmlRulesProvider.templateXPathFormat = ResourceLoader.GetResourceLoader().GetResourceString(Module.Decode("乀", 9));
 		XmlRulesProvider.templateExtraPath = ResourceLoader.GetResourceLoader().GetResourceString(Module.Decode("乣", 9));
-		XmlRulesProvider.templateFlag1Path = ResourceLoader.GetResourceLoader().GetResourceString(Module.Decode("乒", 9));
-		XmlRulesProvider.templateFlag2Path = ResourceLoader.GetResourceLoader().GetResourceString(Module.Decode("丒", 9));
-		XmlRulesProvider.templateField1Path = ResourceLoader.GetResourceLoader().GetResourceString(Module.Decode("丩", 9));
-		XmlRulesProvider.templateField2Path = ResourceLoader.GetResourceLoader().GetResourceString(Module.Decode("丮", 9));
-		XmlRulesProvider.templateField3Path = ResourceLoader.GetResourceLoader().GetResourceString(Module.Decode("並", 9));
-		XmlRulesProvider.templateField4Path = ResourceLoader.GetResourceLoader().GetResourceString(Module.Decode("争", 9));
-		XmlRulesProvider.templateField5Path = ResourceLoader.GetResourceLoader().GetResourceString(Module.Decode("亐", 9));
+		XmlRulesProvider.isObsoletePath = ResourceLoader.GetResourceLoader().GetResourceString(Module.Decode("乒", 9));
+		XmlRulesProvider.frequencyOverrideAllowedPath = ResourceLoader.GetResourceLoader().GetResourceString(Module.Decode("丒", 9));
+		XmlRulesProvider.descriptionPath = ResourceLoader.GetResourceLoader().GetResourceString(Module.Decode("丩", 9));
+		XmlRulesProvider.longDescriptionPath = ResourceLoader.GetResourceLoader().GetResourceString(Module.Decode("丮", 9));
+		XmlRulesProvider.agencyIdPath = ResourceLoader.GetResourceLoader().GetResourceString(Module.Decode("並", 9));
+		XmlRulesProvider.defaultPaymentFrequencyIdPath = ResourceLoader.GetResourceLoader().GetResourceString(Module.Decode("争", 9));
+		XmlRulesProvider.defaultSubmitMethodIdPath = ResourceLoader.GetResourceLoader().GetResourceString(Module.Decode("亐", 9));
 		XmlRulesProvider.primaryRollingPath = ResourceLoader.GetResourceLoader().GetResourceString(Module.Decode("亥", 9));
 		XmlRulesProvider.secondaryRollingPath = ResourceLoader.GetResourceLoader().GetResourceString(Module.Decode("亸", 9));
-		XmlRulesProvider.templateField6Path = ResourceLoader.GetResourceLoader().GetResourceString(Module.Decode("亿", 9));
+		XmlRulesProvider.holidayGroupIdPath = ResourceLoader.GetResourceLoader().GetResourceString(Module.Decode("亿", 9));
 		XmlRulesProvider.rulesListXPathFormat = ResourceLoader.GetResourceLoader().GetResourceString(Module.Decode("仒", 9));
-		XmlRulesProvider.templateOptionalFieldPath = ResourceLoader.GetResourceLoader().GetResourceString(Module.Decode("仯", 9));
-		XmlRulesProvider.templateField7Path = ResourceLoader.GetResourceLoader().GetResourceString(Module.Decode("仴", 9));
-		XmlRulesProvider.templateFlag3Path = ResourceLoader.GetResourceLoader().GetResourceString(Module.Decode("仹", 9));
+		XmlRulesProvider.formSubmittedWithPath = ResourceLoader.GetResourceLoader().GetResourceString(Module.Decode("仯", 9));
+		XmlRulesProvider.reconciliationFrequencyPath = ResourceLoader.GetResourceLoader().GetResourceString(Module.Decode("仴", 9));
+		XmlRulesProvider.paymentMaySpanReconciliationPeriodsPath = ResourceLoader.GetResourceLoader().GetResourceString(Module.Decode("仹", 9));
 	}
 }
