@@ -35,33 +35,33 @@ internal class FormInfoProvider : RulesFileCacheBase, IFormInfoProvider
 
 	private static string requiresEmployeeMonthsWorkedPath;
 
-	public IFormInfo GetEnrollmentGroup(string A_0)
+	public IFormInfo GetEnrollmentGroup(string formId)
 	{
-		if (A_0 == null || A_0 == string.Empty)
+		if (formId == null || formId == string.Empty)
 		{
 			return null;
 		}
 		FormInfo2 result;
-		if (base.IsCached((object)A_0))
+		if (base.IsCached(formId))
 		{
-			result = (FormInfo2)GetCached((object)A_0);
+			result = (FormInfo2)GetCached(formId);
 		}
 		else
 		{
-			result = LoadFormInfo(A_0);
+			result = LoadFormInfo(formId);
 			if (result != null)
 			{
-				AddToCache((object)A_0, (object)result);
+				AddToCache(formId, result);
 			}
 		}
 		return result;
 	}
 
-	private FormInfo2 LoadFormInfo(string A_0)
+	private FormInfo2 LoadFormInfo(string formId)
 	{
 		FormInfo2 formInfo = null;
-		string text = string.Format(formQueryFormat, (object)A_0);
-		XPathNodeIterator forms = XmlQueryRunner.SelectNodes(RulesFileCache.RuleKeys.SettingsKey, text);
+		string query = string.Format(formQueryFormat, formId);
+		XPathNodeIterator forms = XmlQueryRunner.SelectNodes(RulesFileCache.RuleKeys.SettingsKey, query);
 		if (!forms.MoveNext())
 		{
 			return formInfo;

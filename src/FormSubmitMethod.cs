@@ -23,9 +23,9 @@ internal class FormSubmitMethod : IFormSubmitMethod
 		}
 	}
 
-	public void SetSubmitMethodType(string A_0)
+	public void SetSubmitMethodType(string value)
 	{
-		submitMethodType = A_0;
+		submitMethodType = value;
 	}
 
 	bool IFormSubmitMethod.IsObsolete
@@ -36,9 +36,9 @@ internal class FormSubmitMethod : IFormSubmitMethod
 		}
 	}
 
-	public void SetIsObsolete(bool A_0)
+	public void SetIsObsolete(bool value)
 	{
-		isObsolete = A_0;
+		isObsolete = value;
 	}
 
 	string IFormSubmitMethod.Description
@@ -49,9 +49,9 @@ internal class FormSubmitMethod : IFormSubmitMethod
 		}
 	}
 
-	public void SetDescription(string A_0)
+	public void SetDescription(string value)
 	{
-		description = A_0;
+		description = value;
 	}
 
 	string IFormSubmitMethod.EnrollmentGroupID
@@ -62,9 +62,9 @@ internal class FormSubmitMethod : IFormSubmitMethod
 		}
 	}
 
-	public void SetEnrollmentGroupId(string A_0)
+	public void SetEnrollmentGroupId(string value)
 	{
-		enrollmentGroupId = A_0;
+		enrollmentGroupId = value;
 	}
 
 	int IFormSubmitMethod.SendByOffset
@@ -75,9 +75,9 @@ internal class FormSubmitMethod : IFormSubmitMethod
 		}
 	}
 
-	public void SetSendByOffset(int A_0)
+	public void SetSendByOffset(int value)
 	{
-		sendByOffset = A_0;
+		sendByOffset = value;
 	}
 
 	ReleaseStatus IFormSubmitMethod.ReleaseStatus
@@ -88,8 +88,8 @@ internal class FormSubmitMethod : IFormSubmitMethod
 		}
 	}
 
-	public void SetReleaseStatus(ReleaseStatus A_0)
+	public void SetReleaseStatus(ReleaseStatus value)
 	{
-		releaseStatus = A_0;
+		releaseStatus = value;
 	}
 }

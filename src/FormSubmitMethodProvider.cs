@@ -15,70 +15,70 @@ internal class FormSubmitMethodProvider : RulesFileCacheBase, IFormSubmitMethodP
 		FormSubmitMethodProvider.releaseStatusPath = ResourceLoader.GetResourceLoader().GetResourceString(Module.Decode("", 0));
 	}
 
-	public IFormSubmitMethod GetEnrollmentGroupByIds(string A_0, string A_1)
+	public IFormSubmitMethod GetEnrollmentGroupByIds(string formTemplateId, string submitMethodId)
 	{
 		FormSubmitMethod formSubmitMethod = null;
-		string text = null;
-		if (null == A_0 || null == A_1)
+		string cacheKey = null;
+		if (null == formTemplateId || null == submitMethodId)
 		{
 			return null;
 		}
-		if (A_0 == string.Empty || A_1 == string.Empty)
+		if (formTemplateId == string.Empty || submitMethodId == string.Empty)
 		{
 			return null;
 		}
-		text = A_0 + Module.Decode("", 15) + A_1;
-		if (this.IsCached(text))
+		cacheKey = formTemplateId + Module.Decode("", 15) + submitMethodId;
+		if (this.IsCached(cacheKey))
 		{
-			formSubmitMethod = (FormSubmitMethod)this.GetCached(text);
+			formSubmitMethod = (FormSubmitMethod)this.GetCached(cacheKey);
 		}
 		else
 		{
-			formSubmitMethod = this.LoadFormSubmitMethod(A_0, A_1);
+			formSubmitMethod = this.LoadFormSubmitMethod(formTemplateId, submitMethodId);
 			if (formSubmitMethod != null)
 			{
-				this.AddToCache(text, formSubmitMethod);
+				this.AddToCache(cacheKey, formSubmitMethod);
 			}
 		}
 		return formSubmitMethod;
 	}
 
-	private FormSubmitMethod LoadFormSubmitMethod(string A_0, string A_1)
+	private FormSubmitMethod LoadFormSubmitMethod(string formTemplateId, string submitMethodId)
 	{
 		FormSubmitMethod formSubmitMethod = null;
 		XPathNodeIterator xpathNodeIterator = null;
-		XPathNodeIterator xpathNodeIterator2 = this.store.SelectNodes(RulesFileCache.RuleKeys.DocumentKey, string.Format(FormSubmitMethodProvider.queryFormat, A_0, A_1));
-		if (!xpathNodeIterator2.MoveNext())
+		XPathNodeIterator submitMethodNodes = this.store.SelectNodes(RulesFileCache.RuleKeys.DocumentKey, string.Format(FormSubmitMethodProvider.queryFormat, formTemplateId, submitMethodId));
+		if (!submitMethodNodes.MoveNext())
 		{
 			return null;
 		}
 		formSubmitMethod = new FormSubmitMethod();
-		xpathNodeIterator = xpathNodeIterator2.Current.Select(FormSubmitMethodProvider.submitMethodTypePath);
+		xpathNodeIterator = submitMethodNodes.Current.Select(FormSubmitMethodProvider.submitMethodTypePath);
 		if (xpathNodeIterator.MoveNext())
 		{
 			formSubmitMethod.SetSubmitMethodType(xpathNodeIterator.Current.Value);
 		}
-		xpathNodeIterator = xpathNodeIterator2.Current.Select(FormSubmitMethodProvider.isObsoletePath);
+		xpathNodeIterator = submitMethodNodes.Current.Select(FormSubmitMethodProvider.isObsoletePath);
 		if (xpathNodeIterator.MoveNext())
 		{
 			formSubmitMethod.SetIsObsolete(this.GetEnrollmentGroup(xpathNodeIterator.Current.Value));
 		}
-		xpathNodeIterator = xpathNodeIterator2.Current.Select(FormSubmitMethodProvider.descriptionPath);
+		xpathNodeIterator = submitMethodNodes.Current.Select(FormSubmitMethodProvider.descriptionPath);
 		if (xpathNodeIterator.MoveNext())
 		{
 			formSubmitMethod.SetDescription(xpathNodeIterator.Current.Value);
 		}
-		xpathNodeIterator = xpathNodeIterator2.Current.Select(FormSubmitMethodProvider.enrollmentGroupIdPath);
+		xpathNodeIterator = submitMethodNodes.Current.Select(FormSubmitMethodProvider.enrollmentGroupIdPath);
 		if (xpathNodeIterator.MoveNext())
 		{
 			formSubmitMethod.SetEnrollmentGroupId(xpathNodeIterator.Current.Value);
 		}
-		xpathNodeIterator = xpathNodeIterator2.Current.Select(FormSubmitMethodProvider.sendByOffsetPath);
+		xpathNodeIterator = submitMethodNodes.Current.Select(FormSubmitMethodProvider.sendByOffsetPath);
 		if (xpathNodeIterator.MoveNext())
 		{
 			formSubmitMethod.SetSendByOffset(this.ParseInt(xpathNodeIterator.Current.Value));
 		}
-		xpathNodeIterator = xpathNodeIterator2.Current.Select(FormSubmitMethodProvider.releaseStatusPath);
+		xpathNodeIterator = submitMethodNodes.Current.Select(FormSubmitMethodProvider.releaseStatusPath);
 		if (xpathNodeIterator.MoveNext())
 		{
 			formSubmitMethod.SetReleaseStatus(this.ParseReleaseStatus(xpathNodeIterator.Current.Value));

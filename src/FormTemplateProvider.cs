@@ -52,22 +52,22 @@ internal class FormTemplateProvider : RulesFileCacheBase, IFormTemplateGroupProv
 		XPathNodeIterator xpathNodeIterator = null;
 		FormTemplateGroup group = null;
 		string xpath = string.Format(FormTemplateProvider.groupXPathFormat, groupId);
-		XPathNodeIterator xpathNodeIterator2 = XmlQueryRunner.SelectNodes(RulesFileCache.RuleKeys.DocumentKey, xpath);
-		if (xpathNodeIterator2.MoveNext())
+		XPathNodeIterator groupNodes = XmlQueryRunner.SelectNodes(RulesFileCache.RuleKeys.DocumentKey, xpath);
+		if (groupNodes.MoveNext())
 		{
 			group = new FormTemplateGroup();
 			group.SetFormTemplateGroupId(groupId);
-			xpathNodeIterator = xpathNodeIterator2.Current.Select(FormTemplateProvider.obsoletePath);
+			xpathNodeIterator = groupNodes.Current.Select(FormTemplateProvider.obsoletePath);
 			if (xpathNodeIterator.MoveNext())
 			{
 				group.SetIsObsolete(base.GetEnrollmentGroup(xpathNodeIterator.Current.Value));
 			}
-			xpathNodeIterator = xpathNodeIterator2.Current.Select(FormTemplateProvider.shortDescriptionPath);
+			xpathNodeIterator = groupNodes.Current.Select(FormTemplateProvider.shortDescriptionPath);
 			if (xpathNodeIterator.MoveNext())
 			{
 				group.SetShortDescription(xpathNodeIterator.Current.Value);
 			}
-			xpathNodeIterator = xpathNodeIterator2.Current.Select(FormTemplateProvider.longDescriptionPath);
+			xpathNodeIterator = groupNodes.Current.Select(FormTemplateProvider.longDescriptionPath);
 			if (xpathNodeIterator.MoveNext())
 			{
 				group.SetLongDescription(xpathNodeIterator.Current.Value);

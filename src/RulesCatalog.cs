@@ -26,9 +26,9 @@ internal class RulesCatalog : RulesFileCacheBase, IRulesListRepository
 		else
 		{
 			string xpath = string.Format(RulesCatalog.enrollmentGroupQuery, groupName);
-			XPathNodeIterator xpathNodeIterator = XmlQueryRunner.SelectNodes(RulesFileCache.RuleKeys.DocumentKey, xpath);
-			ArrayList arrayList = this.BuildRankedNames(xpathNodeIterator);
-			rulesList = RulesCatalog.BuildRulesList(arrayList);
+			XPathNodeIterator mappings = XmlQueryRunner.SelectNodes(RulesFileCache.RuleKeys.DocumentKey, xpath);
+			ArrayList rankedNames = this.BuildRankedNames(mappings);
+			rulesList = RulesCatalog.BuildRulesList(rankedNames);
 			if (rulesList.Count > 0)
 			{
 				this.enrollmentGroups.Add(groupName, rulesList);
@@ -44,20 +44,20 @@ internal class RulesCatalog : RulesFileCacheBase, IRulesListRepository
 			return this.domainRules[domainId] as IRulesList;
 		}
 		string xpath = string.Format(RulesCatalog.domainMappingQuery, domainId);
-		XPathNodeIterator xpathNodeIterator = XmlQueryRunner.SelectNodes(RulesFileCache.RuleKeys.DocumentKey, xpath);
-		if (xpathNodeIterator.MoveNext())
+		XPathNodeIterator mappings = XmlQueryRunner.SelectNodes(RulesFileCache.RuleKeys.DocumentKey, xpath);
+		if (mappings.MoveNext())
 		{
-			string value = xpathNodeIterator.Current.Value;
-			if (this.enrollmentGroups.ContainsKey(value))
+			string groupName = mappings.Current.Value;
+			if (this.enrollmentGroups.ContainsKey(groupName))
 			{
-				return this.enrollmentGroups[value] as IRulesList;
+				return this.enrollmentGroups[groupName] as IRulesList;
 			}
-			return this.GetEnrollmentGroup(value);
+			return this.GetEnrollmentGroup(groupName);
 		}
 		xpath = string.Format(RulesCatalog.domainRulesQuery, domainId);
-		xpathNodeIterator = XmlQueryRunner.SelectNodes(RulesFileCache.RuleKeys.DocumentKey, xpath);
-		ArrayList arrayList = this.BuildRankedNames(xpathNodeIterator);
-		IRulesList rulesList = RulesCatalog.BuildRulesList(arrayList);
+		mappings = XmlQueryRunner.SelectNodes(RulesFileCache.RuleKeys.DocumentKey, xpath);
+		ArrayList rankedNames = this.BuildRankedNames(mappings);
+		IRulesList rulesList = RulesCatalog.BuildRulesList(rankedNames);
 		if (rulesList.Count > 0)
 		{
 			this.domainRules.Add(domainId, rulesList);

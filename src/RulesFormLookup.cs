@@ -9,9 +9,9 @@ internal class RulesFormLookup : RulesFileCacheBase, IRulesListReducer {
     private delegate XPathNodeIterator NodeSelector(string key);
 
     private static string defaultListQuery;
-    private static string templateListFormat;
+    private static string lawIdListFormat;
     private static string templateByIdFormat;
-    private static string templateByNameFormat;
+    private static string templateByFormIdFormat;
     private static string templateIdNode;
     private static string formIdNode;
     private static string isObsoleteNode;
@@ -21,15 +21,15 @@ internal class RulesFormLookup : RulesFileCacheBase, IRulesListReducer {
     private static string groupIdNode;
     private static string defaultSubmitMethodIdNode;
     private static string agencyIdNode;
-    private static string periodListFormat;
-    private static string itemFormat;
+    private static string submitMethodIdListFormat;
+    private static string templateIdByLawIdFormat;
     private static string paymentSubmittedWithNode;
 
     static RulesFormLookup() {
         defaultListQuery = ResourceLoader.GetResourceLoader().GetResourceString("Files/PayrollFiles/Payroll/PaymentTemplateConfig.xml.sig");
-        templateListFormat = ResourceLoader.GetResourceLoader().GetResourceString("Files/PayrollFiles/Payroll/FormatPaymentTemplateConfig.xslt.sig");
+        lawIdListFormat = ResourceLoader.GetResourceLoader().GetResourceString("Files/PayrollFiles/Payroll/FormatPaymentTemplateConfig.xslt.sig");
         templateByIdFormat = ResourceLoader.GetResourceLoader().GetResourceString("PaymentTemplate[PaymentTemplateID=\"{0}\"]");
-        templateByNameFormat = ResourceLoader.GetResourceLoader().GetResourceString("PaymentTemplate[PaymentTemplateID=\"{0}\"]/deriveFrom");
+        templateByFormIdFormat = ResourceLoader.GetResourceLoader().GetResourceString("PaymentTemplate[PaymentTemplateID=\"{0}\"]/deriveFrom");
         templateIdNode = ResourceLoader.GetResourceLoader().GetResourceString("PaymentTemplateID");
         formIdNode = ResourceLoader.GetResourceLoader().GetResourceString("HolidayGroupID");
         isObsoleteNode = ResourceLoader.GetResourceLoader().GetResourceString("IsObsolete");
@@ -39,8 +39,8 @@ internal class RulesFormLookup : RulesFileCacheBase, IRulesListReducer {
         groupIdNode = ResourceLoader.GetResourceLoader().GetResourceString("AgencyID");
         defaultSubmitMethodIdNode = ResourceLoader.GetResourceLoader().GetResourceString("DefaultPaymentFrequencyID");
         agencyIdNode = ResourceLoader.GetResourceLoader().GetResourceString("DefaultSubmitMethodID");
-        periodListFormat = ResourceLoader.GetResourceLoader().GetResourceString("PaymentFrequency[PaymentFrequencyID=\"{0}\"]/Period");
-        itemFormat = ResourceLoader.GetResourceLoader().GetResourceString("Period");
+        submitMethodIdListFormat = ResourceLoader.GetResourceLoader().GetResourceString("PaymentFrequency[PaymentFrequencyID=\"{0}\"]/Period");
+        templateIdByLawIdFormat = ResourceLoader.GetResourceLoader().GetResourceString("Period");
         paymentSubmittedWithNode = ResourceLoader.GetResourceLoader().GetResourceString("ReconciliationFrequency");
     }
 
@@ -67,19 +67,19 @@ internal class RulesFormLookup : RulesFileCacheBase, IRulesListReducer {
         return result;
     }
 
-    public IRulesFormTemplate FindTemplateByName(string templateName) {
+    public IRulesFormTemplate FindTemplateByName(string formId) {
         RulesFormTemplate result;
-        if (templateName == null || templateName == string.Empty) {
+        if (formId == null || formId == string.Empty) {
             result = null;
             return result;
         }
-        if (base.IsCached(templateName)) {
-            result = (RulesFormTemplate)GetCached(templateName);
+        if (base.IsCached(formId)) {
+            result = (RulesFormTemplate)GetCached(formId);
         } else {
-            NodeSelector selector = new NodeSelector(SelectTemplateByName);
-            result = this.CreateTemplate(templateName, selector);
+            NodeSelector selector = new NodeSelector(SelectTemplateByFormId);
+            result = this.CreateTemplate(formId, selector);
             if (result != null) {
-                base.AddToCache(templateName, result);
+                base.AddToCache(formId, result);
             }
         }
         return result;
@@ -100,10 +100,10 @@ internal class RulesFormLookup : RulesFileCacheBase, IRulesListReducer {
         return result;
     }
 
-    private XPathNodeIterator SelectTemplateByName(string templateName) {
+    private XPathNodeIterator SelectTemplateByFormId(string formId) {
         XPathNodeIterator result;
         try {
-            string format = string.Format(templateByNameFormat, templateName);
+            string format = string.Format(templateByFormIdFormat, formId);
             result = XmlQueryRunner.SelectNodes(RulesFileCache.RuleKeys.DocumentKey, format);
         } catch (ArgumentNullException) {
             result = null;
@@ -116,33 +116,33 @@ internal class RulesFormLookup : RulesFileCacheBase, IRulesListReducer {
     }
 
     public IRulesList GetTemplateRulesList(string templateId) {
-        string format = string.Format(templateListFormat, templateId);
+        string format = string.Format(lawIdListFormat, templateId);
         IRulesList result = XmlQueryRunner.GetRulesList(RulesFileCache.RuleKeys.DocumentKey, format);
         return result;
     }
 
-    public IRulesList GetFrequencyPeriodList(string frequencyId) {
-        string format = string.Format(periodListFormat, frequencyId);
+    public IRulesList GetFrequencyPeriodList(string templateGroupId) {
+        string format = string.Format(submitMethodIdListFormat, templateGroupId);
         IRulesList result = XmlQueryRunner.GetRulesList(RulesFileCache.RuleKeys.DocumentKey, format);
         return result;
     }
 
-    public IRulesList ReduceRulesList(IRulesList list) {
-        string format = BuildItemQuery(list);
+    public IRulesList ReduceRulesList(IRulesList lawIds) {
+        string format = BuildTemplateIdQuery(lawIds);
         IRulesList result = XmlQueryRunner.GetRulesList(RulesFileCache.RuleKeys.DocumentKey, format);
         return result;
     }
 
-    private string BuildItemQuery(IRulesList list) {
+    private string BuildTemplateIdQuery(IRulesList lawIds) {
         StringBuilder stringBuilder = new StringBuilder();
         int index = 0;
-        while (index < list.Count) {
+        while (index < lawIds.Count) {
             if (index > 0) {
                 stringBuilder.Append("");
             }
-            string arg = list.Item(index).ToString();
-            string item = string.Format(itemFormat, arg);
-            stringBuilder.Append(item);
+            string lawId = lawIds.Item(index).ToString();
+            string lawQuery = string.Format(templateIdByLawIdFormat, lawId);
+            stringBuilder.Append(lawQuery);
             index++;
         }
         return stringBuilder.ToString();

@@ -5,7 +5,7 @@ internal abstract class RulesHost {
 
   public static RulesHost GetInstance() {
     if (RulesHost.instance == null)
-      RulesHost.instance = (RulesHost) new ServiceRegistry();
+      RulesHost.instance = new ServiceRegistry();
     return RulesHost.instance;
   }
 

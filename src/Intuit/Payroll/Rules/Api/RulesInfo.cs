@@ -47,9 +47,9 @@ namespace Intuit.Payroll.Rules.Api
 
         public string GetPaymentTemplateID(long lawID)
         {
-            IRulesList templateList = RulesListFactory.CreateRulesList();
-            templateList.Add(lawID);
-            IRulesList paymentTemplateIDList = GetActivePaymentTemplateIDListFromLawIDs(templateList);
+            IRulesList lawIDList = RulesListFactory.CreateRulesList();
+            lawIDList.Add(lawID);
+            IRulesList paymentTemplateIDList = GetActivePaymentTemplateIDListFromLawIDs(lawIDList);
             if (paymentTemplateIDList.Count == 1)
             {
                 return (string) paymentTemplateIDList.Item(0);
