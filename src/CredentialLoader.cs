@@ -71,7 +71,7 @@ internal class CredentialLoader : RulesFileCacheBase, ICredentialDataProvider
 
         #region Public Methods
 
-        public ICredentialData GetEnrollmentGroup(String agencyID)
+        public ICredentialData GetCredentialData(String agencyID)
         {
             ICredentialData cacheData = null;
             String cacheName;
@@ -253,13 +253,13 @@ internal class CredentialLoader : RulesFileCacheBase, ICredentialDataProvider
                 localNodeIter = fieldNodeIter.Current.Select(FieldObscureFormat);
                 if (localNodeIter.MoveNext())
                 {
-                    field.SetIsObscure(base.GetEnrollmentGroup(localNodeIter.Current.Value));
+                    field.SetIsObscure(base.ParseBool(localNodeIter.Current.Value));
                 }
 
                 localNodeIter = fieldNodeIter.Current.Select(FieldRequiredFormat);
                 if (localNodeIter.MoveNext())
                 {
-                    field.SetIsRequired(base.GetEnrollmentGroup(localNodeIter.Current.Value));
+                    field.SetIsRequired(base.ParseBool(localNodeIter.Current.Value));
                 }
 
                 localNodeIter = fieldNodeIter.Current.Select(FieldMinimumLengthFormat);
@@ -276,7 +276,7 @@ internal class CredentialLoader : RulesFileCacheBase, ICredentialDataProvider
                 localNodeIter = fieldNodeIter.Current.Select(FieldNumericOnlyFormat);
                 if (localNodeIter.MoveNext())
                 {
-                    field.SetIsNumericOnly(base.GetEnrollmentGroup(localNodeIter.Current.Value));
+                    field.SetIsNumericOnly(base.ParseBool(localNodeIter.Current.Value));
                 }
 
                 localNodeIter = fieldNodeIter.Current.Select(FieldTypeFormat);
@@ -317,7 +317,7 @@ internal class CredentialLoader : RulesFileCacheBase, ICredentialDataProvider
                 localNodeIter = fieldNodeIter.Current.Select(FieldAllowZeroFormat);
                 if (localNodeIter.MoveNext())
                 {
-                    field.SetAllowZero(base.GetEnrollmentGroup(localNodeIter.Current.Value));
+                    field.SetAllowZero(base.ParseBool(localNodeIter.Current.Value));
                 }
 
                 field.SetIsValid(true);

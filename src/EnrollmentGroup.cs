@@ -146,7 +146,7 @@ internal partial class EnrollmentGroup : IEnrollmentGroup
 	{
 		if (credentialData == null)
 		{
-			credentialData = RulesHost.GetInstance().GetCredentialDataProvider().GetEnrollmentGroup(this.m_EnrollmentGroupID);
+			credentialData = RulesHost.GetInstance().GetCredentialDataProvider().GetCredentialData(this.m_EnrollmentGroupID);
 		}
 		return credentialData;
 	}

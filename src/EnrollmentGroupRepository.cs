@@ -68,7 +68,7 @@ internal class EnrollmentGroupRepository : RulesFileCacheBase, IEnrollmentGroupP
         }
         values = nodes.Current.Select(obsoletePath);
         if (values.MoveNext()) {
-            group.SetIsObsolete(base.GetEnrollmentGroup(values.Current.Value));
+            group.SetIsObsolete(base.ParseBool(values.Current.Value));
         }
         values = nodes.Current.Select(uiStringPath);
         if (values.MoveNext()) {
@@ -80,11 +80,11 @@ internal class EnrollmentGroupRepository : RulesFileCacheBase, IEnrollmentGroupP
         }
         values = nodes.Current.Select(enrollmentRequiredPath);
         if (values.MoveNext()) {
-            group.SetEnrollmentRequired(base.GetEnrollmentGroup(values.Current.Value));
+            group.SetEnrollmentRequired(base.ParseBool(values.Current.Value));
         }
         values = nodes.Current.Select(enrollViaWebsitePath);
         if (values.MoveNext()) {
-            group.SetEnrollViaWebsite(base.GetEnrollmentGroup(values.Current.Value));
+            group.SetEnrollViaWebsite(base.ParseBool(values.Current.Value));
         }
         values = nodes.Current.Select(webSiteInstructionsPath);
         if (values.MoveNext()) {

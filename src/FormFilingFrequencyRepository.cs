@@ -8,7 +8,7 @@ internal class FormFilingFrequencyRepository : RulesFileCacheBase, IFormFilingFr
     private static string namePath;
     private static string descriptionPath;
 
-    public IFormFilingFrequency GetEnrollmentGroup(string frequencyId) {
+    public IFormFilingFrequency GetFormFilingFrequency(string frequencyId) {
         if (frequencyId == null || frequencyId == string.Empty) {
             return null;
         }
@@ -38,7 +38,7 @@ internal class FormFilingFrequencyRepository : RulesFileCacheBase, IFormFilingFr
         }
         values = nodes.Current.Select(obsoletePath);
         if (values.MoveNext()) {
-            frequency.SetIsObsolete(base.GetEnrollmentGroup(values.Current.Value));
+            frequency.SetIsObsolete(base.ParseBool(values.Current.Value));
         }
         values = nodes.Current.Select(namePath);
         if (values.MoveNext()) {

@@ -35,7 +35,7 @@ internal class FormInfoProvider : RulesFileCacheBase, IFormInfoProvider
 
 	private static string requiresEmployeeMonthsWorkedPath;
 
-	public IFormInfo GetEnrollmentGroup(string formId)
+	public IFormInfo GetFormInfo(string formId)
 	{
 		if (formId == null || formId == string.Empty)
 		{
@@ -95,52 +95,52 @@ internal class FormInfoProvider : RulesFileCacheBase, IFormInfoProvider
 		nodes = forms.Current.Select(requiresSsnPath);
 		if (nodes.MoveNext())
 		{
-			formInfo.SetRequiresSsn(base.GetEnrollmentGroup(nodes.Current.Value));
+			formInfo.SetRequiresSsn(base.ParseBool(nodes.Current.Value));
 		}
 		nodes = forms.Current.Select(preprintedPath);
 		if (nodes.MoveNext())
 		{
-			formInfo.SetPreprinted(base.GetEnrollmentGroup(nodes.Current.Value));
+			formInfo.SetPreprinted(base.ParseBool(nodes.Current.Value));
 		}
 		nodes = forms.Current.Select(enhancedQbOnlyPath);
 		if (nodes.MoveNext())
 		{
-			formInfo.SetEnhancedQbOnly(base.GetEnrollmentGroup(nodes.Current.Value));
+			formInfo.SetEnhancedQbOnly(base.ParseBool(nodes.Current.Value));
 		}
 		nodes = forms.Current.Select(isW2Path);
 		if (nodes.MoveNext())
 		{
-			formInfo.SetIsW2(base.GetEnrollmentGroup(nodes.Current.Value));
+			formInfo.SetIsW2(base.ParseBool(nodes.Current.Value));
 		}
 		nodes = forms.Current.Select(is1099Path);
 		if (nodes.MoveNext())
 		{
-			formInfo.SetIs1099(base.GetEnrollmentGroup(nodes.Current.Value));
+			formInfo.SetIs1099(base.ParseBool(nodes.Current.Value));
 		}
 		nodes = forms.Current.Select(subscriberOnlyPath);
 		if (nodes.MoveNext())
 		{
-			formInfo.SetSubscriberOnly(base.GetEnrollmentGroup(nodes.Current.Value));
+			formInfo.SetSubscriberOnly(base.ParseBool(nodes.Current.Value));
 		}
 		nodes = forms.Current.Select(requiresEmployeeInfoPath);
 		if (nodes.MoveNext())
 		{
-			formInfo.SetRequiresEmployeeInfo(base.GetEnrollmentGroup(nodes.Current.Value));
+			formInfo.SetRequiresEmployeeInfo(base.ParseBool(nodes.Current.Value));
 		}
 		nodes = forms.Current.Select(requiresTipsIncomePath);
 		if (nodes.MoveNext())
 		{
-			formInfo.SetRequiresTipsIncome(base.GetEnrollmentGroup(nodes.Current.Value));
+			formInfo.SetRequiresTipsIncome(base.ParseBool(nodes.Current.Value));
 		}
 		nodes = forms.Current.Select(requiresHoursWorkedPath);
 		if (nodes.MoveNext())
 		{
-			formInfo.SetRequiresHoursWorked(base.GetEnrollmentGroup(nodes.Current.Value));
+			formInfo.SetRequiresHoursWorked(base.ParseBool(nodes.Current.Value));
 		}
 		nodes = forms.Current.Select(requiresEmployeeMonthsWorkedPath);
 		if (nodes.MoveNext())
 		{
-			formInfo.SetRequiresEmployeeMonthsWorked(base.GetEnrollmentGroup(nodes.Current.Value));
+			formInfo.SetRequiresEmployeeMonthsWorked(base.ParseBool(nodes.Current.Value));
 		}
 		return formInfo;
 	}

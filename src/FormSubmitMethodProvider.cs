@@ -15,7 +15,7 @@ internal class FormSubmitMethodProvider : RulesFileCacheBase, IFormSubmitMethodP
 		FormSubmitMethodProvider.releaseStatusPath = ResourceLoader.GetResourceLoader().GetResourceString(Module.Decode("", 0));
 	}
 
-	public IFormSubmitMethod GetEnrollmentGroupByIds(string formTemplateId, string submitMethodId)
+	public IFormSubmitMethod GetFormSubmitMethod(string formTemplateId, string submitMethodId)
 	{
 		FormSubmitMethod formSubmitMethod = null;
 		string cacheKey = null;
@@ -61,7 +61,7 @@ internal class FormSubmitMethodProvider : RulesFileCacheBase, IFormSubmitMethodP
 		xpathNodeIterator = submitMethodNodes.Current.Select(FormSubmitMethodProvider.isObsoletePath);
 		if (xpathNodeIterator.MoveNext())
 		{
-			formSubmitMethod.SetIsObsolete(this.GetEnrollmentGroup(xpathNodeIterator.Current.Value));
+			formSubmitMethod.SetIsObsolete(this.ParseBool(xpathNodeIterator.Current.Value));
 		}
 		xpathNodeIterator = submitMethodNodes.Current.Select(FormSubmitMethodProvider.descriptionPath);
 		if (xpathNodeIterator.MoveNext())

@@ -14,7 +14,7 @@ internal class FormTemplateProvider : RulesFileCacheBase, IFormTemplateGroupProv
 
 	private static string groupListXPath;
 
-	public new IFormTemplateGroup GetEnrollmentGroup(string groupId)
+	public IFormTemplateGroup GetFormTemplateGroup(string groupId)
 	{
 		IFormTemplateGroup result;
 		if (groupId == null)
@@ -60,7 +60,7 @@ internal class FormTemplateProvider : RulesFileCacheBase, IFormTemplateGroupProv
 			xpathNodeIterator = groupNodes.Current.Select(FormTemplateProvider.obsoletePath);
 			if (xpathNodeIterator.MoveNext())
 			{
-				group.SetIsObsolete(base.GetEnrollmentGroup(xpathNodeIterator.Current.Value));
+				group.SetIsObsolete(base.ParseBool(xpathNodeIterator.Current.Value));
 			}
 			xpathNodeIterator = groupNodes.Current.Select(FormTemplateProvider.shortDescriptionPath);
 			if (xpathNodeIterator.MoveNext())

@@ -17,7 +17,7 @@ internal class JurisdictionRepository : RulesFileCacheBase, IJurisdictionProvide
         return store.GetRulesList(RulesFileCache.RuleKeys.DocumentKey, jurisdictionListQuery);
     }
 
-    public IJurisdiction GetEnrollmentGroup(string jurisdictionId) {
+    public IJurisdiction GetJurisdiction(string jurisdictionId) {
         if (jurisdictionId == null || jurisdictionId.Equals(string.Empty)) {
             return null;
         }
@@ -48,7 +48,7 @@ internal class JurisdictionRepository : RulesFileCacheBase, IJurisdictionProvide
         }
         values = nodes.Current.Select(obsoletePath);
         if (values.MoveNext()) {
-            jurisdiction.SetIsObsolete(base.GetEnrollmentGroup(values.Current.Value));
+            jurisdiction.SetIsObsolete(base.ParseBool(values.Current.Value));
         }
         values = nodes.Current.Select(stateIdPath);
         if (values.MoveNext()) {

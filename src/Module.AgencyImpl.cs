@@ -42,7 +42,7 @@ internal class AgencyLoader : RulesFileCacheBase, IAgencyProvider
 
             if (it.MoveNext())
             {
-                agency.SetIsObsolete(base.GetEnrollmentGroup(it.Current.Value));
+                agency.SetIsObsolete(base.ParseBool(it.Current.Value));
             }
 
             it = item.Current.Select(AgencyDescriptionPath);
@@ -88,7 +88,7 @@ internal class AgencyLoader : RulesFileCacheBase, IAgencyProvider
 
             if (agencyId != null)
             {
-                agency = GetEnrollmentGroup(agencyId);
+                agency = GetAgency(agencyId);
             }
         }
 
@@ -97,7 +97,7 @@ internal class AgencyLoader : RulesFileCacheBase, IAgencyProvider
    
     #region IAgencyProvider Members
 
-    public IAgency GetEnrollmentGroup(string agencyCode)
+    public IAgency GetAgency(string agencyCode)
     {
         AgencyRecord item;
 

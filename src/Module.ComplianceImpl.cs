@@ -21,7 +21,7 @@ internal class PaymentReasonCache : RulesFileCacheBase, IPaymentReasonProvider
 
     #region IPaymentReasonProvider Members
 
-    public IRulesList GetEnrollmentGroupByIds(string industryCode, string paymentMethodTypeCode)
+    public IRulesList GetActivePaymentReasonCodeList(string industryCode, string paymentMethodTypeCode)
     {
         string xpathExpression = string.Format(getComplianceItemSettingsIterator, industryCode, paymentMethodTypeCode);
 
@@ -82,7 +82,7 @@ internal class PaymentReasonCache : RulesFileCacheBase, IPaymentReasonProvider
 
             if (item.MoveNext())
             {
-                paymentReason.SetIsObsolete(GetEnrollmentGroup(item.Current.Value));
+                paymentReason.SetIsObsolete(ParseBool(item.Current.Value));
             }
 
             item = it.Current.Select(DescriptionPath);
@@ -96,28 +96,28 @@ internal class PaymentReasonCache : RulesFileCacheBase, IPaymentReasonProvider
 
             if (item.MoveNext())
             {
-                paymentReason.SetIsTaxItemAllowed(GetEnrollmentGroup(item.Current.Value));
+                paymentReason.SetIsTaxItemAllowed(ParseBool(item.Current.Value));
             }
 
             item = it.Current.Select(PenaltyAllowedPath);
 
             if (item.MoveNext())
             {
-                paymentReason.SetIsPenaltyAllowed(GetEnrollmentGroup(item.Current.Value));
+                paymentReason.SetIsPenaltyAllowed(ParseBool(item.Current.Value));
             }
 
             item = it.Current.Select(InterestAllowedPath);
 
             if (item.MoveNext())
             {
-                paymentReason.SetIsInterestAllowed(GetEnrollmentGroup(item.Current.Value));
+                paymentReason.SetIsInterestAllowed(ParseBool(item.Current.Value));
             }
 
             item = it.Current.Select(OtherExpenseAllowedPath);
 
             if (item.MoveNext())
             {
-                paymentReason.SetIsOtherExpenseAllowed(GetEnrollmentGroup(item.Current.Value));
+                paymentReason.SetIsOtherExpenseAllowed(ParseBool(item.Current.Value));
             }
         }
 

@@ -21,7 +21,7 @@ internal interface IRulesListFilter
 {
     IRulesList GetRulesList();
     IRulesList FilterRulesList(IRulesList dates);
-    IRulesPaymentTemplate GetEnrollmentGroup(string name);
+    IRulesPaymentTemplate GetPaymentTemplate(string paymentTemplateId);
     IRulesList GetRulesList(string name);
     RollingRule LoadRollingRule(string name);
 }
@@ -29,7 +29,7 @@ internal interface IRulesListReducer
 {
     IRulesList GetDefaultRulesList();
     IRulesList ReduceRulesList(IRulesList dates);
-    IRulesFormTemplate GetEnrollmentGroup(string templateId);
+    IRulesFormTemplate GetFormTemplate(string templateId);
     IRulesFormTemplate FindTemplateByName(string templateName);
     IRulesList GetTemplateRulesList(string templateId);
     IRulesList GetFrequencyPeriodList(string frequencyId);
@@ -45,24 +45,24 @@ internal interface IEnrollmentGroupProvider
 
 internal interface IPaymentReasonProvider
 {
-    IRulesList GetEnrollmentGroupByIds(string jurisdiction, string agencyID);
+    IRulesList GetActivePaymentReasonCodeList(string paymentTemplateId, string submitMethodType);
     IPaymentReason GetPaymentReason(string jurisdiction, string reasonCode, string agencyID);
 }
 
 internal interface IListLookup
 {
-    IList GetEnrollmentGroup(string newNode);
+    IList GetHolidayList(string holidayGroupId);
 }
 
 internal interface IFormTemplateGroupProvider
 {
-    IFormTemplateGroup GetEnrollmentGroup(string jurisdiction);
+    IFormTemplateGroup GetFormTemplateGroup(string groupId);
     IRulesList GetFormTemplateGroupList();
 }
 
 internal interface IFormInfoProvider
 {
-    IFormInfo GetEnrollmentGroup(string formTypeID);
+    IFormInfo GetFormInfo(string formTypeID);
 }
 
 internal interface IRulesListRepository
@@ -73,31 +73,31 @@ internal interface IRulesListRepository
 
 internal interface IFormSubmitMethodProvider
 {
-    IFormSubmitMethod GetEnrollmentGroupByIds(string jurisdiction, string formTypeID);
+    IFormSubmitMethod GetFormSubmitMethod(string formTemplateId, string submitMethodId);
 }
 
 internal interface IRulesListLoader
 {
-    IRulesList GetEnrollmentGroup(string jurisdictionId);
-    IRulesList GetEnrollmentGroupByIds(string firstId, string secondId);
-    ISubmitMethod GetSubmitMethod(string agencyId, string submitMethodId);
+    IRulesList GetActiveSubmitMethodIDList(string paymentTemplateId);
+    IRulesList GetTaxIDToAllowNegativesList(string paymentTemplateId, string submitMethodType);
+    ISubmitMethod GetSubmitMethod(string paymentTemplateId, string submitMethodId);
 }
 
 internal interface IRulesListByNameProvider
 {
-    IRulesList GetEnrollmentGroup(string jurisdictionId);
-    IPaymentFrequency GetEnrollmentGroupByIds(string paymentTemplateId, string paymentFrequencyId);
+    IRulesList GetActivePaymentFrequencyIDList(string paymentTemplateId);
+    IPaymentFrequency GetPaymentFrequency(string paymentTemplateId, string paymentFrequencyId);
     IPaymentFrequency2 GetPaymentFrequency2(string paymentTemplateId, string paymentFrequencyId);
 }
 
 internal interface IFormFilingFrequencyProvider
 {
-    IFormFilingFrequency GetEnrollmentGroup(string calcFormFrequency);
+    IFormFilingFrequency GetFormFilingFrequency(string calcFormFrequency);
 }
 
 internal interface IAgencyProvider
 {
-    IAgency GetEnrollmentGroup(string filingID);
+    IAgency GetAgency(string filingID);
     IRulesList GetAgencyList();
     IAgency GetAgencyByCode(string jurisdictionId);
 }
@@ -123,7 +123,7 @@ internal interface IRulesFileWatcher
 
 internal interface IJurisdictionProvider
 {
-    IJurisdiction GetEnrollmentGroup(string jurisdictionID);
+    IJurisdiction GetJurisdiction(string jurisdictionID);
     IRulesList GetJurisdictionList();
 }
 
@@ -134,12 +134,12 @@ internal interface IRulesNameSource
 
 internal interface IStringResolver
 {
-    string GetEnrollmentGroup(string compositeRuleName);
+    string GetDescriptionByLawId(string lawId);
 }
 
 internal interface ICredentialDataProvider
 {
-    ICredentialData GetEnrollmentGroup(string jurisdictionID);
+    ICredentialData GetCredentialData(string jurisdictionID);
     ICredentialData GetCredentialDataByName(string jurisdicationID);
 }
 

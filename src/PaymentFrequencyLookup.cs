@@ -34,13 +34,13 @@ internal class PaymentFrequencyLookup : RulesFileCacheBase, IRulesListByNameProv
     {
     }
 
-    public new IRulesList GetEnrollmentGroup(string paymentTemplateId)
+    public IRulesList GetActivePaymentFrequencyIDList(string paymentTemplateId)
     {
         string xpath = String.Format(s_paymentFrequencyList, paymentTemplateId);
         return XmlQueryRunner.GetRulesList(RulesFileCache.RuleKeys.DocumentKey, xpath);
     }
 
-    public new IPaymentFrequency GetEnrollmentGroupByIds(string paymentTemplateId, string paymentFrequencyId)
+    public IPaymentFrequency GetPaymentFrequency(string paymentTemplateId, string paymentFrequencyId)
     {
         if (paymentTemplateId == null || paymentTemplateId.Equals(string.Empty) || paymentFrequencyId == null || paymentFrequencyId.Equals(String.Empty))
         {
@@ -68,7 +68,7 @@ internal class PaymentFrequencyLookup : RulesFileCacheBase, IRulesListByNameProv
 
     public IPaymentFrequency2 GetPaymentFrequency2(string paymentTemplateId, string paymentFrequencyId)
     {
-        return GetEnrollmentGroupByIds(paymentTemplateId, paymentFrequencyId) as IPaymentFrequency2;
+        return GetPaymentFrequency(paymentTemplateId, paymentFrequencyId) as IPaymentFrequency2;
     }
 
     private PaymentFrequency LoadPaymentFrequency(string paymentTemplateId, string paymentFrequencyId)
@@ -87,7 +87,7 @@ internal class PaymentFrequencyLookup : RulesFileCacheBase, IRulesListByNameProv
             XPathNodeIterator nodes = matches.Current.Select(PaymentFrequencyLookup.s_isObsolete);
             if (nodes.MoveNext())
             {
-                freq.SetIsObsolete(base.GetEnrollmentGroup(nodes.Current.Value));
+                freq.SetIsObsolete(base.ParseBool(nodes.Current.Value));
             }
 
             nodes = matches.Current.Select(PaymentFrequencyLookup.s_description);
@@ -111,31 +111,31 @@ internal class PaymentFrequencyLookup : RulesFileCacheBase, IRulesListByNameProv
             nodes = matches.Current.Select(PaymentFrequencyLookup.s_disallowQuarterCrossing);
             if (nodes.MoveNext())
             {
-                freq.SetDisallowQuarterCrossing(base.GetEnrollmentGroup(nodes.Current.Value));
+                freq.SetDisallowQuarterCrossing(base.ParseBool(nodes.Current.Value));
             }
 
             nodes = matches.Current.Select(PaymentFrequencyLookup.s_disallowYearCrossing);
             if (nodes.MoveNext())
             {
-                freq.SetDisallowYearCrossing(base.GetEnrollmentGroup(nodes.Current.Value));
+                freq.SetDisallowYearCrossing(base.ParseBool(nodes.Current.Value));
             }
 
             nodes = matches.Current.Select(PaymentFrequencyLookup.s_disallowMonthCrossing);
             if (nodes.MoveNext())
             {
-                freq.SetDisallowMonthCrossing(base.GetEnrollmentGroup(nodes.Current.Value));
+                freq.SetDisallowMonthCrossing(base.ParseBool(nodes.Current.Value));
             }
 
             nodes = matches.Current.Select(PaymentFrequencyLookup.s_splitPeriodCrossingPayments);
             if (nodes.MoveNext())
             {
-                freq.SetSplitPeriodCrossingPaymentsDueTogether(base.GetEnrollmentGroup(nodes.Current.Value));
+                freq.SetSplitPeriodCrossingPaymentsDueTogether(base.ParseBool(nodes.Current.Value));
             }
 
             nodes = matches.Current.Select(PaymentFrequencyLookup.s_addHolidayAllowance);
             if (nodes.MoveNext())
             {
-                freq.SetAddHolidayAllowance(base.GetEnrollmentGroup(nodes.Current.Value));
+                freq.SetAddHolidayAllowance(base.ParseBool(nodes.Current.Value));
             }
 
             freq.SetIsValid(true);

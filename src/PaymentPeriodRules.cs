@@ -31,12 +31,12 @@ internal abstract class PaymentPeriodRuleBase
 
     protected static IRulesPaymentTemplate GetRulesPaymentTemplate(string paymentTemplateId)
     {
-        return RulesHost.GetInstance().GetRulesListFilter().GetEnrollmentGroup(paymentTemplateId);
+        return RulesHost.GetInstance().GetRulesListFilter().GetPaymentTemplate(paymentTemplateId);
     }
 
     protected static IList GetRulesList(string holidayGroupId)
     {
-        return RulesHost.GetInstance().GetListLookup().GetEnrollmentGroup(holidayGroupId);
+        return RulesHost.GetInstance().GetListLookup().GetHolidayList(holidayGroupId);
     }
 
     protected static IList GetHolidayGroupList(string paymentTemplateId)

@@ -184,15 +184,15 @@ internal partial class PaymentTemplateData : IRulesPaymentTemplate3 {
     }
 
     public IRulesList GetActiveSubmitMethodIDList() {
-        return RulesHost.GetInstance().GetRulesListLoader().GetEnrollmentGroup(paymentTemplateId);
+        return RulesHost.GetInstance().GetRulesListLoader().GetActiveSubmitMethodIDList(paymentTemplateId);
     }
 
     public IRulesList GetActivePaymentFrequencyIDList() {
-        return RulesHost.GetInstance().GetRulesListByNameProvider().GetEnrollmentGroup(paymentTemplateId);
+        return RulesHost.GetInstance().GetRulesListByNameProvider().GetActivePaymentFrequencyIDList(paymentTemplateId);
     }
 
     public IPaymentFrequency GetPaymentFrequency(string frequencyId) {
-        return RulesHost.GetInstance().GetRulesListByNameProvider().GetEnrollmentGroupByIds(paymentTemplateId, frequencyId);
+        return RulesHost.GetInstance().GetRulesListByNameProvider().GetPaymentFrequency(paymentTemplateId, frequencyId);
     }
 
     public ISubmitMethod GetSubmitMethod(string submitMethodId) {
@@ -200,7 +200,7 @@ internal partial class PaymentTemplateData : IRulesPaymentTemplate3 {
     }
 
     public IRulesList GetHolidayList() {
-        global::System.Collections.IList holidayListForGroup = RulesHost.GetInstance().GetListLookup().GetEnrollmentGroup(GetHolidayGroupId());
+        global::System.Collections.IList holidayListForGroup = RulesHost.GetInstance().GetListLookup().GetHolidayList(GetHolidayGroupId());
         RulesList rulesList = new RulesList();
         global::System.Collections.IEnumerator enumerator = holidayListForGroup.GetEnumerator();
         while (enumerator.MoveNext()) {

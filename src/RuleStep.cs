@@ -16,8 +16,8 @@ internal abstract class RuleStep {
   }
 
   protected static IList GetHolidays(string templateId) {
-    IRulesPaymentTemplate template = RulesHost.GetInstance().GetRulesListFilter().GetEnrollmentGroup(templateId);
-    IList list = RulesHost.GetInstance().GetListLookup().GetEnrollmentGroup(template.HolidayGroupID);
+    IRulesPaymentTemplate template = RulesHost.GetInstance().GetRulesListFilter().GetPaymentTemplate(templateId);
+    IList list = RulesHost.GetInstance().GetListLookup().GetHolidayList(template.HolidayGroupID);
     return list;
   }
 }

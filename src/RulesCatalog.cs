@@ -7,10 +7,10 @@ internal class RulesCatalog : RulesFileCacheBase, IRulesListRepository
 {
 	public RulesCatalog()
 	{
-		ResourceLoader.GetResourceLoader().AddRulesFileChangedHandler(new RulesFileChangedEvent(this.GetEnrollmentGroupByIds));
+		ResourceLoader.GetResourceLoader().AddRulesFileChangedHandler(new RulesFileChangedEvent(this.OnRulesFileChanged));
 	}
 
-	public override void GetEnrollmentGroupByIds(string path, string relativePath)
+	public override void OnRulesFileChanged(string path, string relativePath)
 	{
 		this.enrollmentGroups.Clear();
 		this.domainRules.Clear();

@@ -10,10 +10,10 @@ internal abstract class RulesFileCacheBase
 	public RulesFileCacheBase()
 	{
 		this.store = RulesFileCache.GetInstance();
-		ResourceLoader.GetResourceLoader().AddRulesFileChangedHandler(new RulesFileChangedEvent(this.GetEnrollmentGroupByIds));
+		ResourceLoader.GetResourceLoader().AddRulesFileChangedHandler(new RulesFileChangedEvent(this.OnRulesFileChanged));
 	}
 
-	public virtual void GetEnrollmentGroupByIds(string resourceName, string path)
+	public virtual void OnRulesFileChanged(string resourceName, string path)
 	{
 		this.cache.Clear();
 	}
@@ -33,7 +33,7 @@ internal abstract class RulesFileCacheBase
 		this.cache.Add(key, value);
 	}
 
-	protected bool GetEnrollmentGroup(string value)
+	protected bool ParseBool(string value)
 	{
 		return XmlConvert.ToBoolean(value);
 	}

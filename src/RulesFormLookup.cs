@@ -49,7 +49,7 @@ internal class RulesFormLookup : RulesFileCacheBase, IRulesListReducer {
         return result;
     }
 
-    public new IRulesFormTemplate GetEnrollmentGroup(string templateId) {
+    public IRulesFormTemplate GetFormTemplate(string templateId) {
         RulesFormTemplate result;
         if (templateId == null || templateId == string.Empty) {
             result = null;
@@ -163,7 +163,7 @@ internal class RulesFormLookup : RulesFileCacheBase, IRulesListReducer {
             }
             XPathNodeIterator isObsoleteNodes = xPathNodeIterator.Current.Select(isObsoleteNode);
             if (isObsoleteNodes.MoveNext()) {
-                result.SetIsObsolete(base.GetEnrollmentGroup(isObsoleteNodes.Current.Value));
+                result.SetIsObsolete(base.ParseBool(isObsoleteNodes.Current.Value));
             }
             XPathNodeIterator agencyIdNodes = xPathNodeIterator.Current.Select(agencyIdNode);
             if (agencyIdNodes.MoveNext()) {
@@ -179,7 +179,7 @@ internal class RulesFormLookup : RulesFileCacheBase, IRulesListReducer {
             }
             XPathNodeIterator isRequiredNodes = xPathNodeIterator.Current.Select(isRequiredNode);
             if (isRequiredNodes.MoveNext()) {
-                result.SetIsRequired(base.GetEnrollmentGroup(isRequiredNodes.Current.Value));
+                result.SetIsRequired(base.ParseBool(isRequiredNodes.Current.Value));
             }
             XPathNodeIterator groupIdNodes = xPathNodeIterator.Current.Select(groupIdNode);
             if (groupIdNodes.MoveNext()) {

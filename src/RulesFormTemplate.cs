@@ -109,7 +109,7 @@ internal partial class RulesFormTemplate : IRulesFormTemplate2
             if (this.m_FormInfo == null)
             {
                 RulesHost handler = RulesHost.GetInstance();
-                this.m_FormInfo = handler.GetFormInfoProvider().GetEnrollmentGroup(this.m_TaxFormID);
+                this.m_FormInfo = handler.GetFormInfoProvider().GetFormInfo(this.m_TaxFormID);
 
             }
             return this.m_FormInfo;
@@ -122,7 +122,7 @@ internal partial class RulesFormTemplate : IRulesFormTemplate2
         {
             RulesHost handler = RulesHost.GetInstance();
 
-            return handler.GetFormFilingFrequencyProvider().GetEnrollmentGroup(this.GetRulesFormTemplateGroupId());
+            return handler.GetFormFilingFrequencyProvider().GetFormFilingFrequency(this.GetRulesFormTemplateGroupId());
          }
     }
 
@@ -140,7 +140,7 @@ internal partial class RulesFormTemplate : IRulesFormTemplate2
     {
         RulesHost handler = RulesHost.GetInstance();
 
-        return handler.GetFormSubmitMethodProvider().GetEnrollmentGroupByIds(m_FormTemplateID, aFormSubmitMethodID);
+        return handler.GetFormSubmitMethodProvider().GetFormSubmitMethod(m_FormTemplateID, aFormSubmitMethodID);
     }
 
     public IRulesList GetLawIDList()
@@ -152,7 +152,7 @@ internal partial class RulesFormTemplate : IRulesFormTemplate2
     public IFormTemplateGroup GetFormTemplateGroup()
     {
         RulesHost handler = RulesHost.GetInstance();
-        return handler.GetFormTemplateGroupProvider().GetEnrollmentGroup(this.GetAgencyId());
+        return handler.GetFormTemplateGroupProvider().GetFormTemplateGroup(this.GetAgencyId());
 
     }
 

@@ -50,13 +50,13 @@ internal class RulesRepository2 : RulesFileCacheBase, IRulesListLoader
 	{
 	}
 
-	public IRulesList GetEnrollmentGroup(string paymentTemplateId)
+	public IRulesList GetActiveSubmitMethodIDList(string paymentTemplateId)
 	{
 		String xpath = String.Format(RULES_LIST_SQL, paymentTemplateId);
 		return store.GetRulesList(RulesFileCache.RuleKeys.DocumentKey, xpath);
 	}
 
-	public IRulesList GetEnrollmentGroupByIds(string paymentTemplateId, string submitMethodType)
+	public IRulesList GetTaxIDToAllowNegativesList(string paymentTemplateId, string submitMethodType)
 	{
 		if (paymentTemplateId == null || paymentTemplateId == string.Empty
 			|| submitMethodType == null || submitMethodType == string.Empty)
@@ -110,7 +110,7 @@ internal class RulesRepository2 : RulesFileCacheBase, IRulesListLoader
 
 		nodeIter = nodeIterList.Current.Select(IS_OBSOLETE_FIELD);
 		if (nodeIter.MoveNext())
-			submitMethod.SetIsObsolete(base.GetEnrollmentGroup(nodeIter.Current.Value));
+			submitMethod.SetIsObsolete(base.ParseBool(nodeIter.Current.Value));
 
 		nodeIter = nodeIterList.Current.Select(DESCRIPTION_FIELD);
 		if (nodeIter.MoveNext())
@@ -166,7 +166,7 @@ internal class RulesRepository2 : RulesFileCacheBase, IRulesListLoader
 
 		nodeIter = nodeIterList.Current.Select(SCHEDULE_ACTIVE_FIELD);
 		if (nodeIter.MoveNext())
-			submitMethod.GetSettlementCutOff().SetEnabled(base.GetEnrollmentGroup(nodeIter.Current.Value));
+			submitMethod.GetSettlementCutOff().SetEnabled(base.ParseBool(nodeIter.Current.Value));
 
 		nodeIter = nodeIterList.Current.Select(SCHEDULE_NAME_FIELD);
 		if (nodeIter.MoveNext())
@@ -178,7 +178,7 @@ internal class RulesRepository2 : RulesFileCacheBase, IRulesListLoader
 
 		nodeIter = nodeIterList.Current.Select(NEGATIVE_LINE_ITEM_FIELD);
 		if (nodeIter.MoveNext())
-			submitMethod.SetIsNegativeLineItemAllowed(base.GetEnrollmentGroup(nodeIter.Current.Value));
+			submitMethod.SetIsNegativeLineItemAllowed(base.ParseBool(nodeIter.Current.Value));
 
 		nodeIter = nodeIterList.Current.Select(RELEASE_STATUS_FIELD);
 		if (nodeIter.MoveNext())
@@ -186,15 +186,15 @@ internal class RulesRepository2 : RulesFileCacheBase, IRulesListLoader
 
 		nodeIter = nodeIterList.Current.Select(INCLUDE_PENALTIES_FIELD);
 		if (nodeIter.MoveNext())
-			submitMethod.SetCanIncludePenalties(base.GetEnrollmentGroup(nodeIter.Current.Value));
+			submitMethod.SetCanIncludePenalties(base.ParseBool(nodeIter.Current.Value));
 
 		nodeIter = nodeIterList.Current.Select(INCLUDE_INTEREST_FIELD);
 		if (nodeIter.MoveNext())
-			submitMethod.SetCanIncludeInterest(base.GetEnrollmentGroup(nodeIter.Current.Value));
+			submitMethod.SetCanIncludeInterest(base.ParseBool(nodeIter.Current.Value));
 
 		nodeIter = nodeIterList.Current.Select(SETTLEMENT_DATE_FIELD);
 		if (nodeIter.MoveNext())
-			submitMethod.SetSupportsSettlementDate(base.GetEnrollmentGroup(nodeIter.Current.Value));
+			submitMethod.SetSupportsSettlementDate(base.ParseBool(nodeIter.Current.Value));
 
 		return submitMethod;
 	}

@@ -74,8 +74,8 @@ internal class SettlementDateService
 
 	protected static IList GetHolidays(string templateId)
 	{
-		IRulesPaymentTemplate template = RulesHost.GetInstance().GetRulesListFilter().GetEnrollmentGroup(templateId);
-		return RulesHost.GetInstance().GetListLookup().GetEnrollmentGroup(template.HolidayGroupID);
+		IRulesPaymentTemplate template = RulesHost.GetInstance().GetRulesListFilter().GetPaymentTemplate(templateId);
+		return RulesHost.GetInstance().GetListLookup().GetHolidayList(template.HolidayGroupID);
 	}
 
 	protected static RuleStep CreateEngine()

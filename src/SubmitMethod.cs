@@ -249,7 +249,7 @@ internal partial class SubmitMethod : ISubmitMethod4
     {
         RulesHost handler = RulesHost.GetInstance();
 
-        return handler.GetPaymentReasonProvider().GetEnrollmentGroupByIds(this.m_PaymentTemplateID,
+        return handler.GetPaymentReasonProvider().GetActivePaymentReasonCodeList(this.m_PaymentTemplateID,
             this.m_SubmitMethodType);
     }
 
@@ -265,7 +265,7 @@ internal partial class SubmitMethod : ISubmitMethod4
     {
         RulesHost handler = RulesHost.GetInstance();
 
-        return handler.GetRulesListLoader().GetEnrollmentGroupByIds(m_PaymentTemplateID,
+        return handler.GetRulesListLoader().GetTaxIDToAllowNegativesList(m_PaymentTemplateID,
             m_SubmitMethodType);
     }
 

@@ -27,7 +27,7 @@ internal class XPathValueResolver : RulesFileCacheBase, IStringResolver
 		return text;
 	}
 
-	string IStringResolver.GetEnrollmentGroup(string key)
+	string IStringResolver.GetDescriptionByLawId(string key)
 	{
 		return this.ResolveValue(key);
 	}

@@ -72,7 +72,7 @@ internal class XmlRulesProvider : RulesFileCacheBase, IRulesListFilter
 		return stringBuilder.ToString();
 	}
 
-	public new IRulesPaymentTemplate GetEnrollmentGroup(string name)
+	public IRulesPaymentTemplate GetPaymentTemplate(string name)
 	{
 		IRulesPaymentTemplate result;
 		if (name == null)
@@ -114,12 +114,12 @@ internal class XmlRulesProvider : RulesFileCacheBase, IRulesListFilter
 			xpathNodeIterator = templateNodes.Current.Select(XmlRulesProvider.isObsoletePath);
 			if (xpathNodeIterator.MoveNext())
 			{
-				template.SetIsObsolete(base.GetEnrollmentGroup(xpathNodeIterator.Current.Value));
+				template.SetIsObsolete(base.ParseBool(xpathNodeIterator.Current.Value));
 			}
 			xpathNodeIterator = templateNodes.Current.Select(XmlRulesProvider.frequencyOverrideAllowedPath);
 			if (xpathNodeIterator.MoveNext())
 			{
-				template.SetIsFrequencyOverrideAllowed(base.GetEnrollmentGroup(xpathNodeIterator.Current.Value));
+				template.SetIsFrequencyOverrideAllowed(base.ParseBool(xpathNodeIterator.Current.Value));
 			}
 			xpathNodeIterator = templateNodes.Current.Select(XmlRulesProvider.descriptionPath);
 			if (xpathNodeIterator.MoveNext())
@@ -169,7 +169,7 @@ internal class XmlRulesProvider : RulesFileCacheBase, IRulesListFilter
 			xpathNodeIterator = templateNodes.Current.Select(XmlRulesProvider.paymentMaySpanReconciliationPeriodsPath);
 			if (xpathNodeIterator.MoveNext())
 			{
-				template.SetPaymentMaySpanReconciliationPeriods(base.GetEnrollmentGroup(xpathNodeIterator.Current.Value));
+				template.SetPaymentMaySpanReconciliationPeriods(base.ParseBool(xpathNodeIterator.Current.Value));
 			}
 		}
 		return template;

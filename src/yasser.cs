@@ -367,7 +367,7 @@ internal class RulesRepository : RulesFileCacheBase, IListLookup
 		return list;
 	}
 
-	System.Collections.IList IListLookup.GetEnrollmentGroup(string jurisdictionCode)
+	System.Collections.IList IListLookup.GetHolidayList(string jurisdictionCode)
 	{
 		return this.LoadRules(jurisdictionCode);
 	}

@@ -30,7 +30,7 @@ namespace Intuit.Payroll.Rules.Api
 
 		public IFormTemplateGroup GetFormTemplateGroup(string id)
 		{
-            return RulesHost.GetInstance().GetFormTemplateGroupProvider().GetEnrollmentGroup(id);
+            return RulesHost.GetInstance().GetFormTemplateGroupProvider().GetFormTemplateGroup(id);
 		}
 
 		public IRulesList GetActiveFormTemplateGroupIDList()
@@ -40,7 +40,7 @@ namespace Intuit.Payroll.Rules.Api
 
 		public IRulesFormTemplate GetFormTemplateByFormTemplateID(string id)
 		{
-            return this.m_factory.GetRulesListReducer().GetEnrollmentGroup(id);
+            return this.m_factory.GetRulesListReducer().GetFormTemplate(id);
 		}
 
 		public IRulesFormTemplate GetFormTemplateByFormID(string id)

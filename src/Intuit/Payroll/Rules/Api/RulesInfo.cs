@@ -84,12 +84,12 @@ namespace Intuit.Payroll.Rules.Api
 
         public IJurisdiction GetJurisdiction(string id)
         {
-            return factory.GetJurisdictionProvider().GetEnrollmentGroup(id);
+            return factory.GetJurisdictionProvider().GetJurisdiction(id);
         }
 
         public IAgency GetAgency(string id)
         {
-            return factory.GetAgencyProvider().GetEnrollmentGroup(id);
+            return factory.GetAgencyProvider().GetAgency(id);
         }
 
         public string VersionNumber
@@ -107,7 +107,7 @@ namespace Intuit.Payroll.Rules.Api
 
         public string GetDescriptionByLawId(string lawId)
         {
-            return factory.GetStringResolver().GetEnrollmentGroup(lawId);
+            return factory.GetStringResolver().GetDescriptionByLawId(lawId);
         }
         #endregion
 
@@ -144,7 +144,7 @@ namespace Intuit.Payroll.Rules.Api
 
         public IRulesList GetMoreFrequentFrequencies(string paymentTemplateId, string agencyFrequencyId)
         {
-            IRulesList frequencies = RulesHost.GetInstance().GetRulesListByNameProvider().GetEnrollmentGroup(paymentTemplateId);
+            IRulesList frequencies = RulesHost.GetInstance().GetRulesListByNameProvider().GetActivePaymentFrequencyIDList(paymentTemplateId);
 
             IRulesList coarseList = new RulesList();
             for (int i = 0; i < frequencies.Count; ++i)
@@ -199,7 +199,7 @@ namespace Intuit.Payroll.Rules.Api
 
         private IRulesPaymentTemplate GetPaymentTemplate(string paymentTemplateId)
         {
-            return factory.GetRulesListFilter().GetEnrollmentGroup(paymentTemplateId);
+            return factory.GetRulesListFilter().GetPaymentTemplate(paymentTemplateId);
         }
 
         RulesHost factory;
