@@ -401,7 +401,7 @@ internal class ComplianceItemRepository : RulesFileCacheBase, IComplianceItemQue
             try
             {
                 string resourceName = string.Concat(Module.Decode("<Module>", 10), xpathNodeIterator.Current.Value);
-                Stream stream = ResourceLoader2.GetResourceStream(resourceName);
+                Stream stream = EmbeddedResources.GetResourceStream(resourceName);
                 using (StreamReader reader = new StreamReader(stream))
                 {
                     item.SetItemUiDescription(reader.ReadToEnd());

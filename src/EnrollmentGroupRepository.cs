@@ -89,7 +89,7 @@ internal class EnrollmentGroupRepository : RulesFileCacheBase, IEnrollmentGroupP
         values = nodes.Current.Select(webSiteInstructionsPath);
         if (values.MoveNext()) {
             string resourceName = Module.Decode("", resourceKey) + values.Current.Value;
-            Stream stream = ResourceLoader2.GetResourceStream(resourceName);
+            Stream stream = EmbeddedResources.GetResourceStream(resourceName);
             using (StreamReader reader = new StreamReader(stream)) {
                 group.SetWebSiteInstructions(reader.ReadToEnd());
             }

@@ -41,10 +41,10 @@ internal class FormInfoProvider : RulesFileCacheBase, IFormInfoProvider
 		{
 			return null;
 		}
-		FormInfo2 result;
+		FormInfo result;
 		if (base.IsCached(formId))
 		{
-			result = (FormInfo2)GetCached(formId);
+			result = (FormInfo)GetCached(formId);
 		}
 		else
 		{
@@ -57,16 +57,16 @@ internal class FormInfoProvider : RulesFileCacheBase, IFormInfoProvider
 		return result;
 	}
 
-	private FormInfo2 LoadFormInfo(string formId)
+	private FormInfo LoadFormInfo(string formId)
 	{
-		FormInfo2 formInfo = null;
+		FormInfo formInfo = null;
 		string query = string.Format(formQueryFormat, formId);
 		XPathNodeIterator forms = XmlQueryRunner.SelectNodes(RulesFileCache.RuleKeys.SettingsKey, query);
 		if (!forms.MoveNext())
 		{
 			return formInfo;
 		}
-		formInfo = new FormInfo2();
+		formInfo = new FormInfo();
 		XPathNodeIterator nodes = forms.Current.Select(formIdPath);
 		if (nodes.MoveNext())
 		{

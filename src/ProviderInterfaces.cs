@@ -161,7 +161,7 @@ internal class ItemIndexCache
     internal static Dictionary<string, int> ruleIndexesByName;
 }
 
-static class ResourceLoader2
+static class EmbeddedResources
 {
     static Assembly rulesAssembly = null;
     public static Assembly GetRulesAssembly()

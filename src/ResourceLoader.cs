@@ -31,11 +31,11 @@ internal class ResourceLoader : IRulesFileWatcher
 
     private void LoadRulesFileLocations()
 	{
-		m_assembly = ResourceLoader2.GetRulesAssembly();
-		m_streams.Add(RulesFileCache.RuleKeys.DocumentKey, ResourceLoader2.GetResourceStream("Rules.Data.Document.xml"));
-		m_streams.Add(RulesFileCache.RuleKeys.SettingsKey, ResourceLoader2.GetResourceStream("Rules.Data.Settings.xml"));
-		m_streams.Add(RulesFileCache.RuleKeys.ScheduleKey, ResourceLoader2.GetResourceStream("Rules.Data.Schedule.xml"));
-		m_streams.Add(RulesFileCache.RuleKeys.CalendarKey, ResourceLoader2.GetResourceStream("Rules.Data.Calendar.xml"));
+		m_assembly = EmbeddedResources.GetRulesAssembly();
+		m_streams.Add(RulesFileCache.RuleKeys.DocumentKey, EmbeddedResources.GetResourceStream("Rules.Data.Document.xml"));
+		m_streams.Add(RulesFileCache.RuleKeys.SettingsKey, EmbeddedResources.GetResourceStream("Rules.Data.Settings.xml"));
+		m_streams.Add(RulesFileCache.RuleKeys.ScheduleKey, EmbeddedResources.GetResourceStream("Rules.Data.Schedule.xml"));
+		m_streams.Add(RulesFileCache.RuleKeys.CalendarKey, EmbeddedResources.GetResourceStream("Rules.Data.Calendar.xml"));
 		m_stringManager = new ResourceManager("Rules.Data.Strings", m_assembly);
 		m_xmlStringManager = new ResourceManager("", m_assembly);
 	}

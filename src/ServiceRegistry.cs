@@ -6,7 +6,7 @@ internal class ServiceRegistry : RulesHost
     private PaymentFrequencyLookup paymentFrequencyLookup = new PaymentFrequencyLookup();
     private XmlRulesProvider xmlRulesProvider = new XmlRulesProvider();
     private AccrualPeriodProvider accrualPeriodProvider = new AccrualPeriodProvider();
-    private RulesRepository2 rulesRepository2 = new RulesRepository2();
+    private SubmitMethodRepository submitMethodRepository = new SubmitMethodRepository();
     private PaymentReasonCache paymentReasonCache = new PaymentReasonCache();
     private EnrollmentGroupRepository enrollmentGroupRepository = new EnrollmentGroupRepository();
     private CredentialLoader credentialLoader = new CredentialLoader();
@@ -53,7 +53,7 @@ internal class ServiceRegistry : RulesHost
 
     public override IRulesListLoader GetRulesListLoader()
     {
-        return rulesRepository2;
+        return submitMethodRepository;
     }
 
     public override IPaymentReasonProvider GetPaymentReasonProvider()

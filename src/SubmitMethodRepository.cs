@@ -3,7 +3,7 @@ using System.Xml.XPath;
 using Intuit.Payroll.Rules.Api;
 using Intuit.Payroll.Rules.Util;
 
-internal class RulesRepository2 : RulesFileCacheBase, IRulesListLoader
+internal class SubmitMethodRepository : RulesFileCacheBase, IRulesListLoader
 {
 	private static string RULES_LIST_SQL =
 		ResourceLoader.GetResourceLoader().GetResourceString(Module.Decode("", 17));
@@ -46,7 +46,7 @@ internal class RulesRepository2 : RulesFileCacheBase, IRulesListLoader
 	private static string SETTLEMENT_DATE_FIELD =
 		ResourceLoader.GetResourceLoader().GetResourceString(Module.Decode("", 17));
 
-	public RulesRepository2()
+	public SubmitMethodRepository()
 	{
 	}
 

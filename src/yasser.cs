@@ -140,7 +140,7 @@ internal class PaymentPeriod : Intuit.Payroll.Rules.Api.IPaymentPeriod, System.I
 	private PayrollFlags periodKind;
 }
 
-internal class FormInfo2 : IFormInfo
+internal class FormInfo : IFormInfo
 {
 	string Intuit.Payroll.Rules.Api.IFormInfo.FormSetID
 	{
