@@ -34,12 +34,12 @@ internal class ScheduleProvider : RulesFileCacheBase, IRulesStoreProvider
 		fieldNodes = scheduleNodes.Current.Select(ScheduleProvider.scheduleNumberPath);
 		if (fieldNodes.MoveNext())
 		{
-			this.settings.SetScheduleNumber(this.ParseInt(fieldNodes.Current.Value));
+			this.settings.SetDayCount(this.ParseInt(fieldNodes.Current.Value));
 		}
 		fieldNodes = scheduleNodes.Current.Select(ScheduleProvider.accrualDatePath);
 		if (fieldNodes.MoveNext())
 		{
-			this.settings.SetAccrualDate(this.ParseDateTime(fieldNodes.Current.Value));
+			this.settings.SetPaymentTime(this.ParseDateTime(fieldNodes.Current.Value));
 		}
 		fieldNodes = scheduleNodes.Current.Select(this.labelPath);
 		if (fieldNodes.MoveNext())

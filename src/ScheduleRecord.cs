@@ -2,29 +2,29 @@ using System;
 
 internal class ScheduleRecord : AccrualSettings
 {
-	public int GetScheduleNumber()
+	public override int GetDayCount()
 	{
-		return this.scheduleNumber;
+		return this.dayCount;
 	}
 
-	public void SetScheduleNumber(int A_0)
+	public void SetDayCount(int value)
 	{
-		this.scheduleNumber = A_0;
+		this.dayCount = value;
 	}
 
-	public DateTime GetAccrualDate()
+	public override DateTime GetPaymentTime()
 	{
-		return this.accrualDate;
+		return this.paymentTime;
 	}
 
-	public void SetAccrualDate(DateTime A_0)
+	public void SetPaymentTime(DateTime value)
 	{
-		this.accrualDate = A_0;
+		this.paymentTime = value;
 	}
 
-	public void SetLabel(string A_0)
+	public void SetLabel(string value)
 	{
-		this.label = A_0;
+		this.label = value;
 	}
 
 	public override string GetLabel()
@@ -32,31 +32,21 @@ internal class ScheduleRecord : AccrualSettings
 		return this.label;
 	}
 
-	public override int GetDayCount()
-	{
-		return this.scheduleNumber;
-	}
-
-	public override DateTime GetPaymentTime()
-	{
-		return this.accrualDate;
-	}
-
 	public string GetName()
 	{
 		return this.name;
 	}
 
-	public void SetName(string A_0)
+	public void SetName(string value)
 	{
-		this.name = A_0;
+		this.name = value;
 	}
 
 	private string label = string.Empty;
 
-	private DateTime accrualDate;
+	private DateTime paymentTime;
 
-	private int scheduleNumber;
+	private int dayCount;
 
 	private string name = string.Empty;
 }
