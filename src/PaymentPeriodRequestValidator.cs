@@ -10,11 +10,11 @@ internal class PaymentPeriodRequestValidator : PaymentPeriodRuleBase
 
 	public override void Apply(IPaymentPeriodRequest request, ref PaymentPeriod period)
 	{
-		PaymentPeriodRequestValidator.GetTemplateFor(request);
+		PaymentPeriodRequestValidator.ValidateRequest(request);
 		this.ApplyNext(request, ref period);
 	}
 
-	protected static void GetTemplateFor(IPaymentPeriodRequest request)
+	protected static void ValidateRequest(IPaymentPeriodRequest request)
 	{
 		int key = 3;
 		string format = Module.Decode("bYQ [Yn>\u00170y:r'(oxwcEbON&'m2/=V:/HNrOx \n}\\b.*m.qLL*\"r&\u001e*w;y>t/\u0002 s;w+D&?x.", key);

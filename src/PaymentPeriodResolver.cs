@@ -22,7 +22,7 @@ internal class PaymentPeriodResolver : PaymentPeriodRuleBase
 		}
 		try
 		{
-			period = GetTemplateFor(request);
+			period = GetNextPaymentPeriod(request);
 			if (period == null)
 			{
 				throw new NoResultsFoundException(Module.Decode("", 8));
@@ -34,7 +34,7 @@ internal class PaymentPeriodResolver : PaymentPeriodRuleBase
 		}
 	}
 
-	protected static PaymentPeriod GetTemplateFor(IPaymentPeriodRequest request)
+	protected static PaymentPeriod GetNextPaymentPeriod(IPaymentPeriodRequest request)
 	{
 		return RulesHost.GetInstance().GetPaymentPeriodProvider().GetNextPaymentPeriod(request);
 	}

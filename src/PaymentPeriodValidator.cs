@@ -7,11 +7,11 @@ internal class PaymentPeriodValidator : PaymentPeriodRuleBase {
     }
 
     public override void Apply(IPaymentPeriodRequest request, ref PaymentPeriod period) {
-        GetTemplateFor(request);
+        ValidateRequest(request);
         this.ApplyNext(request, ref period);
     }
 
-    protected static void GetTemplateFor(IPaymentPeriodRequest request) {
+    protected static void ValidateRequest(IPaymentPeriodRequest request) {
         int key = 4;
         string format = Module.Decode("", key);
         if (request.AccrualDate.Equals(DateTime.MinValue)) {
