@@ -26,7 +26,7 @@ abstract class DateParserBase
         string month = cookedDate[0].ToUpper();
         string day = cookedDate[1].ToUpper();
 
-        return BuildDate(year, monthNameResolver.ParseColumnCode(month), day, 0);
+        return BuildDate(year, monthNameResolver.ParseMonth(month), day, 0);
     }
 
     protected DateTime BuildDate(int year, int month, string day, int monthIncrement)

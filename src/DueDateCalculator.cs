@@ -72,16 +72,16 @@ class DueDateCalculator : DateParserBase
                 return this.BuildDate(date.Year, date.Month, strDay, 0);
             }
         }
-        else if (monthNameResolver.IsReservedName(strDay))
+        else if (monthNameResolver.IsMonthName(strDay))
         {
-            if (date.Month > monthNameResolver.ParseColumnCode(strDay))
+            if (date.Month > monthNameResolver.ParseMonth(strDay))
             {
                 return this.ParseDateParts(parts, date.Year + 1);
             }
 
             return this.ParseDateParts(parts, date.Year);
         }
-        else if (monthNameResolver.IsSymbolName(strDay))
+        else if (monthNameResolver.IsWeekdayName(strDay))
         {
             i = this.ParseWeekday(strDay);
 

@@ -59,12 +59,12 @@ internal class RuleNameHelper
 		return result;
 	}
 
-	public bool IsReservedName(string name)
+	public bool IsMonthName(string name)
 	{
 		return RuleNameHelper.monthNames.Contains(name);
 	}
 
-	public bool IsSymbolName(string name)
+	public bool IsWeekdayName(string name)
 	{
 		return RuleNameHelper.weekdayNames.Contains(name);
 	}
@@ -85,7 +85,7 @@ internal class RuleNameHelper
 		return result;
 	}
 
-	public int ParseColumnCode(string code)
+	public int ParseMonth(string code)
 	{
 		int index;
 		if (code != null)

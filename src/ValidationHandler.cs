@@ -32,7 +32,7 @@ internal class ValidationHandler : DateParserBase
 		{
 			return referenceDate;
 		}
-		if (monthNameResolver.IsReservedName(text))
+		if (monthNameResolver.IsMonthName(text))
 		{
 			DateTime result = ParseDateParts(array, referenceDate.Year);
 			if (result < referenceDate)
@@ -41,7 +41,7 @@ internal class ValidationHandler : DateParserBase
 			}
 			return result;
 		}
-		if (monthNameResolver.IsSymbolName(text))
+		if (monthNameResolver.IsWeekdayName(text))
 		{
 			int weekday = ParseWeekday(expression);
 			return AlignToWeek(weekday, 0, referenceDate);

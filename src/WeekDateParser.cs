@@ -38,7 +38,7 @@ class WeekDateParser : DateParserBase
             return referenceDate;
         }
 
-        if (monthNameResolver.IsReservedName(token))
+        if (monthNameResolver.IsMonthName(token))
         {
             DateTime result = ParseDateParts(parts, referenceDate.Year);
             if (result > referenceDate)
@@ -48,7 +48,7 @@ class WeekDateParser : DateParserBase
             return result;
         }
 
-        if (monthNameResolver.IsSymbolName(token))
+        if (monthNameResolver.IsWeekdayName(token))
         {
             int weekday = ParseWeekday(text);
             return AlignToWeek(weekday, 0, referenceDate);
