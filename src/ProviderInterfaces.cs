@@ -27,12 +27,12 @@ internal interface IRulesListFilter
 }
 internal interface IRulesListReducer
 {
-    IRulesList GetDefaultRulesList();
-    IRulesList ReduceRulesList(IRulesList dates);
+    IRulesList GetActiveFormTemplateIDList();
+    IRulesList GetActiveFormTemplateIDListFromLawIDs(IRulesList lawIDs);
     IRulesFormTemplate GetFormTemplate(string templateId);
-    IRulesFormTemplate FindTemplateByName(string templateName);
-    IRulesList GetTemplateRulesList(string templateId);
-    IRulesList GetFrequencyPeriodList(string frequencyId);
+    IRulesFormTemplate GetFormTemplateByFormID(string formId);
+    IRulesList GetLawIDList(string templateId);
+    IRulesList GetActiveSubmitMethodIDList(string templateGroupId);
 }
 
 internal interface IEnrollmentGroupProvider

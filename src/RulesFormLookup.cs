@@ -44,7 +44,7 @@ internal class RulesFormLookup : RulesFileCacheBase, IRulesListReducer {
         paymentSubmittedWithNode = ResourceLoader.GetResourceLoader().GetResourceString("ReconciliationFrequency");
     }
 
-    public IRulesList GetDefaultRulesList() {
+    public IRulesList GetActiveFormTemplateIDList() {
         IRulesList result = XmlQueryRunner.GetRulesList(RulesFileCache.RuleKeys.DocumentKey, defaultListQuery);
         return result;
     }
@@ -67,7 +67,7 @@ internal class RulesFormLookup : RulesFileCacheBase, IRulesListReducer {
         return result;
     }
 
-    public IRulesFormTemplate FindTemplateByName(string formId) {
+    public IRulesFormTemplate GetFormTemplateByFormID(string formId) {
         RulesFormTemplate result;
         if (formId == null || formId == string.Empty) {
             result = null;
@@ -115,19 +115,19 @@ internal class RulesFormLookup : RulesFileCacheBase, IRulesListReducer {
         return result;
     }
 
-    public IRulesList GetTemplateRulesList(string templateId) {
+    public IRulesList GetLawIDList(string templateId) {
         string format = string.Format(lawIdListFormat, templateId);
         IRulesList result = XmlQueryRunner.GetRulesList(RulesFileCache.RuleKeys.DocumentKey, format);
         return result;
     }
 
-    public IRulesList GetFrequencyPeriodList(string templateGroupId) {
+    public IRulesList GetActiveSubmitMethodIDList(string templateGroupId) {
         string format = string.Format(submitMethodIdListFormat, templateGroupId);
         IRulesList result = XmlQueryRunner.GetRulesList(RulesFileCache.RuleKeys.DocumentKey, format);
         return result;
     }
 
-    public IRulesList ReduceRulesList(IRulesList lawIds) {
+    public IRulesList GetActiveFormTemplateIDListFromLawIDs(IRulesList lawIds) {
         string format = BuildTemplateIdQuery(lawIds);
         IRulesList result = XmlQueryRunner.GetRulesList(RulesFileCache.RuleKeys.DocumentKey, format);
         return result;

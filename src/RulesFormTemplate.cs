@@ -146,7 +146,7 @@ internal partial class RulesFormTemplate : IRulesFormTemplate2
     public IRulesList GetLawIDList()
     {
         RulesHost handler = RulesHost.GetInstance();
-        return handler.GetRulesListReducer().GetTemplateRulesList(m_FormTemplateID);
+        return handler.GetRulesListReducer().GetLawIDList(m_FormTemplateID);
     }
 
     public IFormTemplateGroup GetFormTemplateGroup()
@@ -160,7 +160,7 @@ internal partial class RulesFormTemplate : IRulesFormTemplate2
     {
         RulesHost handler = RulesHost.GetInstance();
 
-        return handler.GetRulesListReducer().GetFrequencyPeriodList(this.GetRulesFormTemplateGroupId());
+        return handler.GetRulesListReducer().GetActiveSubmitMethodIDList(this.GetRulesFormTemplateGroupId());
     }
 
     #endregion

@@ -20,12 +20,12 @@ namespace Intuit.Payroll.Rules.Api
 
 		public IRulesList GetActiveFormTemplateIDList()
 		{
-            return this.m_factory.GetRulesListReducer().GetDefaultRulesList();
+            return this.m_factory.GetRulesListReducer().GetActiveFormTemplateIDList();
 		}
 
 		public IRulesList GetActiveFormTemplateIDListFromLawIDs(IRulesList lawIDs)
 		{
-            return RulesHost.GetInstance().GetRulesListReducer().ReduceRulesList(lawIDs);
+            return RulesHost.GetInstance().GetRulesListReducer().GetActiveFormTemplateIDListFromLawIDs(lawIDs);
 		}
 
 		public IFormTemplateGroup GetFormTemplateGroup(string id)
@@ -45,7 +45,7 @@ namespace Intuit.Payroll.Rules.Api
 
 		public IRulesFormTemplate GetFormTemplateByFormID(string id)
 		{
-            return this.m_factory.GetRulesListReducer().FindTemplateByName(id);
+            return this.m_factory.GetRulesListReducer().GetFormTemplateByFormID(id);
 		}
 		#endregion
 
