@@ -92,17 +92,17 @@ internal class ComplianceItemRepository : RulesFileCacheBase, IComplianceItemQue
             Intuit.Payroll.Rules.Api.IComplianceItem[] complianceItemArray = this.GetComplianceItems(jurisdiction, domain, true);
             if (complianceItemArray != null)
             {
-                int num1 = 0;
-                while (num1 < complianceItemArray.Length)
+                int index = 0;
+                while (index < complianceItemArray.Length)
                 {
-                    Intuit.Payroll.Rules.Api.IComplianceItem complianceItem1 = complianceItemArray[num1];
-                    if (complianceItem1.ItemName != itemName)
+                    Intuit.Payroll.Rules.Api.IComplianceItem candidate = complianceItemArray[index];
+                    if (candidate.ItemName != itemName)
                     {
-                        num1++;
+                        index++;
                     }
                     else
                     {
-                        complianceItem = complianceItem1;
+                        complianceItem = candidate;
                         break;
                     }
                 }
@@ -285,66 +285,66 @@ internal class ComplianceItemRepository : RulesFileCacheBase, IComplianceItemQue
 
     private string GetJurisdictionName(string jurisdiction)
     {
-        string str = string.Empty;
-        string str1 = string.Format(stateQueryFormat, jurisdiction);
-        XPathNodeIterator xpathNodeIterator = XmlQueryRunner.SelectNodes(RulesFileCache.RuleKeys.CalendarKey, str1);
+        string result = string.Empty;
+        string query = string.Format(stateQueryFormat, jurisdiction);
+        XPathNodeIterator xpathNodeIterator = XmlQueryRunner.SelectNodes(RulesFileCache.RuleKeys.CalendarKey, query);
         if (xpathNodeIterator.MoveNext())
         {
-            XPathNodeIterator xpathNodeIterator1 = xpathNodeIterator.Current.Select(jurisdictionNamePath);
-            if (xpathNodeIterator1.MoveNext())
+            XPathNodeIterator fieldNodes = xpathNodeIterator.Current.Select(jurisdictionNamePath);
+            if (fieldNodes.MoveNext())
             {
-                str = xpathNodeIterator1.Current.Value.ToString();
+                result = fieldNodes.Current.Value;
             }
         }
-        return str;
+        return result;
     }
 
     private string GetStateId(string jurisdiction)
     {
-        string str = string.Empty;
-        string str1 = string.Format(stateQueryFormat, jurisdiction);
-        XPathNodeIterator xpathNodeIterator = XmlQueryRunner.SelectNodes(RulesFileCache.RuleKeys.CalendarKey, str1);
+        string result = string.Empty;
+        string query = string.Format(stateQueryFormat, jurisdiction);
+        XPathNodeIterator xpathNodeIterator = XmlQueryRunner.SelectNodes(RulesFileCache.RuleKeys.CalendarKey, query);
         if (xpathNodeIterator.MoveNext())
         {
-            XPathNodeIterator xpathNodeIterator1 = xpathNodeIterator.Current.Select(stateIdPath);
-            if (xpathNodeIterator1.MoveNext())
+            XPathNodeIterator fieldNodes = xpathNodeIterator.Current.Select(stateIdPath);
+            if (fieldNodes.MoveNext())
             {
-                str = xpathNodeIterator1.Current.Value.ToString();
+                result = fieldNodes.Current.Value;
             }
         }
-        return str;
+        return result;
     }
 
     private string GetDomainName(string jurisdiction, string domain)
     {
-        string str = string.Empty;
-        string str1 = string.Format(domainQueryFormat, jurisdiction, domain);
-        XPathNodeIterator xpathNodeIterator = XmlQueryRunner.SelectNodes(RulesFileCache.RuleKeys.CalendarKey, str1);
+        string result = string.Empty;
+        string query = string.Format(domainQueryFormat, jurisdiction, domain);
+        XPathNodeIterator xpathNodeIterator = XmlQueryRunner.SelectNodes(RulesFileCache.RuleKeys.CalendarKey, query);
         if (xpathNodeIterator.MoveNext())
         {
-            XPathNodeIterator xpathNodeIterator1 = xpathNodeIterator.Current.Select(domainNamePath);
-            if (xpathNodeIterator1.MoveNext())
+            XPathNodeIterator fieldNodes = xpathNodeIterator.Current.Select(domainNamePath);
+            if (fieldNodes.MoveNext())
             {
-                str = xpathNodeIterator1.Current.Value.ToString();
+                result = fieldNodes.Current.Value;
             }
         }
-        return str;
+        return result;
     }
 
     private string GetDomainInstructions(string jurisdiction, string domain)
     {
-        string str = string.Empty;
-        string str1 = string.Format(domainQueryFormat, jurisdiction, domain);
-        XPathNodeIterator xpathNodeIterator = XmlQueryRunner.SelectNodes(RulesFileCache.RuleKeys.CalendarKey, str1);
+        string result = string.Empty;
+        string query = string.Format(domainQueryFormat, jurisdiction, domain);
+        XPathNodeIterator xpathNodeIterator = XmlQueryRunner.SelectNodes(RulesFileCache.RuleKeys.CalendarKey, query);
         if (xpathNodeIterator.MoveNext())
         {
-            XPathNodeIterator xpathNodeIterator1 = xpathNodeIterator.Current.Select(domainInstructionsPath);
-            if (xpathNodeIterator1.MoveNext())
+            XPathNodeIterator fieldNodes = xpathNodeIterator.Current.Select(domainInstructionsPath);
+            if (fieldNodes.MoveNext())
             {
-                str = xpathNodeIterator1.Current.Value.ToString();
+                result = fieldNodes.Current.Value;
             }
         }
-        return str;
+        return result;
     }
 
     private ComplianceItem ReadComplianceItem(XPathNodeIterator nodeIterator, string jurisdictionId, string jurisdictionName, string stateId, string domainId, string domainName, string domainInstructions)
