@@ -7,29 +7,29 @@ internal class RuleNameHelper
 {
 	public RuleNameHelper()
 	{
-		ArrayList arrayList = new ArrayList(7);
-		arrayList.Add(Module.Decode("㐠", 8));
-		arrayList.Add(Module.Decode("㐰", 8));
-		arrayList.Add(Module.Decode("㐴", 8));
-		arrayList.Add(Module.Decode("㐸", 8));
-		arrayList.Add(Module.Decode("", 8));
-		arrayList.Add(Module.Decode("㐣", 8));
-		arrayList.Add(Module.Decode("㑅", 8));
-		RuleNameHelper.weekdayNames = arrayList;
-		ArrayList arrayList2 = new ArrayList(12);
-		arrayList2.Add(Module.Decode("", 8));
-		arrayList2.Add(Module.Decode("㑌", 8));
-		arrayList2.Add(Module.Decode("㑓", 8));
-		arrayList2.Add(Module.Decode("㑗", 8));
-		arrayList2.Add(Module.Decode("㑝", 8));
-		arrayList2.Add(Module.Decode("㑥", 8));
-		arrayList2.Add(Module.Decode("㑫", 8));
-		arrayList2.Add(Module.Decode("㑯", 8));
-		arrayList2.Add(Module.Decode("㑲", 8));
-		arrayList2.Add(Module.Decode("㑶", 8));
-		arrayList2.Add(Module.Decode("㑼", 8));
-		arrayList2.Add(Module.Decode("㑿", 8));
-		RuleNameHelper.monthNames = arrayList2;
+		ArrayList weekdays = new ArrayList(7);
+		weekdays.Add(Module.Decode("㐠", 8));
+		weekdays.Add(Module.Decode("㐰", 8));
+		weekdays.Add(Module.Decode("㐴", 8));
+		weekdays.Add(Module.Decode("㐸", 8));
+		weekdays.Add(Module.Decode("", 8));
+		weekdays.Add(Module.Decode("㐣", 8));
+		weekdays.Add(Module.Decode("㑅", 8));
+		RuleNameHelper.weekdayNames = weekdays;
+		ArrayList months = new ArrayList(12);
+		months.Add(Module.Decode("", 8));
+		months.Add(Module.Decode("㑌", 8));
+		months.Add(Module.Decode("㑓", 8));
+		months.Add(Module.Decode("㑗", 8));
+		months.Add(Module.Decode("㑝", 8));
+		months.Add(Module.Decode("㑥", 8));
+		months.Add(Module.Decode("㑫", 8));
+		months.Add(Module.Decode("㑯", 8));
+		months.Add(Module.Decode("㑲", 8));
+		months.Add(Module.Decode("㑶", 8));
+		months.Add(Module.Decode("㑼", 8));
+		months.Add(Module.Decode("㑿", 8));
+		RuleNameHelper.monthNames = months;
 	}
 
 	public string[] SplitOperands(string expression)

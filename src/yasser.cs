@@ -399,15 +399,15 @@ internal class RulesRepository : RulesFileCacheBase, IListLookup
 		while (xpathNodeIterator.MoveNext())
 		{
 			AgencyHoliday holiday = new AgencyHoliday();
-			System.Xml.XPath.XPathNodeIterator xpathNodeIterator2 = xpathNodeIterator.Current.Select(Module.Decode("㱪摤㑦これ睨㱪佸㑦義晨㥪穬湦愨㱪㉸㑦義晨㥪獬唦匨㱪", 1));
-			if (xpathNodeIterator2.MoveNext())
+			System.Xml.XPath.XPathNodeIterator fieldNodes = xpathNodeIterator.Current.Select(Module.Decode("㱪摤㑦これ睨㱪佸㑦義晨㥪穬湦愨㱪㉸㑦義晨㥪獬唦匨㱪", 1));
+			if (fieldNodes.MoveNext())
 			{
-				holiday.SetHolidayDate(ParseDateTime(xpathNodeIterator2.Current.Value));
+				holiday.SetHolidayDate(ParseDateTime(fieldNodes.Current.Value));
 			}
-			xpathNodeIterator2 = xpathNodeIterator.Current.Select(Module.Decode("㱪摤㑦義晨㥪璬", 1));
-			if (xpathNodeIterator2.MoveNext())
+			fieldNodes = xpathNodeIterator.Current.Select(Module.Decode("㱪摤㑦義晨㥪璬", 1));
+			if (fieldNodes.MoveNext())
 			{
-				holiday.SetUiString(xpathNodeIterator2.Current.Value);
+				holiday.SetUiString(fieldNodes.Current.Value);
 			}
 			list.Add(holiday);
 		}
