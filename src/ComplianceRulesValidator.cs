@@ -22,42 +22,42 @@ internal class ComplianceRulesValidator : IComplianceRulesValidator {
     result.SetStatus(ComplianceValidationStatus.Invalid);
     if (setting == null) {
       result.SetValidationDescription("2382");
-      return (IComplianceValidationResult) result;
+      return result;
     }
     result.SetName(setting.Name);
     result.SetValue(setting.Value);
     IComplianceItem complianceItem = this.host.GetComplianceItemQuery().GetComplianceItem(setting.Jurisdiction, setting.Domain, setting.Name);
     if (complianceItem == null) {
       result.SetValidationDescription("2453");
-      return (IComplianceValidationResult) result;
+      return result;
     }
     if (complianceItem.IsObsolete) {
       result.SetStatus(ComplianceValidationStatus.Obsolete);
       result.SetValidationDescription("2553");
-      return (IComplianceValidationResult) result;
+      return result;
     }
     IComplianceItemListData listDataByValue = complianceItem.GetListDataByValue(setting.Value);
     if (listDataByValue == null) {
       result.SetValidationDescription("2453");
-      return (IComplianceValidationResult) result;
+      return result;
     }
     result.SetValueDescription(listDataByValue.ItemValueUIName);
     if (listDataByValue.IsObsolete) {
       result.SetStatus(ComplianceValidationStatus.Obsolete);
       result.SetValidationDescription("2553");
-      return (IComplianceValidationResult) result;
+      return result;
     }
     result.SetStatus(ComplianceValidationStatus.Valid);
     result.SetValidationDescription("2434");
-    return (IComplianceValidationResult) result;
+    return result;
   }
 
   public IComplianceItemSetting GetComplianceItemSetting() {
-    return (IComplianceItemSetting) new ComplianceItemSetting();
+    return new ComplianceItemSetting();
   }
 
   public IComplianceEmpMetaData GetComplianceEmpMetaData() {
-    return (IComplianceEmpMetaData) new ComplianceEmpMetaData();
+    return new ComplianceEmpMetaData();
   }
 
   public IRulesList GetAnyMissingComplianceSettings(IComplianceEmpMetaData metaData) {
@@ -81,13 +81,13 @@ internal class ComplianceRulesValidator : IComplianceRulesValidator {
       IComplianceItem[] workItems = this.host.GetComplianceItemQuery().GetComplianceItems(metaData.StateWork, "SD", false);
       if (workItems != null) {
         foreach (IComplianceItem complianceItem in workItems)
-          arrayList.Add((object) complianceItem);
+          arrayList.Add(complianceItem);
       }
     } else if (metaData.DomainID.Equals("SD")) {
       IComplianceItem[] liveItems = this.host.GetComplianceItemQuery().GetComplianceItems(metaData.StateLive, "SD", false);
       if (liveItems != null) {
         foreach (IComplianceItem complianceItem in liveItems)
-          arrayList.Add((object) complianceItem);
+          arrayList.Add(complianceItem);
       }
     } else if (metaData.DomainID.Equals("SD")) {
       IComplianceItem[] liveItems = this.host.GetComplianceItemQuery().GetComplianceItems(metaData.StateLive, "SD", false);
@@ -96,11 +96,11 @@ internal class ComplianceRulesValidator : IComplianceRulesValidator {
         workItems = this.host.GetComplianceItemQuery().GetComplianceItems(metaData.StateWork, "SD", false);
       if (liveItems != null) {
         foreach (IComplianceItem complianceItem in liveItems)
-          arrayList.Add((object) complianceItem);
+          arrayList.Add(complianceItem);
       }
       if (workItems != null) {
         foreach (IComplianceItem complianceItem in workItems)
-          arrayList.Add((object) complianceItem);
+          arrayList.Add(complianceItem);
       }
     }
     if (arrayList.Count <= 0)

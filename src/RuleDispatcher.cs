@@ -8,9 +8,9 @@ internal class RuleDispatcher {
   static RuleDispatcher() {
     RuleDispatcher.timer = new Timer();
     RuleDispatcher.handlers = new ArrayList();
-    RuleDispatcher.handlers.Add((object) new WeekDateParser());
-    RuleDispatcher.handlers.Add((object) new ValidationHandler());
-    RuleDispatcher.handlers.Add((object) new DueDateCalculator());
+    RuleDispatcher.handlers.Add(new WeekDateParser());
+    RuleDispatcher.handlers.Add(new ValidationHandler());
+    RuleDispatcher.handlers.Add(new DueDateCalculator());
   }
 
   public static DateSummary Dispatch(FileStamp stamp) {

@@ -17,7 +17,6 @@ internal abstract class RuleStep {
 
   protected static IList GetHolidays(string templateId) {
     IRulesPaymentTemplate template = RulesHost.GetInstance().GetRulesListFilter().GetPaymentTemplate(templateId);
-    IList list = RulesHost.GetInstance().GetListLookup().GetHolidayList(template.HolidayGroupID);
-    return list;
+    return RulesHost.GetInstance().GetListLookup().GetHolidayList(template.HolidayGroupID);
   }
 }
