@@ -30,11 +30,11 @@ internal class AccrualDateHandler : PaymentPeriodRuleBase
 		systemData = localSystemData;
 	}
 
-	public override void Apply(IPaymentPeriodRequest request, ref PaymentPeriod paymentPeriodRunner)
+	public override void Apply(IPaymentPeriodRequest request, ref PaymentPeriod period)
 	{
-		DateTime checkDate = paymentPeriodRunner.GetDueDate().AddDays(systemData.GetDayCount());
-		paymentPeriodRunner.SetDueDate(checkDate);
+		DateTime checkDate = period.GetDueDate().AddDays(systemData.GetDayCount());
+		period.SetDueDate(checkDate);
 		//Send the request onward to inner model
-		this.ApplyNext(request, ref paymentPeriodRunner);
+		this.ApplyNext(request, ref period);
 	}
 }

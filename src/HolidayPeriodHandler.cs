@@ -11,16 +11,16 @@ internal class HolidayPeriodHandler : PaymentPeriodRuleBase
 		this.nextRule = inner;
 	}
 
-	public override void Apply(IPaymentPeriodRequest request, ref PaymentPeriod paymentPeriodRunner)
+	public override void Apply(IPaymentPeriodRequest request, ref PaymentPeriod period)
 	{
 		RollingRule rollingRule = GetTemplateFor(request);
 		IRulesPaymentTemplate template = GetRulesPaymentTemplate(request.PaymentTemplateId);
 		IList holidays = GetRulesList(template.HolidayGroupID);
-		if (BusinessDayCalendar.IsHoliday(paymentPeriodRunner.GetDueDate(), holidays))
+		if (BusinessDayCalendar.IsHoliday(period.GetDueDate(), holidays))
 		{
-			paymentPeriodRunner.SetDueDate(BusinessDayCalendar.ResolveRolledDate(paymentPeriodRunner.GetDueDate(), holidays, rollingRule));
+			period.SetDueDate(BusinessDayCalendar.ResolveRolledDate(period.GetDueDate(), holidays, rollingRule));
 		}
 		//Send the request onward to inner model
-		this.ApplyNext(request, ref paymentPeriodRunner);
+		this.ApplyNext(request, ref period);
 	}
 }

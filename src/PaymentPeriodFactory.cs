@@ -69,20 +69,20 @@ internal class PaymentPeriodFactory
 		}
 		case PaymentPeriodRequestType.UserOverridden:
 		{
-			IPaymentPeriod iPaymentPeriod;
-			IPaymentPeriod iPaymentPeriod2;
+			IPaymentPeriod ruleResult;
+			IPaymentPeriod userResult;
 			try
 			{
 				request.RequestType = PaymentPeriodRequestType.RulesBased;
-				iPaymentPeriod = ExecuteFileBasedRuleFyD(request);
+				ruleResult = ExecuteFileBasedRuleFyD(request);
 				request.RequestType = PaymentPeriodRequestType.UserDefined;
-				iPaymentPeriod2 = ExecuteFileBasedRuleFyF(request);
+				userResult = ExecuteFileBasedRuleFyF(request);
 			}
 			finally
 			{
 				request.RequestType = PaymentPeriodRequestType.UserOverridden;
 			}
-			PaymentPeriodData parseResult = ParseResult(request.RequestType, iPaymentPeriod, iPaymentPeriod2);
+			PaymentPeriodData parseResult = ParseResult(request.RequestType, ruleResult, userResult);
 			FixOverlappingDatesInPaystubAndCoverage(parseResult);
 			return parseResult;
 		}

@@ -8,10 +8,10 @@ internal class UIStringFixupHandler : PaymentPeriodRuleBase
 	{
 	}
 
-	public override void Apply(IPaymentPeriodRequest request, ref PaymentPeriod paymentPeriodRunner)
+	public override void Apply(IPaymentPeriodRequest request, ref PaymentPeriod period)
 	{
-		paymentPeriodRunner.FixupUIString();
+		period.FixupUIString();
 		//Send the request onward to inner model
-		this.ApplyNext(request, ref paymentPeriodRunner);
+		this.ApplyNext(request, ref period);
 	}
 }
