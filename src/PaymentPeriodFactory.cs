@@ -220,13 +220,13 @@ internal class PaymentPeriodFactory
 
 	private static PaymentPeriodRuleBase GetPaymentPeriodRuleFDxF()
 	{
-		UIStringFixupHandler next = new UIStringFixupHandler();
-		HolidayPeriodHandler next2 = new HolidayPeriodHandler(next);
-		PaymentTemplateRule next3 = new PaymentTemplateRule(next2);
-		PaymentPeriodSplitter next4 = new PaymentPeriodSplitter(next3);
-		HolidayAwareDueDateRule next5 = new HolidayAwareDueDateRule(next4);
-		PaymentPeriodResolver next6 = new PaymentPeriodResolver(next5);
-		return new PaymentPeriodRequestValidator(next6);
+		UIStringFixupHandler uiStringFixup = new UIStringFixupHandler();
+		HolidayPeriodHandler holidayPeriodHandler = new HolidayPeriodHandler(uiStringFixup);
+		PaymentTemplateRule paymentTemplateRule = new PaymentTemplateRule(holidayPeriodHandler);
+		PaymentPeriodSplitter periodSplitter = new PaymentPeriodSplitter(paymentTemplateRule);
+		HolidayAwareDueDateRule holidayDueDateRule = new HolidayAwareDueDateRule(periodSplitter);
+		PaymentPeriodResolver periodResolver = new PaymentPeriodResolver(holidayDueDateRule);
+		return new PaymentPeriodRequestValidator(periodResolver);
 	}
 
 	private static PaymentPeriodRuleBase GetPaymentPeriodRuleFDyF()
